@@ -1,0 +1,14 @@
+using System.Xml.Serialization;
+
+using VeltaRel;
+
+namespace RecCore.Global
+{
+    /// <summary>
+    /// Concrete type that callers use.
+    /// </summary>
+    public class ICRSectionObjObject : ICRSectionObjObject_Base
+    {
+
+    }
+}

@@ -1,0 +1,9 @@
+namespace RecCore.Global
+{
+    /// <summary>
+    /// Concrete type that callers use; the defaults live in the base class.
+    /// </summary>
+    public class LinkedRDBMSystemOrFTPServerSectionObject : LinkedRDBMSystemOrFTPServerSectionObject_Base
+    {
+    }
+}

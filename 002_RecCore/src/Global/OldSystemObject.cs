@@ -1,0 +1,10 @@
+namespace RecCore.Global
+{
+    /// <summary>
+    /// Concrete type that callers use; the defaults live in the base class.
+    /// </summary>
+    public class OldSystemObject : OldSystemObject_Base
+    {
+
+    }
+}

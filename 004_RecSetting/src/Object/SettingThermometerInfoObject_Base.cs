@@ -1,0 +1,41 @@
+using System;
+
+using RecCore.Global;
+
+namespace RecSetting.Object
+{
+  /// <summary>
+  /// 体温計設定情報(ローカル設定)
+  /// </summary>
+  public class SettingThermometerInfoObject_Base
+  {
+    #region プロパティ
+
+    /// <summary>
+    /// ニセイ
+    /// </summary>
+    public virtual string Thermometer_Nissei {
+      get { return _thermometer_Nissei; }
+      set { _thermometer_Nissei = value; }
+    }
+    /// <summary>
+    /// Set when the instance is created from the language resource, so the default follows that
+    /// resource's text.
+    /// </summary>
+    protected string _thermometer_Nissei = AlcRecLang.Common.Common_Lang.TAION_SECTION.NISSEI_MT550BT;
+    
+    /// <summary>
+    /// フィンガルリンク
+    /// </summary>
+    public virtual string Thermometer_FinggalLink {
+      get { return _thermometer_FinggalLink; }
+      set { _thermometer_FinggalLink = value; }
+    }
+    /// <summary>
+    /// An assigned null is stored as is, since the setter keeps any value without checks.
+    /// </summary>
+    protected string _thermometer_FinggalLink = AlcRecLang.Common.Common_Lang.TAION_SECTION.FLIRSTP_300;
+
+    #endregion
+  }
+}

@@ -1,0 +1,21 @@
+using AlcDB.Control;
+using AlcDB.Object;
+using RecCore.Object;
+using RecDB.Object;
+using VeltaRel.Enum;
+using TDUtilLang;
+
+namespace RecDB.DB
+{
+    /// <summary>テスト用機能、UTにおけるDB操作ファサード</summary>
+    public class AlcMeasureReadManager : AlcMeasureReadManager_Base
+    {
+        /// <summary>
+        /// Adds nothing to the base class, so tests go through the same code paths as the base read
+        /// methods.
+        /// </summary>
+        public AlcMeasureReadManager()
+        {
+        }
+    }
+}

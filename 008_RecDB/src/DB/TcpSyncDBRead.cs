@@ -1,0 +1,15 @@
+using VeltaRel.Global;
+using TDUtil.DB.DBCommon;
+using TDUtil.DB.RPCommon.ConvertOut;
+
+using RecDB.Object;
+
+namespace RecDB.DB
+{
+    /// <summary>
+    /// 端末別同期テーブル検索用クラス
+    /// </summary>
+    public class TcpSyncDBRead : TcpSyncDBRead_Base
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace RecDB
+{
+	/// <summary>
+	/// パワー隊員データベースマスタメンテナンス管理
+	/// </summary>
+	public class MasterMaintenanceManager : MasterMaintenanceManager_Base
+	{
+	}
+}
