@@ -13,6 +13,8 @@ namespace Tool_UniYearAdjustment
         {
             // Standard Windows Forms startup. The visual style and text rendering settings must be
             // applied before the first form is created.
+            // ログ設定（App.configのlog4netセクション）を読み込む
+            log4net.Config.XmlConfigurator.Configure();
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
             Application.Run(new Form_Main());

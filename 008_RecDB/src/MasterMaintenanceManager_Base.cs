@@ -1,7 +1,6 @@
 // パワー隊員データベースマスタメンテナンス管理
 using System;
 using VeltaRel.Global;
-using VeltaRel.Global.Message;
 using VeltaRel.FileIO;
 using RecDB.DB;
 

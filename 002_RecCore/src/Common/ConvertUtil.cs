@@ -7,7 +7,6 @@ using System.Globalization;
 using RecCore.Global;
 using RecCore.Object;
 using VeltaRel.Global;
-using TDUtilLang;
 
 namespace RecCore.Common
 {

@@ -1,8 +1,6 @@
 using System.Windows.Forms;
 //
-using TD_Global_Object;
 using VeltaRel.Global;
-using VeltaRel.ExtensionMethod;
 
 namespace RecCore.FileIO
 {

@@ -4,10 +4,8 @@ using System.Linq;
 using System.Xml;
 using System.Reflection;
 //
-using TD_Global_Object;
 using VeltaRel.FileIO;
 using VeltaRel.Global;
-using VeltaRel.ExtensionMethod;
 
 namespace RecCore.FileIO
 {
@@ -35,7 +33,7 @@ namespace RecCore.FileIO
         /// <param name="objs"></param>
         /// <param name="jugeNameSpace">プロパティのタイプ名に含まれる情報で判定</param>
         /// <returns></returns>
-        public virtual bool ReadXMLFromXMLDocument(XmlDocument xmlDoc, Object objs, string jugeNameSpace)
+        public virtual bool ReadXMLFromXMLDocument(XmlDocument xmlDoc, object objs, string jugeNameSpace)
         {
             bool retval = true;
             MsgObject Mo = new MsgObject();
@@ -205,7 +203,7 @@ namespace RecCore.FileIO
         /// <param name="xmlEncode">エンコード種類</param>
         /// <param name="xmlRootName">最初のルート要素名</param>
         /// <param name="judgeNameSpace">プロパティのタイプ名に含まれる情報で判定</param>
-        public void ConvertXMLDocumentFromObject(XmlDocument xmlDoc, Object objs, List<XmlNode> postSetList, string xmlVarsion, string xmlEncode, string xmlRootName, string judgeNameSpace)
+        public void ConvertXMLDocumentFromObject(XmlDocument xmlDoc, object objs, List<XmlNode> postSetList, string xmlVarsion, string xmlEncode, string xmlRootName, string judgeNameSpace)
         {
             XmlElement xmlRoot = xmlDoc.CreateElement(xmlRootName);
 
@@ -243,7 +241,7 @@ namespace RecCore.FileIO
 
                         if (pInfo.PropertyType.GetGenericTypeDefinition() == typeof(List<>))
                         {
-                            foreach (Object obj in objControl)
+                            foreach (object obj in objControl)
                             {
                                 jCount++;
                                 // Item type is tested per entry at run time, so one list may write
@@ -263,12 +261,12 @@ namespace RecCore.FileIO
                             // Keys and values are written in two passes; both passes go over the
                             // same dictionary in the same order, so Key001 belongs with Item001
                             // when read back.
-                            foreach (Object obj in objControl.Keys)
+                            foreach (object obj in objControl.Keys)
                             {
                                 iCount++;
                                 CreateXmlElementNotArray(xmlDoc, xmlp, JoinKeyName(iCount), obj);
                             }
-                            foreach (Object obj in objControl.Values)
+                            foreach (object obj in objControl.Values)
                             {
                                 jCount++;
                                 CreateXmlElementNotArray(xmlDoc, xmlp, JoinValueName(jCount), obj);
@@ -300,7 +298,7 @@ namespace RecCore.FileIO
         /// <param name="xmlDoc"></param>
         /// <param name="objs"></param>
         /// <returns></returns>
-        public virtual List<XmlNode> CheckItemExist(XmlDocument xmlDoc, Object objs)
+        public virtual List<XmlNode> CheckItemExist(XmlDocument xmlDoc, object objs)
         {
             List<XmlNode> retval = new List<XmlNode>();
             MsgObject Mo = new MsgObject();

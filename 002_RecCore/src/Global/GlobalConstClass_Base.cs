@@ -827,13 +827,13 @@ namespace RecCore.Global
             #region DB使用エンジン
 
             /// <summary>DB使用エンジン  マスター１</summary>
-            public const TDUtil.DB.DBCommon.DBEngineType _DB_ENGINE_MASTER1 = TDUtil.DB.DBCommon.DBEngineType.ACCESS_ACE;
+            public const TDUtil.DB.DBCommon.DBEngineType _DB_ENGINE_MASTER1 = TDUtil.DB.DBCommon.DBEngineType.DB_ENGINE_ACCESS_ACCDB;
 
             /// <summary>DB使用エンジン  マスター２</summary>
-            public const TDUtil.DB.DBCommon.DBEngineType _DB_ENGINE_MASTER2 = TDUtil.DB.DBCommon.DBEngineType.ACCESS_ACE;
+            public const TDUtil.DB.DBCommon.DBEngineType _DB_ENGINE_MASTER2 = TDUtil.DB.DBCommon.DBEngineType.DB_ENGINE_ACCESS_ACCDB;
 
             /// <summary>DB使用エンジン  データ１（SQLite）</summary>
-            public const TDUtil.DB.DBCommon.DBEngineType _DB_ENGINE_DATA1 = TDUtil.DB.DBCommon.DBEngineType.SQLITE;
+            public const TDUtil.DB.DBCommon.DBEngineType _DB_ENGINE_DATA1 = TDUtil.DB.DBCommon.DBEngineType.DB_ENGINE_SQLITE;
 
             /// <summary>データベースバージョン文言</summary>
             public const string _ALC_REC_VERSION = "3.10.001.007";

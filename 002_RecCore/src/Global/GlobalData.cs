@@ -2,7 +2,6 @@ using System;
 using System.IO;
 
 using TDUtil;
-using TDUtil.Excel;
 
 namespace RecCore.Global
 {

@@ -1,4 +1,3 @@
-using VeltaRel.Const;
 
 namespace RecCore.Global
 {

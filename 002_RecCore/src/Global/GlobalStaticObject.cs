@@ -1,21 +1,8 @@
 using System;
 using System.Xml.Serialization;
-using VeltaRel.File;
-using VeltaRel.DB.DTO;
-using VeltaRel.Lang;
 using VeltaRel.Global;
-using TDUtilLang.Lang;
-using RecCore.Setting;
-using RecCore.User;
-using RecCore.userControl;
-using VeltaRel.DB.Controller;
-using VeltaRel.WMI;
 using System.Windows.Forms;
 using System.Drawing;
-using RecCore.Function;
-using RecCore.Constants;
-using RecCore.Coms;
-using RecCore.Util;
 
 namespace RecCore.Global
 {

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System;
-using VeltaRel.Const;
 
 namespace RecCore.Global
 {

@@ -5,7 +5,6 @@ namespace RecCore.Object
     using VeltaRel.Global;
     using RecCore.Global;
     using TDUtil.Object;
-    using TDUtil.Extension;
     using TDUtil.Global;
 
     /// <summary>免許情報オブジェクト用連関クラス</summary>

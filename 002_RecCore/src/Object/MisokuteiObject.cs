@@ -7,7 +7,6 @@ using VeltaRel;
 using RecCore;
 using RecCore.Common;
 
-using RecCore.Const;
 
 namespace RecCore.Object
 {

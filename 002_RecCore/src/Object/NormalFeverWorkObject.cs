@@ -8,7 +8,6 @@ using VeltaRel;
 using RecCore;
 using RecCore.Common;
 
-using RecCore.Const;
 
 #endregion
 

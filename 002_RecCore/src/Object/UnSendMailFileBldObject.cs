@@ -7,7 +7,6 @@ using VeltaRel;
 
 using RecCore;
 
-using RecCore.Const;
 
 #endregion
 namespace RecCore.Object

@@ -1,5 +1,4 @@
 using RecCore.Object;
-using RecCore.Object.DB;
 
 namespace RecFileIO.FileIO
 {

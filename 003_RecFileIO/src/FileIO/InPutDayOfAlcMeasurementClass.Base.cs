@@ -2,14 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using AlcRecLang;
-using AlcRecLang.LogMessageDef.MessageCode;
-using AlcUtil.Alc.CSVParser;
 using RecCore.Object;
 using VeltaRel.FileIO;
 using RecFileIO.Object;
 using TDUtil.FileIO;
-using TDUtil.Serialize;
-using RecCore.Object.DB;
 using RecCore.Global;
 using AlcUtil.PurposeLogic;
 

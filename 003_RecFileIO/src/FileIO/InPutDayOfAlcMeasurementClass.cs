@@ -1,4 +1,3 @@
-using RecCore.Object.DB;
 using VeltaRel.FileIO;
 using TDUtil.FileIO;
 using RecFileIO.Object;

@@ -9,7 +9,7 @@ namespace RecFileIO.FileIO
     using System.Linq;
     using System.Net.Mail;
     using VeltaRel.FileIO;
-    using ValleRix.FileIO;
+    using TDUtil.FileIO;
 
     /// <summary>
     /// 所属情報の取込処理クラス

@@ -1,16 +1,12 @@
 using System.Collections.Generic;
 using System.Windows.Forms;
 
-using TD.SandButton;
 using RecCore;
 using RecCore.FileIO;
 using RecCore.Object;
 using VeltaRel;
-using TD.TDException;
 using TDUtil.DB;
 using TDUtil;
-using TDUtilLang.Language;
-using AlcRecLang.Language;
 
 namespace RecFileIO.FileIO {
 	/// <summary>

@@ -1,7 +1,4 @@
 using RecCore.Object;
-using RecCore.DAO;
-using TDUtilLang.Language;
-using AlcRecLang.Language;
 
 namespace RecFileIO.FileIO
 {

@@ -1,9 +1,6 @@
 using System.Collections.Generic;
 
 using RecCore.Object;
-using RecCore.DAO;
-using TDUtilLang.Language;
-using AlcRecLang.Language;
 
 namespace RecFileIO.FileIO
 {

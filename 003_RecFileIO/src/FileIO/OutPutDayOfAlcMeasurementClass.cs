@@ -4,7 +4,6 @@ using TDUtil.Common;
 using TDUtil.FileIO;
 using VeltaRel.Global;
 using VeltaRel.FileIO;
-using VeltaRel.Encrypt;
 
 namespace RecFileIO.FileIO
 {

@@ -4,11 +4,7 @@ using System.Data;
 using System.Linq;
 using System.Text;
 
-using LIC = AlcRecLang.Log_IF;
 using AlcRecLang.Common;
-using VeltaRel.Lang;
-using TDUtilLang.Hinagata;
-using TDUtilLang.CommonFileProcess;
 
 using VeltaRel.Global;
 using TDUtil.FileIO;
@@ -16,8 +12,6 @@ using TDUtil.FileIO;
 using RecCore.Object;
 using RecCore.Global;
 
-using AlcUtilLang.Object;
-using AlcUtilLang.Utility;
 
 using System.Globalization;
 namespace RecFileIO.FileIO
@@ -499,12 +493,12 @@ namespace RecFileIO.FileIO
             if (result == true)
             {
                 rtn = true;
-                this._LIC.WriteIFLog(AlcRecLang.Log_IF.Log_IFClass.LogIndex.OUTPUT_MASTER_CSV, fullPath);
+                this._LIC.WriteIFLog(Log_IFClass.KIND_OUT_FILE, fullPath);
             }
             else
             {
                 rtn = false;
-                this._LIC.WriteIFLog(AlcRecLang.Log_IF.Log_IFClass.LogIndex.OUTPUT_MASTER_CSV_FAULT, fullPath);
+                this._LIC.WriteIFLog(Log_IFClass.KIND_OUT_FILE_NG, fullPath);
             }
 
             return rtn;

@@ -9,7 +9,6 @@ using TDUtil.FileIO;
 using TDUtil.Object;
 using RecCore.Global;
 using RecCore.Object;
-using AlcUtil.Object;
 using AlcRecLang.Common;
 
 namespace RecFileIO.FileIO

@@ -6,7 +6,6 @@ using System.Text;
 using System.Threading;
 using System.Timers;
 using RecCore.Object;
-using VeltaRel.Language;
 
 namespace RecFileIO.ManagementLogic
 {
@@ -46,7 +45,7 @@ namespace RecFileIO.ManagementLogic
         /// <summary>
         /// 記録交換読み書き用のクラス
         /// </summary>
-        protected ValleRix.FileIO.FileAccessClass _fileAccessClass = new ValleRix.FileIO.FileAccessClass();
+        protected TDUtil.FileIO.FileAccessClass _fileAccessClass = new TDUtil.FileIO.FileAccessClass();
         /// <summary>
         /// IFログ用（記録交換のログだからlog.if）
         /// </summary>

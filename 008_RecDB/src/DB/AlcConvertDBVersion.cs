@@ -1,7 +1,7 @@
 using VeltaRel.FileIO;
 
 using RecDB.Object;
-using TDUtil.DB.DBCommon;
+using static TDUtil.DB.DBCommon;
 
 namespace RecDB.DB
 {

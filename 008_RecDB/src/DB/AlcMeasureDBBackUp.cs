@@ -2,9 +2,8 @@ using System;
 
 using VeltaRel.FileIO;
 
-using TDUtil.DB.DBCommon;
+using static TDUtil.DB.DBCommon;
 
-using RecDB.Global;
 
 namespace RecDB.DB
 {

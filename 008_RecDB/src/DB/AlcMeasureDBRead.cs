@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 
 using VeltaRel.FileIO;
-using TDUtil.DB.DBCommon;
+using static TDUtil.DB.DBCommon;
 using System.Data;
 
 using AlcUtil.Common;

@@ -2,12 +2,11 @@ using System;
 using System.Collections.Generic;
 
 using VeltaRel.FileIO;
-using TDUtil.DB.DBCommon;
+using static TDUtil.DB.DBCommon;
 
 using RecCore.Global;
 using RecCore.Object;
 
-using RecDB.Global;
 
 
 namespace RecDB.DB

@@ -1,11 +1,10 @@
-using TDUtil.DB.DBCommon;
+using static TDUtil.DB.DBCommon;
 
 using RecCore.Global;
 
 using VeltaRel.FileIO;
 
 using VeltaRel.Global;
-using RecDB.Global;
 using RecDB.Object;
 
 namespace RecDB.DB

@@ -1,9 +1,5 @@
-using AlcDB.Control;
-using AlcDB.Object;
 using RecCore.Object;
 using RecDB.Object;
-using VeltaRel.Enum;
-using TDUtilLang;
 
 namespace RecDB.DB
 {

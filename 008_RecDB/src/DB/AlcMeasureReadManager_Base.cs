@@ -5,7 +5,7 @@ using System;
 using System.Collections.Generic;
 using VeltaRel.FileIO;
 using VeltaRel.Global;
-using TDUtil.DB.DBCommon;
+using static TDUtil.DB.DBCommon;
 
 namespace RecDB.DB
 {

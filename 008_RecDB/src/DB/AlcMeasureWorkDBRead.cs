@@ -1,8 +1,5 @@
 using RecDB.Object;
 using RecCore.Object;
-using TDUtilLang;
-using AlcDB.Object;
-using AlcUtil.Object;
 namespace RecDB.DB
 {
     /// <summary>

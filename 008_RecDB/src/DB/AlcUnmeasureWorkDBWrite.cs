@@ -1,8 +1,5 @@
 using RecDB.Object;
 using RecCore.Object;
-using TDUtilLang;
-using AlcUtil.Object;
-using AlcDB.Object;
 namespace RecDB.DB
 {
     /// <summary>

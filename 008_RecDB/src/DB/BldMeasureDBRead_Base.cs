@@ -1,9 +1,7 @@
 using System.Collections.Generic;
 using System.Data;
-using TDUtilLang;
 using RecCore.Object;
 using RecDB.Object;
-using RecDB.ConvertData;
 
 namespace RecDB.DB
 {

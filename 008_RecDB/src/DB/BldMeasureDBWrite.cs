@@ -1,4 +1,3 @@
-using TDUtilLang;
 using RecCore.Object;
 using RecDB.Object;
 namespace RecDB.DB

@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
-using TDUtilLang;
 using RecCore.Object;
 using RecDB.Object;
-using RecDB.ConvertData;
 using RecDB.FileIO;
 
 namespace RecDB.DB

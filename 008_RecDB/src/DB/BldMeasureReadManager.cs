@@ -1,15 +1,13 @@
 using VeltaRel.Global;
-using VeltaRel.Global.Log;
 using VeltaRel.FileIO;
 
 using RecDB.DB;
 
 using RecCore.Global;
-using RecCore.Resources;
 using RecCore.Object;
 
 using TDUtil;
-using TDUtil.DB.DBCommon;
+using static TDUtil.DB.DBCommon;
 
 
 namespace RecDB.DB

@@ -6,7 +6,7 @@ using System.Linq;
 using VeltaRel.Global;
 using VeltaRel.FileIO;
 
-using TDUtil.DB.DBCommon;
+using static TDUtil.DB.DBCommon;
 using RecDB.DB;
 using RecDB.Object;
 

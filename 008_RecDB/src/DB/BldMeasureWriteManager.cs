@@ -1,7 +1,7 @@
 using VeltaRel.Global;
 using VeltaRel.FileIO;
 
-using TDUtil.DB.DBCommon;
+using static TDUtil.DB.DBCommon;
 using RecDB.DB;
 
 using RecCore;

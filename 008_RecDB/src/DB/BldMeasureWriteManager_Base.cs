@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using VeltaRel.Global;
 using VeltaRel.FileIO;
 
-using TDUtil.DB.DBCommon;
+using static TDUtil.DB.DBCommon;
 using RecDB.DB;
 using RecDB.Object;
 

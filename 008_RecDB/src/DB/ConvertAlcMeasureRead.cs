@@ -1,10 +1,3 @@
-using AlcNet;
-using AlcNet.DBStore;
-using DBCore;
-using DBUtil;
-using RecCore.DB;
-using RecCore.DBPlug;
-using RecCore.Models;
 
 namespace RecDB.DB
 {

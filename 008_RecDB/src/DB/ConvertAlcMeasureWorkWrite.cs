@@ -1,5 +1,5 @@
 using TDUtil;
-using TDUtil.DB.DBCommon;
+using static TDUtil.DB.DBCommon;
 using RecDB.DB;
 
 using VeltaRel.FileIO;

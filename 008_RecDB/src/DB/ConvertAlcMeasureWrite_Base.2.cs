@@ -2,13 +2,14 @@ using System;
 using System.Collections.Generic;
 using RecCore.Object;
 using TDUtil.DB;
+using RecDB.Object;
 
 namespace RecDB.DB
 {
 	/// <summary>
 	/// アルコール測定データのライトコンバータクラスベースです。
 	/// </summary>
-	public class ConvertAlcMeasureWrite_Base : ConvertSQL
+	public partial class ConvertAlcMeasureWrite_Base : ConvertSQL
 	{
 		/// <summary>
 		/// 測定オブジェクトよりSQLオブジェクトリストを作成する

@@ -1,12 +1,11 @@
 using System;
 using System.Collections.Generic;
 using VeltaRel.Global;
-using TDUtilLang;
 
 namespace RecDB.DB
 {
   /// <summary>Convert値測定のWriteクラス</summary>
-  public class ConvertAlcMeasureWrite_Base : ConvertSQL
+  public partial class ConvertAlcMeasureWrite_Base : ConvertSQL
   {
     /// <summary>
     /// "{0}" is filled with _tableName by the SQL_UPDATE and SQL_DELETE properties. The trailing

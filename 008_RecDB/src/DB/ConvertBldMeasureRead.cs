@@ -1,4 +1,4 @@
-using VeltaRel.Global.TDUtilGlobalConstClass;
+using static VeltaRel.Global.TDUtilGlobalConstClass;
 using RecCore.Global;
 
 using RecDB.Object;

@@ -5,7 +5,7 @@ using System.Text;
 using System.Configuration;
 using System.Data;
 
-using VeltaRel.Global.TDUtilGlobalConstClass;
+using static VeltaRel.Global.TDUtilGlobalConstClass;
 using RecCore.Global;
 
 using RecDB.Object;

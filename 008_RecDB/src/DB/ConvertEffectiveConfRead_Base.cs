@@ -16,7 +16,7 @@ namespace RecDB.DB
     /// </summary>
     /// <memo>
     /// </memo>
-    public class ConvertEffectiveConfRead_Base : TDUtil.DB.ConvertSQL
+    public class ConvertEffectiveConfRead_Base : ConvertSQL
     {
         #region Constructor
 

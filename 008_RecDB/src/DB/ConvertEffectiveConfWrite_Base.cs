@@ -15,7 +15,7 @@ namespace RecDB.DB
     /// </summary>
     /// <memo>
     /// </memo>
-    public class ConvertEffectiveConfWrite_Base : TDUtil.DB.ConvertSQL
+    public class ConvertEffectiveConfWrite_Base : ConvertSQL
     {
         #region Constructor
 

@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using TDUtil.DB;
-using TDUtil.DB.Data;
-using RecCore.SystemProperty;
 
 namespace RecDB.DB {
     /// <summary>

@@ -3,13 +3,8 @@ using System.Collections.Generic;
 using System.Text;
 
 using Microsoft.Win32;
-using RecCore.Constants;
-using RecCore.DB;
 using RecCore.Object;
-using RecCore.SystemProperty;
 using TDUtil.DB;
-using TDUtil.DB.Data;
-using TDUtil.File;
 using VeltaRel.FileIO;
 
 namespace RecDB.DB {

@@ -1,4 +1,3 @@
-using RecDB.Info;
 namespace RecDB.DB {
     /// <summary>
     /// 免許Sync情報クラス(Read)

@@ -6,12 +6,10 @@ using System.Data;
 using VeltaRel.Global;
 using VeltaRel.FileIO;
 
-using RecDB.Info;
 
 using RecCore.Object;
 using RecCore.Global;
 using TDUtil.Global;
-using RecCore.Global.Config;
 
 namespace RecDB.DB
 {

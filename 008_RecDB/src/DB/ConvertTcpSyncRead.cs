@@ -1,8 +1,5 @@
-using RecCore.DB;
 using RecCore.Object;
-using RecCore.SystemProperty;
 using TDUtil.DB;
-using TDUtil.DB.Data;
 
 namespace RecDB.DB {
 	/// <summary>

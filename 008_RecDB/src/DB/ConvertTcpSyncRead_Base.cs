@@ -3,12 +3,9 @@ using System.Data;
 using System.Collections.Generic;
 using System.Text;
 
-using RecCore.DB;
 using RecCore.Object;
-using RecCore.SystemProperty;
 using VeltaRel.FileIO;
 using TDUtil.DB;
-using TDUtil.DB.Data;
 
 namespace RecDB.DB {
 	/// <summary>

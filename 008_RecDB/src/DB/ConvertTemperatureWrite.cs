@@ -1,9 +1,9 @@
-using TDUtil.DB.DBCommon;
+using static TDUtil.DB.DBCommon;
 using RecCore.Object;
 using RecCore.Global;
 using VeltaRel.FileIO;
 using VeltaRel.Global;
-using VeltaRel.Global.TDUtilGlobalConstClass;
+using static VeltaRel.Global.TDUtilGlobalConstClass;
 
 namespace RecDB.DB {
     /// <summary>

@@ -3,12 +3,12 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 
-using TDUtil.DB.DBCommon;
+using static TDUtil.DB.DBCommon;
 using RecCore.Object;
 using RecCore.Global;
 using VeltaRel.FileIO;
 using VeltaRel.Global;
-using VeltaRel.Global.TDUtilGlobalConstClass;
+using static VeltaRel.Global.TDUtilGlobalConstClass;
 
 namespace RecDB.DB {
     /// <summary>

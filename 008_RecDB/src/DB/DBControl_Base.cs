@@ -6,7 +6,6 @@ using RecDB.FileIO;
 using System.Data;
 using System.IO;
 using System.Windows.Forms;
-using TDUtil.ArrayExtended;
 using RecCore.Object;
 using System.Threading;
 

@@ -1,9 +1,7 @@
 using VeltaRel.Global;
-using VeltaRel.Utilities;
-using VeltaRel.Exception;
 using VeltaRel.FileIO;
-using VeltaRel.Global.TDUtilGlobalConstClass;
-using TDUtil.DB.DBCommon;
+using static VeltaRel.Global.TDUtilGlobalConstClass;
+using static TDUtil.DB.DBCommon;
 using RecCore.Object;
 
 namespace RecDB.DB

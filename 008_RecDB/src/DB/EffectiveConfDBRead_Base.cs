@@ -4,11 +4,9 @@ using System.Threading;
 using System.Data;
 
 using VeltaRel.Global;
-using VeltaRel.Utilities;
-using VeltaRel.Exception;
 using VeltaRel.FileIO;
-using VeltaRel.Global.TDUtilGlobalConstClass;
-using TDUtil.DB.DBCommon;
+using static VeltaRel.Global.TDUtilGlobalConstClass;
+using static TDUtil.DB.DBCommon;
 using RecCore.Object;
 using RecDB.Object;
 

@@ -5,11 +5,7 @@ using System.Threading;
 using VeltaRel.Global;
 using RecCore.Global;
 
-using TDUtil.DB.RPCommon;
-using TDUtil.DB.RPCommon.OID;
-using TDUtil.DB.RPCommon.ConvertIn;
-using TDUtil.DB.RPCommon.ConvertOut;
-using TDUtil.DB.DBCommon;
+using static TDUtil.DB.DBCommon;
 using RecCore.Object;
 using RecDB.Object;
 using RecDB.FileIO;

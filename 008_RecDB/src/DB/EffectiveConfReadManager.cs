@@ -1,7 +1,7 @@
 using RecCore.Global;
 using RecCore.Object;
 using VeltaRel.Global;
-using TDUtil.DB.DBCommon;
+using static TDUtil.DB.DBCommon;
 using RecDB.Object;
 
 namespace RecDB.DB {

@@ -3,9 +3,8 @@ using RecCore.Global;
 using RecCore.Object;
 using VeltaRel.Global;
 using VeltaRel.FileIO;
-using VeltaRel.Exception;
-using VeltaRel.Global.TDUtilGlobalConstClass;
-using TDUtil.DB.DBCommon;
+using static VeltaRel.Global.TDUtilGlobalConstClass;
+using static TDUtil.DB.DBCommon;
 using RecDB.Object;
 
 namespace RecDB.DB {

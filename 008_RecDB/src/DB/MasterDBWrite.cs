@@ -1,7 +1,5 @@
 using System.Data.Odbc;
-using VeltaRel.File;
 using VeltaRel.Global;
-using VeltaRel.Global.Message;
 using TDUtil.DB;
 using RecDB.Object;
 using RecDB.DB;

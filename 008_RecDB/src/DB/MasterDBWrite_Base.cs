@@ -4,8 +4,6 @@ using VeltaRel.Global;
 using TDUtil.DB;
 using System.Data.Odbc;
 using RecDB.Object;
-using VeltaRel.File;
-using VeltaRel.Global.Message;
 using TDUtil;
 using RecCore.Object;
 using RecCore.Common;

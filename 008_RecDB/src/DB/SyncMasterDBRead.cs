@@ -1,5 +1,4 @@
-using TDUtil.DB.DBCommon;
-using TDUtil.DB.RPCommon.ConvertOut;
+using static TDUtil.DB.DBCommon;
 
 using RecDB.Object;
 

@@ -4,8 +4,7 @@ using System.Data;
 using System.Threading;
 
 using VeltaRel.Global;
-using TDUtil.DB.RPCommon.ConvertOut;
-using TDUtil.DB.DBCommon;
+using static TDUtil.DB.DBCommon;
 
 using RecDB.Object;
 using RecCore.Object;

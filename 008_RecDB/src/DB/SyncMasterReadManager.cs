@@ -5,9 +5,7 @@ using VeltaRel.Global;
 using RecCore.Global;
 
 using RecDB.Object;
-using TDUtil.DB.DBCommon;
-using TDUtil.DB.RPCommon.ConvertIn;
-using TDUtil.DB.RPCommon.ConvertOut;
+using static TDUtil.DB.DBCommon;
 using RecCore.Object;
 using RecDB.FileIO;
 

@@ -1,6 +1,5 @@
 using VeltaRel.Global;
-using TDUtil.DB.DBCommon;
-using TDUtil.DB.RPCommon.ConvertOut;
+using static TDUtil.DB.DBCommon;
 
 using RecDB.Object;
 

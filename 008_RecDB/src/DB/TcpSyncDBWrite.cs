@@ -1,7 +1,6 @@
 using VeltaRel.Global;
 
-using TDUtil.DB.DBCommon;
-using TDUtil.DB.RPCommon.LogicalName;
+using static TDUtil.DB.DBCommon;
 
 using RecDB.Object;
 

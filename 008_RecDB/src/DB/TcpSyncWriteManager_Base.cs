@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using VeltaRel.Global;
 using RecCore.Global;
-using TDUtil.DB.DBCommon;
+using static TDUtil.DB.DBCommon;
 using RecCore.Object;
 using RecDB.Object;
 

@@ -7,7 +7,7 @@ using RecDB.Common;
 using RecDB.Object;
 
 using VeltaRel.Global;
-using TDUtil.DB.DBCommon;
+using static TDUtil.DB.DBCommon;
 
 namespace RecDB.DB
 {

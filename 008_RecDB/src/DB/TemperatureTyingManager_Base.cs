@@ -3,16 +3,12 @@ using System.Collections.Generic;
 using System.Linq;
 
 using VeltaRel.Global;
-using VeltaRel.Log;
-using VeltaRel.DB.Common;
 
 using TDUtil;
 
 using RecCore.Object;
-using RecCore.Log;
 using RecCore.Global;
 using RecDB.Common;
-using RecDB.Logic;
 using RecDB.Object;
 
 namespace RecDB.DB

@@ -6,11 +6,9 @@ using System.Reflection;
 using System.IO;
 
 using VeltaRel;
-using VeltaRel.Const;
 using VeltaRel.Global;
 using VeltaRel.FileIO;
 
-using TDUtil.Data;
 using TDUtil.Global;
 using TDUtil.FileIO;
 

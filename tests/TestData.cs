@@ -1,0 +1,23 @@
+using System;
+using System.IO;
+
+namespace Tests
+{
+    /// <summary>テスト用の一時データフォルダとログ設定</summary>
+    public static class TestData
+    {
+        public static string NewFolder()
+        {
+            string path = Path.Combine(Path.GetTempPath(), "backend_tests", Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(path);
+            return path;
+        }
+
+        /// <summary>プログラムが同梱するlog4net設定（App.config）を読み込む</summary>
+        public static void ConfigureLog()
+        {
+            log4net.LogManager.ResetConfiguration();
+            log4net.Config.XmlConfigurator.Configure(new FileInfo(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "log4net.config")));
+        }
+    }
+}
