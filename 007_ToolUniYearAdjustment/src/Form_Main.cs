@@ -1,9 +1,6 @@
 using RecCore.Global;
-using RecCore.Global.DBControl;
-using RecCore.Mess;
 using RecCore.Object;
 using RecCore.SubForm;
-using RecCore.Util;
 using RecDB;
 using RecDB.Object;
 using RecRegistry.SystemIO;
@@ -14,7 +11,7 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using VeltaRel.Global;
-using TDUtil.DB.DBCommon;
+using static TDUtil.DB.DBCommon;
 using System.IO;
 using Tool_UniYearAdjustment.Properties;
 
@@ -318,7 +315,7 @@ namespace Tool_UniYearAdjustment
             // DBからデータ抽出クラスのインスタンス生成
             AlcMeasureDBRead_T_UDC udcDbRead = new AlcMeasureDBRead_T_UDC()
             {
-                DBEngine = DBEngineType.KenMaikoDB2
+                DBEngine = DBEngineType.DB_ENGINE_ACCESS_MDB
             };
             // データを入れる為のリスト
             List<AlcMeasureObject> mistakeAlcObjs = new List<AlcMeasureObject>();  // 測定日時を1年バックさせたデータを挿入するリスト
@@ -362,7 +359,7 @@ namespace Tool_UniYearAdjustment
             // 対象データをあれこれする
             AlcMeasureDBWrite_T_UDC udcDbWrite = new AlcMeasureDBWrite_T_UDC()
             {
-                DBEngine = DBEngineType.KenMaikoDB2
+                DBEngine = DBEngineType.DB_ENGINE_ACCESS_MDB
             };
             udcDbWrite.DB_ver = db_ver;
             if(0 < updateObj.Count)

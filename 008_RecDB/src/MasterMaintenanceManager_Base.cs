@@ -18,8 +18,8 @@ namespace RecDB
         /// are switched between the two masters.
         /// </summary>
         protected SystemLogClass SLC = new VeltaRel.FileIO.SystemLogClass();
-        protected TDUtil.DB.DBCommon.DBEngineType _db_engine_master1 = TDUtil.DB.DBCommon.DBEngineType.none;
-        protected TDUtil.DB.DBCommon.DBEngineType _db_engine_master2 = TDUtil.DB.DBCommon.DBEngineType.none;
+        protected TDUtil.DB.DBCommon.DBEngineType _db_engine_master1 = TDUtil.DB.DBCommon.DBEngineType.DB_ENGINE_SQLITE;
+        protected TDUtil.DB.DBCommon.DBEngineType _db_engine_master2 = TDUtil.DB.DBCommon.DBEngineType.DB_ENGINE_SQLITE;
         #region オーバーライド可変型
 
         /// <summary>

@@ -13,9 +13,9 @@ namespace AlcUtil.Common {
             return distinationTime;
         }
         public static DateTimeOffset ConvertDateTimeOffset(System.DateTime localTime, System.DateTime dateTime_utc) {
-            // The offset is the UTC time minus the local time, so the two values must describe the
+            // The offset is the local time minus the UTC time, so the two values must describe the
             // same instant.
-            TimeSpan timeOffset = dateTime_utc - localTime;
+            TimeSpan timeOffset = localTime - dateTime_utc;
             System.DateTime LocalDateTime = DateTime.SpecifyKind(localTime, System.DateTimeKind.Unspecified);
             return new DateTimeOffset(LocalDateTime, timeOffset);
         }

@@ -40,9 +40,9 @@ namespace RecCore.Common
             // 判定レベルを初期化
             short hanteiLv = -1;
 
-            // OK and incomplete results have no level, so they return -1.
-            if (sokutei_result == (float)ALC_FLOAT_DEFINE.ALC_FLOAT_VALUE_HANTEI_OK
-                || sokutei_result == (float)ALC_FLOAT_DEFINE.ALC_FLOAT_VALUE_HANTEI_INCOMPLETE)
+            // The receive-mail error codes (9, 11) are no reading and have no level, so they return -1.
+            if (sokutei_result == GlobalConstClass.SokuteiResultSection.Sokutei_Result.RECVMAIL_COLMUN_ERROR
+                || sokutei_result == GlobalConstClass.SokuteiResultSection.Sokutei_Result.RECVMAIL_FORMAT_ERROR)
             {
                 return hanteiLv;
             }
@@ -75,7 +75,7 @@ namespace RecCore.Common
             get
             {
                 // In BAC risk mode the BAC threshold list is used instead of the normal list.
-                if (GlobalData.Setting.InternationalSection.alcoholUnitStatus == (int)ALC_INTERNATIONAL_SETTING_ALCOHOL_UNIT_STATUS.ALC_IS_ALCOHOL_RISK)
+                if (GlobalData.Setting.InternationalSection.alcoholUnitStatus == GlobalConstClass.AlcoholUnitStatus.BAC)
                 {
                     return GlobalData.SettingObj.MonitorSection.decisionBACLvList;
                 }
@@ -228,12 +228,12 @@ namespace RecCore.Common
         public static void ConvertToAllGroupMasterDataFilterList(int group_type)
         {
             // グループ種別が 1 の場合
-            if (group_type == (int)ALC_GROUP_TYPE.ALC_GROUP)
+            if (group_type == 1)
             {
                 GlobalData.Master.AllGroup1MasterDataFilterList = ConvertToAllGroupMasterDataFilterList(GlobalData.Master.AllGroup1MasterDataList);
             }
             // グループ種別が 2 の場合
-            else if (group_type == (int)ALC_GROUP_TYPE.ALC_GROUP_OPTION)
+            else if (group_type == 2)
             {
                 GlobalData.Master.AllGroup2MasterDataFilterList = ConvertToAllGroupMasterDataFilterList(GlobalData.Master.AllGroup2MasterDataList);
             }
@@ -743,7 +743,7 @@ namespace RecCore.Common
                     tempObj.kisyu = bld_taion_kisyu_text;
                 }
 
-                tempObj.toriatsukai_type = (int)TEMPERATURE_TORIATSUKAI_TYPE.ALC_TEMPERATURE_TORIATSUKAI_CAPTURE;
+                tempObj.toriatsukai_type = GlobalConstClass.TemperatureSection.Toriatsukai_Type.SYSTEM_OK;
 
                 tempObj.edit_datetime = DateTime.Now;
 
@@ -752,7 +752,7 @@ namespace RecCore.Common
             }
 
             // Always runs, whether or not a temperature was parsed.
-            if ((float)(ALC_BLD_SOKUTEI_RESULT.SOKUTEI_SHUUKEN) == alcMeaObj.sokutei_result)
+            if (GlobalConstClass.SokuteiResultSection.Sokutei_Result.ALC_UNMEASURED == alcMeaObj.sokutei_result)
             {
                 alcMeaObj.sokutei_result = -1;
                 alcMeaObj.sokutei_endWay = 0;

@@ -50,8 +50,8 @@ namespace RecCore.FileIO
 			returnStr += obj.member_id.ToString();
 
 			// 時刻
-			if (obj.sokutei_way == (short)AlcRecMSTConstClass.tySokuteiInfo.eSokuteiWay.ePreparation_Online
-				|| obj.sokutei_way == (short)AlcRecMSTConstClass.tySokuteiInfo.eSokuteiWay.ePreparation_Offline)
+			if (obj.sokutei_way == RecCore.Global.GlobalConstClass.SokuteiResultSection.SokuteiWay.MISOKUTEI
+				|| obj.sokutei_way == RecCore.Global.GlobalConstClass.SokuteiResultSection.SokuteiWay.MISOKUTEI_MAIL)
 			{
 				returnStr += ", 更新日時：";
 				returnStr += obj.misokutei_create_datetime;

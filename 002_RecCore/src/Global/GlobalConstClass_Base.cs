@@ -290,6 +290,8 @@ namespace RecCore.Global
                 public const float RECVMAIL_COLMUN_ERROR = (float)9;
                 /// <summary>受信メール不正 フォーマットエラー </summary>
                 public const float RECVMAIL_FORMAT_ERROR = (float)11;
+                /// <summary>アルコール未測定（体温のみ） </summary>
+                public const float ALC_UNMEASURED = -2.0f;
             }
 
             /// <summary>Write*Access* 測定結果／測定状態</summary>

@@ -5,6 +5,7 @@ using VeltaRel;
 
 using RecCore;
 using RecCore.Common;
+using RecCore.Global;
 
 
 namespace RecCore.Object
@@ -847,8 +848,8 @@ namespace RecCore.Object
         {
             get
             {
-                // Both a skipped check and a manually entered record count as not carried out.
-                if (this._sokutei_way == (int)Sokutei_Type.MISOKUTEI || this._sokutei_way == (int)Sokutei_Type.MANUAL_INPUT)
+                // Ways 51 and 52 (未測定, 未測定メール) count as not carried out, as RecDB reads them.
+                if (this._sokutei_way == (int)GlobalConstClass.SokuteiResultSection.SokuteiWay.MISOKUTEI || this._sokutei_way == (int)GlobalConstClass.SokuteiResultSection.SokuteiWay.MISOKUTEI_MAIL)
                 {
                     return true;
                 }
@@ -868,9 +869,9 @@ namespace RecCore.Object
                 {
                     // Any of the four interruption end codes qualifies; a new interruption kind
                     // must be added here too.
-                    if (this._sokutei_endWay == (int)Sokutei_End.INTERRUPTION || this._sokutei_endWay == (int)Sokutei_End.INTERRUPTION_PIC
-                        || this._sokutei_endWay == (int)Sokutei_End.INTERRUPTION_BREATH
-                        || this._sokutei_endWay == (int)Sokutei_End.INTERRUPTION_BLOW)
+                    if (this._sokutei_endWay == (int)GlobalConstClass.SokuteiResultSection.Sokutei_endWay.TERMINATE_CANCEL || this._sokutei_endWay == (int)GlobalConstClass.SokuteiResultSection.Sokutei_endWay.ILLEGAL_WITH_PICTURE
+                        || this._sokutei_endWay == (int)GlobalConstClass.SokuteiResultSection.Sokutei_endWay.ILLEGAL_NOT_PICTURE
+                        || this._sokutei_endWay == (int)GlobalConstClass.SokuteiResultSection.Sokutei_endWay.OUT_OF_MEASUREMENT)
                     {
                        
                          return true;
@@ -890,12 +891,11 @@ namespace RecCore.Object
             {
 
 
-                // A pass-through counts only when no result was stored and the left-key X or V
-                // path was used.
+                // A pass-through counts only when no result was stored and the way is 43
+                // (測定なし).
                 if (this._sokutei_result == -1f)
                 {
-                    if (this._sokutei_way == (int)Sokutei_Type.NO_MEASUREMENT_LEFT_KEY_X
-                    || this._sokutei_way == (int)Sokutei_Type.NO_MEASUREMENT_LEFT_KEY_V)
+                    if (this._sokutei_way == (int)GlobalConstClass.SokuteiResultSection.SokuteiWay.TEST_WITHOUT_MEASURE)
                     {
                          return true;
                     }
@@ -926,13 +926,12 @@ namespace RecCore.Object
         {
             get
             {
-                // The mail connection test value appears in both this list and isMobile, so such a
-                // record counts as test and mobile at once.
-                return (this._sokutei_way == (int)Sokutei_Type.ONLINE_BUTTON_PUSH
-                || this._sokutei_way == (int)Sokutei_Type.ONLINE_AUTO_UP
-                || this._sokutei_way == (int)Sokutei_Type.CONNECTION_SEND_MAIL_TEST
-                || this._sokutei_way == (int)Sokutei_Type.AUTO_TEST
-                || this._sokutei_way == (int)Sokutei_Type.PERIOD_E_MAIL_TEST);
+                // The test-measurement ways (3, 4, 41-43), as biko_str_detail shows them.
+                return (this._sokutei_way == (int)GlobalConstClass.SokuteiResultSection.SokuteiWay.TEST_BY_USER
+                || this._sokutei_way == (int)GlobalConstClass.SokuteiResultSection.SokuteiWay.TEST_BY_CAST
+                || this._sokutei_way == (int)GlobalConstClass.SokuteiResultSection.SokuteiWay.TEST_WITH_ALCOHOL
+                || this._sokutei_way == (int)GlobalConstClass.SokuteiResultSection.SokuteiWay.TEST_WITHOUT_ALCOHOL
+                || this._sokutei_way == (int)GlobalConstClass.SokuteiResultSection.SokuteiWay.TEST_WITHOUT_MEASURE);
             }
         }
 
@@ -944,11 +943,11 @@ namespace RecCore.Object
             get
             {
                 // Mobile is decided by measurement method alone, independent of the result value.
-                return (this._sokutei_way == (int)Sokutei_Type.CONNECTION_SEND_MAIL
-                || this._sokutei_way == (int)Sokutei_Type.CONNECTION_SEND_MAIL_TEST
-                || this._sokutei_way == (int)Sokutei_Type.MESSAGE_SEND_MAIL
-                || this._sokutei_way == (int)Sokutei_Type.AUTO_ALERM_SEND
-                || this._sokutei_way == (int)Sokutei_Type.OUT_OF_BASE_BY_MOBILE);
+                return (this._sokutei_way == (int)GlobalConstClass.SokuteiResultSection.SokuteiWay.GATHER_VAI_MOBILE
+                || this._sokutei_way == (int)GlobalConstClass.SokuteiResultSection.SokuteiWay.GATHER_VAI_TELETENKO
+                || this._sokutei_way == (int)GlobalConstClass.SokuteiResultSection.SokuteiWay.GATHER_VAI_MOBILE_2
+                || this._sokutei_way == (int)GlobalConstClass.SokuteiResultSection.SokuteiWay.GATHER_VAI_TELETENKO_2
+                || this._sokutei_way == (int)GlobalConstClass.SokuteiResultSection.SokuteiWay.GATHER_VAI_MOBILE_3);
 
             }
         }

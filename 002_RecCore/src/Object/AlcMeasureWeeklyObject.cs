@@ -211,9 +211,9 @@ namespace RecCore.Object
 
             string res = string.Empty;
 
-            // In FollowFlag mode every member is treated as requiring a blood test, and the member
+            // In "all" mode (1) every member is treated as requiring a blood test, and the member
             // master is not consulted.
-            if (GlobalData.Setting.BldMeasureSection.bldRequiredCondition == (int)GlobalConstClass.BldMeasureSection.BldRequiredCondition.FollowFlag)
+            if (GlobalData.Setting.BldMeasureSection.bldRequiredCondition == (int)MemberPKObject.eBld_require.all)
             {
                 if (_alcMeasureObjectDayList[index].bld_dateTime == GlobalConstClass.CommonSection.MAX_DATE)
                 {
@@ -222,7 +222,7 @@ namespace RecCore.Object
                 else
                 {
                     //血中終了時
-                    if (_alcMeasureObjectDayList[index].sokutei_endWay != (int)GlobalConstClass.AlcoholSection.SokuteiEndClass.Cancel)// エラー
+                    if (_alcMeasureObjectDayList[index].sokutei_endWay != (int)GlobalConstClass.SokuteiResultSection.Sokutei_endWay.TERMINATE_CANCEL)// エラー
                     {
                         res = "済";
                     }
@@ -250,7 +250,7 @@ namespace RecCore.Object
                         else
                         {
                             //血中終了時
-                            if (_alcMeasureObjectDayList[index].sokutei_endWay != (int)GlobalConstClass.AlcoholSection.SokuteiEndClass.Cancel)// エラー
+                            if (_alcMeasureObjectDayList[index].sokutei_endWay != (int)GlobalConstClass.SokuteiResultSection.Sokutei_endWay.TERMINATE_CANCEL)// エラー
                             {
                                 res = "済";
                             }
@@ -267,7 +267,7 @@ namespace RecCore.Object
                         else
                         {
                             //血中終了時
-                            if (_alcMeasureObjectDayList[index].sokutei_endWay != (int)GlobalConstClass.AlcoholSection.SokuteiEndClass.Cancel)// エラー
+                            if (_alcMeasureObjectDayList[index].sokutei_endWay != (int)GlobalConstClass.SokuteiResultSection.Sokutei_endWay.TERMINATE_CANCEL)// エラー
                             {
                                 res = "済";
                             }
@@ -382,7 +382,7 @@ namespace RecCore.Object
 
             // For an unknown measurement method, the unmeasured text replaces the result, but only
             // when that text is not blank.
-            if (_alcMeasureObjectDayList[index].sokutei_way == (int)GlobalConstClass.AlcoholSection.SokuteiWayClass.UnKnown &&
+            if (_alcMeasureObjectDayList[index].sokutei_way == (int)GlobalConstClass.SokuteiResultSection.SokuteiWay.NOTYPE &&
                     !string.IsNullOrWhiteSpace(_alcMeasureObjectDayList[index].misokutei_txt))
             {
                 return _alcMeasureObjectDayList[index].misokutei_txt;
@@ -428,10 +428,10 @@ namespace RecCore.Object
                 return string.Empty;
             }
             // A temperature of 0 or UNMEASURED means no reading was taken.
-            if (this._alcMeasureObjectDayList[index].bld_taion == 0 || this._alcMeasureObjectDayList[index].bld_taion == GlobalConstClass_Base.TaionSection.UNMEASURED)
+            if (this._alcMeasureObjectDayList[index].bld_taion == 0 || this._alcMeasureObjectDayList[index].bld_taion == GlobalConstClass_Base.TemperatureSection.SokuteiResult.ERROR)
             {
                 //未測定未送信一度でも送信がある場合、未測定で送信済みがなし場合は該当なしとする
-                if (this._alcMeasureObjectDayList[index].sokutei_endWay == (int)GlobalConstClass.AlcoholSection.SokuteiEndClass.NomalEnd)
+                if (this._alcMeasureObjectDayList[index].sokutei_endWay == (int)GlobalConstClass.SokuteiResultSection.Sokutei_endWay.TERMINATE_NORMAL)
                 {
                     int way = _alcMeasureObjectDayList[index].sokutei_way;
                     // These measurement methods show nothing when no temperature was taken. Any

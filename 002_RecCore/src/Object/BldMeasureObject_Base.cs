@@ -70,7 +70,7 @@ namespace RecCore.Object
 
             // Takes the first live licence row for this member; when there is none, kubun stays
             // empty, and Match_licKubun_str then returns an empty string for both display slots.
-            LicenceObject obj = RecCore.Global.GlobalData.Master.LicenceMasterDataList.Find(o => ((ValleRix.Object.LicencePKObject)o).member_id.Equals(_member_id) && o.isMenber_life == true);
+            LicenceObject obj = RecCore.Global.GlobalData.Master.LicenceMasterDataList.Find(o => ((TDUtil.Object.LicencePKObject)o).member_id.Equals(_member_id) && o.isMenber_life == true);
             if (obj != null)
             {
                 // Index order must match kubunNameArray one for one; indexes 0, 1 and 3 are always
@@ -137,7 +137,7 @@ namespace RecCore.Object
             _member_name = "登録なし";
             _member_kana = string.Empty;
 
-            DateTime startDateTemp = VeltaRel.Global.ValleRixGlobalConstClass.CommonSection.MIN_DATE;
+            DateTime startDateTemp = VeltaRel.Global.TDUtilGlobalConstClass.CommonSection.MIN_DATE;
 
             int mId = -1;
             // "-1" is the unset id; a non-numeric id fails TryParse and goes on to the format
@@ -994,7 +994,7 @@ namespace RecCore.Object
 
             // Uses the same walk as Set_member, so the name shown and this live flag come from the
             // same master row.
-            DateTime startDateTemp = VeltaRel.Global.ValleRixGlobalConstClass.CommonSection.MIN_DATE;
+            DateTime startDateTemp = VeltaRel.Global.TDUtilGlobalConstClass.CommonSection.MIN_DATE;
             if (GlobalData.Master.AllMemberMasterDataDictionary.ContainsKey(_member_id))
             {
                 var datas = GlobalData.Master.AllMemberMasterDataDictionary[_member_id];

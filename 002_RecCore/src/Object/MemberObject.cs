@@ -434,6 +434,8 @@ namespace RecCore.Object {
         #endregion グループ section
 
         #region measure_Type_Str section(測定必須区分)
+        /// <summary> 測定必須区分（measure_type）。必須=0,2 任意=1,3</summary>
+        public enum MeasureType { normalHissu = 0, normalNynTi = 1, okyakusamaHissu = 2, okyakusamaNynTi = 3 }
         /// <summary> 測定必須区分</summary>
         public virtual string measure_Type_Str {
             get {

@@ -11,6 +11,10 @@ using RecCore.Common;
 
 namespace RecCore.Object {
     public class MemberPKObject {
+        /// <summary> 計測必須区分（measure_type）。0計測必須　1非必須・管理対象外 2計測必須・管理対象外</summary>
+        public enum eAll_req { measure = 0, blow = 1, full_input = 2 }
+        /// <summary> 血圧情報入力を必須とする対象者（bldRequiredCondition）。0:測定者マスターのフラグに従う 1:全員</summary>
+        public enum eBld_require { undesired = 0, all = 1 }
         /// <summary>
         /// "-1" is the "no driver" default, which the licence day-count properties test for.
         /// </summary>

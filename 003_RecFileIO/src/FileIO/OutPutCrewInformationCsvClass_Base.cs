@@ -24,14 +24,14 @@ namespace RecFileIO.FileIO
             if (this.OutPutMasterCsv(objs, fullPath, 0))
             {
                 // 「正常終了しました」
-                MsgObj.cd = AlcMessageClass.CD_65001011;
+                MsgObj.cd = 65001011;
 
                 return (true);
             }
             else
             {
                 // 「書込みに失敗しました」
-                MsgObj.cd = AlcMessageClass.CD_65004014;
+                MsgObj.cd = 65004014;
 
                 return (false);
             }

@@ -130,13 +130,13 @@ namespace RecFileIO.FileIO
                     // The file is written in Shift_JIS, which the older system expects. The true
                     // flag is passed on to OutPutCsv as given.
                     FA.OutPutCsv(fullPath, true, Encoding.GetEncoding("Shift_JIS"), rec_all, 0);
-                    this.MsgObj.cd = MsgCode.c65201011;
+                    this.MsgObj.cd = 65201011;
                     _SLC.Debug(this.MsgObj.cd);
                     ret = true;
                 }
                 catch (Exception ex)
                 {
-                    this.MsgObj.cd = MsgCode.c65204014;
+                    this.MsgObj.cd = 65204014;
                     _SLC.Error(this.MsgObj.cd, ex);
                     ret = false;
                 }
@@ -186,11 +186,11 @@ namespace RecFileIO.FileIO
                 result = false;
                 if (isHidden)
                 {
-                    _SLC.WarnExceptionFormat(MsgCode.c65204023, ex, "隠し");
+                    _SLC.WarnExceptionFormat(65204023, ex, "隠し");
                 }
                 else
                 {
-                    _SLC.WarnExceptionFormat(MsgCode.c65204023, ex, "通常");
+                    _SLC.WarnExceptionFormat(65204023, ex, "通常");
                 }
             }
             return (result);

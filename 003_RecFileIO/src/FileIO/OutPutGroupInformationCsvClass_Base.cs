@@ -26,12 +26,12 @@ namespace RecFileIO.FileIO
             // decided only by OutPutMasterCsv.
             if (OutPutMasterCsv(objs, fullPath, type))
             {
-                MsgObj.cd = MsgCode.c65501011;
+                MsgObj.cd = 65501011;
                 ret = true;
             }
             else
             {
-                MsgObj.cd = MsgCode.c65501024;
+                MsgObj.cd = 65501024;
                 ret = false;
             }
             return ret;

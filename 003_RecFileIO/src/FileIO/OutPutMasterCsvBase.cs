@@ -119,7 +119,7 @@ namespace RecFileIO.FileIO
 	                }
 	                // The blood-pressure column is present only when the feature is on and the
 	                // required condition is showTimeOrCondition. The row loop tests the same pair.
-	                if (GlobalData.Setting.BldMeasureSection.isUseBld && GlobalData.Setting.BldMeasureSection.bldRequiredCondition == (int)BldMeasureSectionClass.BldMeasureCondition.showTimeOrCondition)
+	                if (GlobalData.Setting.BldMeasureSection.isUseBld && GlobalData.Setting.BldMeasureSection.bldRequiredCondition == (int)MemberPKObject.eBld_require.undesired)
 	                {
 	                    list.Add("血圧");
 	                }
@@ -227,7 +227,7 @@ namespace RecFileIO.FileIO
 	                {
 	                    list.Add(memberObj.manage_Type_Str);
 	                }
-	                if (GlobalData.Setting.BldMeasureSection.isUseBld && GlobalData.Setting.BldMeasureSection.bldRequiredCondition == (int)BldMeasureSectionClass.BldMeasureCondition.showTimeOrCondition)
+	                if (GlobalData.Setting.BldMeasureSection.isUseBld && GlobalData.Setting.BldMeasureSection.bldRequiredCondition == (int)MemberPKObject.eBld_require.undesired)
 	                {
 	                    // Only the flag decides 必須 or 任意 here. The measure column above decides
 	                    // from the measure type.

@@ -379,7 +379,7 @@ namespace RecFileIO.FileIO
                 }
 
                 // 파일읽기에러
-                if (fileAcsCls.MsgLogObj.cd == MsgConst.MSG_14010045)
+                if (fileAcsCls.MsgLogObj.cd == 14010045)
                 {
                     IsOutputResult = false;
                     break;
@@ -578,7 +578,7 @@ namespace RecFileIO.FileIO
                         {
                             IsOutputResult = false;
                             OutPutSokuteiEveryCsvClass_LogConst outputConst = new OutPutSokuteiEveryCsvClass_LogConst();
-                            _LIC.WriteIFLogReason(464, outputPath, outputConst.msgDic[MsgConst.MSG_85104044].msg);
+                            _LIC.WriteIFLogReason(464, outputPath, outputConst.msgDic[85104044].msg);
                             break;
                         }
                     }
@@ -638,7 +638,7 @@ namespace RecFileIO.FileIO
                         {
                             IsOutputResult = false;
                             OutPutSokuteiEveryCsvClass_LogConst outputConst = new OutPutSokuteiEveryCsvClass_LogConst();
-                            _LIC.WriteIFLogReason(464, outputPath, outputConst.msgDic[MsgConst.MSG_85104044].msg);
+                            _LIC.WriteIFLogReason(464, outputPath, outputConst.msgDic[85104044].msg);
                             break;
                         }
                     }
@@ -665,7 +665,7 @@ namespace RecFileIO.FileIO
                         }
                         catch (Exception e)
                         {
-                            _MsgLogObj = new MsgObject(MsgConst.MSG_85104034);
+                            _MsgLogObj = new MsgObject(85104034);
                             _SLC.ErrorExceptionFormat(this._MsgLogObj.cd, e);
                         }
                     }
@@ -810,7 +810,7 @@ namespace RecFileIO.FileIO
                         }
                         catch (Exception e)
                         {//예외DebugLog
-                            _MsgLogObj = new MsgObject(MsgConst.MSG_85101111);
+                            _MsgLogObj = new MsgObject(85101111);
                             _SLC.DebugExceptionFormat(this._MsgLogObj.cd, e);
                             return false;
                         }
@@ -820,7 +820,7 @@ namespace RecFileIO.FileIO
                         // The result turns false only when the write does not report MSG_14001031.
                         // It stays false once set, so one failed row makes the whole call fail
                         // even though the other rows were written.
-                        result = fileAcsCls.MsgLogObj.cd == MsgConst.MSG_14001031 ? result : false;
+                        result = fileAcsCls.MsgLogObj.cd == 14001031 ? result : false;
                     }
                 }
                 i++;
@@ -845,7 +845,7 @@ namespace RecFileIO.FileIO
             {
                 return;
             }
-            _SLC.Debug(MsgConst.MSG_85101091);
+            _SLC.Debug(85101091);
             // 스레드중체크
             _IsThreadProcStatus = true;
 
@@ -888,7 +888,7 @@ namespace RecFileIO.FileIO
                 }
                 catch (Exception e)
                 {//예외DebugLog
-                    _MsgLogObj = new MsgObject(MsgConst.MSG_85101111);
+                    _MsgLogObj = new MsgObject(85101111);
                     _SLC.DebugExceptionFormat(this._MsgLogObj.cd, e);
                     result = false;
                     rowNo++;
@@ -941,7 +941,7 @@ namespace RecFileIO.FileIO
 
             // 스레드종료
             _IsThreadProcStatus = false;
-            _SLC.Debug(MsgConst.MSG_85101101);
+            _SLC.Debug(85101101);
         }
 
         /// <summary>
@@ -985,7 +985,7 @@ namespace RecFileIO.FileIO
             }
             catch (Exception e)
             {//예외DebugLog
-                _MsgLogObj = new MsgObject(MsgConst.MSG_85101111);
+                _MsgLogObj = new MsgObject(85101111);
                 _SLC.DebugExceptionFormat(this._MsgLogObj.cd, e);
                 return false;
             }
@@ -1006,7 +1006,7 @@ namespace RecFileIO.FileIO
             }
             catch (Exception e)
             {
-                _MsgLogObj = new MsgObject(MsgConst.MSG_85104014);
+                _MsgLogObj = new MsgObject(85104014);
                 _SLC.ErrorExceptionFormat(this._MsgLogObj.cd, e);
                 return false;
             }
@@ -1047,7 +1047,7 @@ namespace RecFileIO.FileIO
             }
             catch (Exception ex)
             {
-                this._MsgLogObj = new MsgObject(MsgConst.MSG_85104054);
+                this._MsgLogObj = new MsgObject(85104054);
                 this._SLC.ErrorExceptionFormat(this._MsgLogObj.cd, ex);
             }
         }

@@ -856,7 +856,7 @@ namespace RecFileIO.FileIO
                             tmpClass.OutputFolder = _resultCSVOutputPath;
                             tmpClass.OutputFileName = x.OutputTextFileName;
                                //ここ切り替えたら、並び順も要調整
-                            isResult = tmpClass.OutputTextFile((short)x.OutputTextFileTypeCd);
+                            isResult = tmpClass.OutputTextFile(x.OutputTextFileTypeCd);
                         });
                     }
 

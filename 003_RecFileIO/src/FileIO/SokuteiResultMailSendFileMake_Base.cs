@@ -1243,7 +1243,7 @@ namespace RecFileIO.FileIO
             returnString.Append(this.MakeItemLineAlcProTypeA("乗務員名", alcMeaObj.member_name));
             // Only the %BAC unit setting adds the " %BAC" suffix. Otherwise the bare number is
             // shown with three decimals, for example 0.15 as "0.150".
-            if (GlobalData.Setting.InternationalSection.alcoholUnitStatus == (int)Global_Const.AlcoholUnitSetting.BacSetting)  // %BAC表記 %の場合
+            if (GlobalData.Setting.InternationalSection.alcoholUnitStatus == GlobalConstClass.AlcoholUnitStatus.BAC)  // %BAC表記 %の場合
             {
                 returnString.Append(this.MakeItemLineAlcProTypeA("測定結果", alcMeaObj.sokutei_result.ToString("0.000") + " %BAC"));
             }
@@ -1374,7 +1374,7 @@ namespace RecFileIO.FileIO
 
             returnString.Append(this.MakeItemLineAlcProTypeA("ID", AlcRecUtilityClass.SetIDToNumber(alcMeaObj.member_id).ToString()));
             returnString.Append(this.MakeItemLineAlcProTypeA("乗務員名", alcMeaObj.member_name));
-            if (GlobalData.Setting.InternationalSection.alcoholUnitStatus == (int)Global_Const.AlcoholUnitSetting.BacSetting)  // %BAC表記の場合
+            if (GlobalData.Setting.InternationalSection.alcoholUnitStatus == GlobalConstClass.AlcoholUnitStatus.BAC)  // %BAC表記の場合
             {
                 returnString.Append(this.MakeItemLineAlcProTypeA("測定結果", alcMeaObj.sokutei_result.ToString("0.000") + " %BAC"));
             }

@@ -8,6 +8,9 @@ namespace RecFileIO.Object
 	/// </summary>
 	public class InPutCrewInformationObject
 	{
+		/// <summary>チェック対象列(エラー時に色を付ける列)</summary>
+		public enum CheckColumn : short { CHECK_ID, CHECK_NAME, CHECK_LICINFO, CHECK_LIMINFO, CHECK_LICGETDATE, CHECK_GROUP1CODE, CHECK_GROUP2CODE, CHECK_FURIGANA, CHECK_ICCARDNUM, CHECK_ALCHISSU, CHECK_UNMEASURE, CHECK_BLDHISSU, CHECK_TAIONALCBLDHISSU }
+
 		#region フィールド
 
 		protected string _no = string.Empty;

@@ -19,10 +19,10 @@ namespace RecSetting.Object
       set { _thermometer_Nissei = value; }
     }
     /// <summary>
-    /// Set when the instance is created from the language resource, so the default follows that
-    /// resource's text.
+    /// Set when the instance is created from the device name constants, so the default follows that
+    /// constant.
     /// </summary>
-    protected string _thermometer_Nissei = AlcRecLang.Common.Common_Lang.TAION_SECTION.NISSEI_MT550BT;
+    protected string _thermometer_Nissei = GlobalConstClass.TemperatureSection.DeviceNameConst.NISSEI_MT550BT;
     
     /// <summary>
     /// フィンガルリンク
@@ -34,7 +34,7 @@ namespace RecSetting.Object
     /// <summary>
     /// An assigned null is stored as is, since the setter keeps any value without checks.
     /// </summary>
-    protected string _thermometer_FinggalLink = AlcRecLang.Common.Common_Lang.TAION_SECTION.FLIRSTP_300;
+    protected string _thermometer_FinggalLink = GlobalConstClass.TemperatureSection.DeviceNameConst.FLIRSTP_300;
 
     #endregion
   }

@@ -236,7 +236,7 @@ namespace TDUtil.Common
         /// </summary>
         /// <param name="target">緯度文字列</param>
         /// <returns></returns>
-        public static string ConvertOrientationIdo(string target)
+        public static string ConvertOrientationIdo(this string target)
         {
             // Produces a hemisphere letter plus absolute parts, e.g. "-35.40.12" gives "S35.40.12"
             // and "+35.40" gives "N35.40". Leading zeros are dropped per part, so "N35.05" gives
@@ -296,7 +296,7 @@ namespace TDUtil.Common
         /// </summary>
         /// <param name="target">経度文字列</param>
         /// <returns></returns>
-        public static string ConvertOrientationKeido(string target)
+        public static string ConvertOrientationKeido(this string target)
         {
             // Same rules as ConvertOrientationIdo with E for positive and W for a leading minus,
             // e.g. "-139.45" gives "W139.45".

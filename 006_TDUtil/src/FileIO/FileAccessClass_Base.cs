@@ -958,7 +958,7 @@ namespace TDUtil.FileIO
         ///     2:囲む
         /// </param>
         /// <returns>true:正常　false:異常</returns>
-        public bool OutPutCsv(string fullPath, bool isAppend, Encoding charCode, List<List<string>> inputDatas, short doubleQuot)
+        public bool OutPutCsv(string fullPath, bool isAppend, Encoding charCode, List<List<string>> inputDatas, short doubleQuot = 0)
         {
             // doubleQuot outside 0 to 2 makes SetCsvData throw FormatException, which is not
             // caught here.

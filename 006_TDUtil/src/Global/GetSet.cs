@@ -8,8 +8,8 @@ namespace TDUtil.Global
     /// </summary>
     public struct GetSet
     {
-        public Func<object, object> GetValue;
-        public Action<object, object> SetValue;
+        public Func<object, dynamic> GetValue;
+        public Action<object, dynamic> SetValue;
     }
     
 }

@@ -17,7 +17,7 @@ namespace TDUtil.Media
         protected WMPLib.WindowsMediaPlayer _wmp;
 
         /// <summary>システムログクラス</summary>
-        protected SystemLogClass SLC;
+        protected SystemLogClass SLC = new SystemLogClass();
 
         /// <summary>サウンドファイルパス</summary>
         protected string _mediaFile;
@@ -98,7 +98,12 @@ namespace TDUtil.Media
         public WMPLib.WindowsMediaPlayer WMPlayer
         {
             get { return _wmp; }
-            set { _wmp = value; }
+            set
+            {
+                _wmp = value;
+                _wmp.PlayStateChange += WMPlayer_PlayStateChange;
+                _wmp.MediaError += WMPlayer_MediaError;
+            }
         }
 
         /// <summary>

@@ -5,6 +5,7 @@ using System.Security.Authentication;
 using System.Text;
 using Dart.Mail;
 using VeltaRel.FileIO;
+using ValleRix.Network;
 
 
 namespace TDUtil.Network

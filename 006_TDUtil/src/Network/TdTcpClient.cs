@@ -182,9 +182,9 @@ namespace TDUtil.Network
             }
             finally
             {
-                // Connect is always raised, with cd 1 on success and 0 on failure, so subscribers
-                // must check cd.
-                _args.cd = _rnkind;
+                // Connect is always raised, with Number 1 on success and 0 on failure, so subscribers
+                // must check Number.
+                _args.Number = _rnkind;
                 if (Connect != null)
                 {
                     Connect(this, _args);

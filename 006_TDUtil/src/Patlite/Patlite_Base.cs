@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using VeltaRel.Defines;
 using VeltaRel.FileIO;
 
 namespace TDUtil.Patlite

@@ -32,16 +32,16 @@ namespace RecDB.DB
         protected MsgObject _msgObj = new MsgObject();
 
         /// <summary>DBEngineタイプ(マスタデータベース接続＿1)</summary>
-        protected DBCommon.DBEngineType _db_engine_master1 = DBCommon.DBEngineType.ACCESS;
+        protected DBCommon.DBEngineType _db_engine_master1 = DBCommon.DBEngineType.DB_ENGINE_SQLITE;
         /// <summary>DBEngineタイプ(マスタデータベース接続＿2)</summary>
-        protected DBCommon.DBEngineType _db_engine_master2 = DBCommon.DBEngineType.ACCESS;
+        protected DBCommon.DBEngineType _db_engine_master2 = DBCommon.DBEngineType.DB_ENGINE_SQLITE;
         /// <summary>DBEngineタイプ(測定値データベース接続＿1)</summary>
-        protected DBCommon.DBEngineType _db_engine_data1 = DBCommon.DBEngineType.SQLITE;
+        protected DBCommon.DBEngineType _db_engine_data1 = DBCommon.DBEngineType.DB_ENGINE_ACCESS_MDB;
 
         /// <summary>データ変換先</summary>
         protected DBCommon.DBEngineType _db_engine_convert_to;
         /// <summary>データ変換元</summary>
-        protected DBCommon.DBEngineType _db_engine_convert_from = DBCommon.DBEngineType.ACCESS;
+        protected DBCommon.DBEngineType _db_engine_convert_from = DBCommon.DBEngineType.DB_ENGINE_SQLITE;
 
         /// <summary>ACCESS取得時キーとなる値</summary>
         protected List<Hashtable> pointParameters;
@@ -419,32 +419,32 @@ namespace RecDB.DB
             // SQL list for one upgrade step. A step with no entry only has its version number
             // written.
             Dictionary<DBCommon.DBEngineType, Dictionary<int, List<string>>> dicSQL = new Dictionary<DBCommon.DBEngineType, Dictionary<int, List<string>>>();
-            dicSQL.Add(DBCommon.DBEngineType.ACCESS, new Dictionary<int, List<string>>() {
+            dicSQL.Add(DBCommon.DBEngineType.DB_ENGINE_SQLITE, new Dictionary<int, List<string>>() {
                 { 2, MASTER1_V2 }
             });
-            dicSQL[DBCommon.DBEngineType.ACCESS].Add(4, MASTER1_V4);
+            dicSQL[DBCommon.DBEngineType.DB_ENGINE_SQLITE].Add(4, MASTER1_V4);
             _dicConvertSQL.Add("Master1", dicSQL);
 
             dicSQL = new Dictionary<DBCommon.DBEngineType, Dictionary<int, List<string>>>();
-            dicSQL.Add(DBCommon.DBEngineType.ACCESS, new Dictionary<int, List<string>>() {
+            dicSQL.Add(DBCommon.DBEngineType.DB_ENGINE_SQLITE, new Dictionary<int, List<string>>() {
                 { 2, MASTER2_V2 }
             });
-            dicSQL[DBCommon.DBEngineType.ACCESS].Add(4, MASTER2_V4);
+            dicSQL[DBCommon.DBEngineType.DB_ENGINE_SQLITE].Add(4, MASTER2_V4);
             _dicConvertSQL.Add("Master2", dicSQL);
 
             dicSQL = new Dictionary<DBCommon.DBEngineType, Dictionary<int, List<string>>>();
-            dicSQL.Add(DBCommon.DBEngineType.ACCESS, new Dictionary<int, List<string>>() {
+            dicSQL.Add(DBCommon.DBEngineType.DB_ENGINE_SQLITE, new Dictionary<int, List<string>>() {
                 { 2, DATA1_V2 }
             });
-            // For the ACCESS engine, Data1 version 4 uses the list that declares the
+            // For the SQLite engine, Data1 version 4 uses the list that declares the
             // sokutei_startDateTime column as TEXT.
-            dicSQL[DBCommon.DBEngineType.ACCESS].Add(4, DATA1_V4_SQLLITE);
-            // For the SQL2005 and SQLITE engines, Data1 version 4 uses DATA1_V4, which ends with
+            dicSQL[DBCommon.DBEngineType.DB_ENGINE_SQLITE].Add(4, DATA1_V4_SQLLITE);
+            // For the Access ACCDB and MDB engines, Data1 version 4 uses DATA1_V4, which ends with
             // an INSERT that fills T_EffectiveConf.
-            dicSQL.Add(DBCommon.DBEngineType.SQL2005, new Dictionary<int, List<string>>() {
+            dicSQL.Add(DBCommon.DBEngineType.DB_ENGINE_ACCESS_ACCDB, new Dictionary<int, List<string>>() {
                 { 4, DATA1_V4 }
             });
-            dicSQL.Add(DBCommon.DBEngineType.SQLITE, new Dictionary<int, List<string>>() {
+            dicSQL.Add(DBCommon.DBEngineType.DB_ENGINE_ACCESS_MDB, new Dictionary<int, List<string>>() {
                 { 4, DATA1_V4 }
             });
             _dicConvertSQL.Add("Data1", dicSQL);
@@ -568,7 +568,7 @@ namespace RecDB.DB
             }
 
             //変換元・先が異なるエンジンの場合は基盤DBからコピー⇒変換元でDB変換⇒変換先にコピー
-            if (_db_engine_convert_to == DBCommon.DBEngineType.SQLITE || _db_engine_convert_to == DBCommon.DBEngineType.SQL2005)
+            if (_db_engine_convert_to == DBCommon.DBEngineType.DB_ENGINE_ACCESS_MDB || _db_engine_convert_to == DBCommon.DBEngineType.DB_ENGINE_ACCESS_ACCDB)
             {
                 // The converted data is built in ".tmp" files next to the target paths and only
                 // copied over the real files once every table has been written.
@@ -687,22 +687,22 @@ namespace RecDB.DB
             // engine, so if several exist ".000" wins over ".rdb", ".tdb" and ".accdb".
             if (File.Exists(Path.ChangeExtension(_dataSource_Main, ".000")))
             {
-                _db_engine_convert_from = DBCommon.DBEngineType.SQLITE;
+                _db_engine_convert_from = DBCommon.DBEngineType.DB_ENGINE_ACCESS_MDB;
             }
             else if (File.Exists(Path.ChangeExtension(_dataSource_Main, ".rdb")))
             {
                 // The ".rdb" case also sets rdbFlg, which makes ConvertDataBase read from the old
                 // Data1 paths.
                 rdbFlg = true;
-                _db_engine_convert_from = DBCommon.DBEngineType.SQLITE;
+                _db_engine_convert_from = DBCommon.DBEngineType.DB_ENGINE_ACCESS_MDB;
             }
             else if (File.Exists(Path.ChangeExtension(_dataSource_Main, ".tdb")))
             {
-                _db_engine_convert_from = DBCommon.DBEngineType.SQL2005;
+                _db_engine_convert_from = DBCommon.DBEngineType.DB_ENGINE_ACCESS_ACCDB;
             }
             else if (File.Exists(Path.ChangeExtension(_dataSource_Main, ".accdb")))
             {
-                _db_engine_convert_from = DBCommon.DBEngineType.ACCESS;
+                _db_engine_convert_from = DBCommon.DBEngineType.DB_ENGINE_SQLITE;
             }
             else
             {
@@ -789,7 +789,7 @@ namespace RecDB.DB
                 }
 
                 //エンジン別に分割方法を切り替え
-                if (_db_engine == DBCommon.DBEngineType.ACCESS)
+                if (_db_engine == DBCommon.DBEngineType.DB_ENGINE_SQLITE)
                 {
                     //行を分割して全行取得
                     selectSQL = string.Format("SELECT {0} FROM {1} LIMIT {2}, {3};", DummyColumn(tableName), tableName, offset, rowLimit);

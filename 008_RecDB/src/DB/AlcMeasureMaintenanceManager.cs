@@ -20,7 +20,7 @@ namespace RecDB.DB
 
 
         protected SystemLogClass SLC = new SystemLogClass();
-        protected DBEngineType _db_engine = DBEngineType.NONE;
+        protected DBEngineType _db_engine = DBEngineType.DB_ENGINE_ACCESS_MDB;
 
         #endregion
 

@@ -31,7 +31,7 @@ namespace RecDB.DB
 
         protected MsgObject _lastMsgObj = null;
         protected SystemLogClass SLC = new SystemLogClass();
-        protected DBEngineType _db_engine = DBEngineType.CheckCube;
+        protected DBEngineType _db_engine = DBEngineType.DB_ENGINE_ACCESS_MDB;
 
         /// <summary>
         /// Returns true when the data version was read into version. On failure, a DB error number
@@ -324,14 +324,14 @@ namespace RecDB.DB
 
             if (ASO.isIncludeMisokutei == true) {
 
-                obj.AlcMeasureCount(monitor: (int)ListKubun.監視結果DisplayList, ASO: ASO, MaxData: ref ret, DBErr: ref DBErr);
+                obj.AlcMeasureCount((int)ListKubun.監視結果DisplayList, ASO, ref ret, ref DBErr);
                 ret_del += ret;
             }
 
             // Cleared so the second count covers measured rows only and does not repeat the
             // unmeasured ones.
             ASO.isIncludeMisokutei = false;
-            obj.AlcMeasureCount(monitor: (int)ListKubun.監視結果DisplayList, ASO: ASO, MaxData: ref ret, DBErr: ref DBErr);
+            obj.AlcMeasureCount((int)ListKubun.監視結果DisplayList, ASO, ref ret, ref DBErr);
             ret_del += ret;
 
             return ret_del;
@@ -350,7 +350,7 @@ namespace RecDB.DB
             DBErrorObject DBErr = new DBErrorObject();
             int ret = 0;
 
-            obj.AlcMeasureOverlappingCount(monitor: (int)ListKubun.監視結果DisplayList, alcMaeObj: alcMaeObj, MaxData: ref ret, DBErr: ref DBErr);
+            obj.AlcMeasureOverlappingCount((int)ListKubun.監視結果DisplayList, alcMaeObj, ref ret, ref DBErr);
 
             return ret;
         }
@@ -367,7 +367,7 @@ namespace RecDB.DB
             DBErrorObject DBErr = new DBErrorObject();
             int ret = 0;
 
-            obj.BldMeasureOverlappingCount(monitor: (int)ListKubun.監視結果DisplayList, bldMaeObj: bldMaeObj, MaxData: ref ret, DBErr: ref DBErr);
+            obj.BldMeasureOverlappingCount((int)ListKubun.監視結果DisplayList, bldMaeObj, ref ret, ref DBErr);
 
             return ret;
         }

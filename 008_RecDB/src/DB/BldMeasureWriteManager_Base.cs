@@ -28,7 +28,7 @@ namespace RecDB.DB
         protected SystemLogClass SLC = new SystemLogClass();
 
         /// <summary>DBエンジンタイプ</summary>
-        protected TDUtil.DB.DBCommon.DBEngineType _db_engine = TDUtil.DB.DBCommon.DBEngineType.SQLServer2012;
+        protected TDUtil.DB.DBCommon.DBEngineType _db_engine = TDUtil.DB.DBCommon.DBEngineType.DB_ENGINE_ACCESS_MDB;
 
         #endregion
 

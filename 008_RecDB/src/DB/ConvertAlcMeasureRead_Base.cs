@@ -450,7 +450,7 @@ namespace RecDB.DB
             // The MDB form rewrites '/' as '-' and wraps both sides in datetime() so the
             // comparison is done as dates. JET and ACE compare the column with the literal
             // directly.
-            if (_db_engine == TDUtil.DB.DBCommon.DBEngineType.MDB)
+            if (_db_engine == TDUtil.DB.DBCommon.DBEngineType.DB_ENGINE_SQLITE)
             {
                 // MIN_DATE marks an unset bound in both fields, so each side of the range is
                 // optional.
@@ -463,7 +463,7 @@ namespace RecDB.DB
                     maxDateRange = string.Format("datetime(replace({0}, '/', '-')) <= datetime(replace({1}, '/', '-'))", compareTarget, strMaxDate);
                 }
             }
-            else if (_db_engine == TDUtil.DB.DBCommon.DBEngineType.JET_OLEDB || _db_engine == TDUtil.DB.DBCommon.DBEngineType.ACE_OLEDB)
+            else if (_db_engine == TDUtil.DB.DBCommon.DBEngineType.DB_ENGINE_ACCESS_MDB || _db_engine == TDUtil.DB.DBCommon.DBEngineType.DB_ENGINE_ACCESS_ACCDB)
             {
                 if (selObj.misokutei_search_dateTime_from != VeltaRel.Global.TDUtilGlobalConstClass.CommonSection.MIN_DATE)
                 {
@@ -503,14 +503,14 @@ namespace RecDB.DB
             string checkDatetimeCol_withoutTableName = string.Empty;
 
             //未測定リストのピックアップに「mdb」か否かのチェックが必要なので上記の処理をここで行う
-            if (_db_engine == TDUtil.DB.DBCommon.DBEngineType.MDB)
+            if (_db_engine == TDUtil.DB.DBCommon.DBEngineType.DB_ENGINE_SQLITE)
             {
                 // isMisokutei sorts missed-test rows (way 51/52) after completed tests for each
                 // member. check_dateTime orders each kind by creation time or measurement time.
                 checkDatetimeCol = "CASE WHEN am1.sokutei_way = 51 OR am1.sokutei_way = 52 THEN am1.misokutei_create_datetime ELSE am1.sokutei_dateTime END AS check_dateTime";
                 isMisokuteiCol = "CASE WHEN am1.sokutei_way = 51 OR am1.sokutei_way = 52 THEN 1 ELSE 0 END AS isMisokutei";
             }
-            else if (_db_engine == TDUtil.DB.DBCommon.DBEngineType.JET_OLEDB || _db_engine == TDUtil.DB.DBCommon.DBEngineType.ACE_OLEDB)
+            else if (_db_engine == TDUtil.DB.DBCommon.DBEngineType.DB_ENGINE_ACCESS_MDB || _db_engine == TDUtil.DB.DBCommon.DBEngineType.DB_ENGINE_ACCESS_ACCDB)
             {
                 checkDatetimeCol = "IIf(am1.sokutei_way = 51 OR am1.sokutei_way = 52, am1.misokutei_create_datetime, am1.sokutei_dateTime) AS check_dateTime";
                 isMisokuteiCol = "IIf(am1.sokutei_way = 51 OR am1.sokutei_way = 52, 1, 0)  AS isMisokutei";
@@ -858,12 +858,12 @@ namespace RecDB.DB
                 if (Obj.Limit > 0)
                 {
                     //SELECT分の制限は一本化
-                    if ((_db_engine == TDUtil.DB.DBCommon.DBEngineType.JET_OLEDB) || (_db_engine == TDUtil.DB.DBCommon.DBEngineType.ACE_OLEDB))
+                    if ((_db_engine == TDUtil.DB.DBCommon.DBEngineType.DB_ENGINE_ACCESS_MDB) || (_db_engine == TDUtil.DB.DBCommon.DBEngineType.DB_ENGINE_ACCESS_ACCDB))
                     {
                         target.Append(String.Format("SELECT TOP {0} ", Obj.Limit.ToString()));
                         target.Append("ALLREC.* FROM ( ");
                     }
-                    else if (_db_engine == TDUtil.DB.DBCommon.DBEngineType.MDB)
+                    else if (_db_engine == TDUtil.DB.DBCommon.DBEngineType.DB_ENGINE_SQLITE)
                     {
                         target.Append("SELECT ALLREC.* FROM ( ");
                     }
@@ -1177,10 +1177,10 @@ namespace RecDB.DB
 
             //測定区分グループ 199以下はまとめない-->
             List<string> workSokuteiWay = new List<string>();
-            if (Obj.isSokutei_way_group1) { workSokuteiWay.Add("sokutei_way = " + ((short)RecCore.Define.RecGlobalDefine.SOKUTEI_INPUT.MOUTH_FRONT).ToString()); workSokuteiWay.Add("sokutei_way = " + ((short)RecCore.Define.RecGlobalDefine.SOKUTEI_INPUT.MOUTOH_BACK).ToString()); }
-            if (Obj.isSokutei_way_group2) { workSokuteiWay.Add("sokutei_way = " + ((short)RecCore.Define.RecGlobalDefine.SOKUTEI_INPUT.MANUAL).ToString()); }
-            if (Obj.isSokutei_way_group3) { workSokuteiWay.Add("sokutei_way = " + ((short)RecCore.Define.RecGlobalDefine.SOKUTEI_INPUT.WINKING).ToString()); workSokuteiWay.Add("sokutei_way = " + ((short)RecCore.Define.RecGlobalDefine.SOKUTEI_INPUT.IDO).ToString()); }
-            if (Obj.isSokutei_way_group4) { workSokuteiWay.Add("sokutei_way = " + ((short)RecCore.Define.RecGlobalDefine.SOKUTEI_INPUT.BUTTON).ToString()); }
+            if (Obj.isSokutei_way_group1) { workSokuteiWay.Add("sokutei_way = " + ((short)RecGlobalDefine.SOKUTEI_INPUT.MOUTH_FRONT).ToString()); workSokuteiWay.Add("sokutei_way = " + ((short)RecGlobalDefine.SOKUTEI_INPUT.MOUTOH_BACK).ToString()); }
+            if (Obj.isSokutei_way_group2) { workSokuteiWay.Add("sokutei_way = " + ((short)RecGlobalDefine.SOKUTEI_INPUT.MANUAL).ToString()); }
+            if (Obj.isSokutei_way_group3) { workSokuteiWay.Add("sokutei_way = " + ((short)RecGlobalDefine.SOKUTEI_INPUT.WINKING).ToString()); workSokuteiWay.Add("sokutei_way = " + ((short)RecGlobalDefine.SOKUTEI_INPUT.IDO).ToString()); }
+            if (Obj.isSokutei_way_group4) { workSokuteiWay.Add("sokutei_way = " + ((short)RecGlobalDefine.SOKUTEI_INPUT.BUTTON).ToString()); }
             if (Obj.isSokutei_way_group5)
             {
                 // With blood linking on and mobile linking off, group5 adds nothing here. The
@@ -1190,26 +1190,26 @@ namespace RecDB.DB
 
                     if (RecCore.Global.GlobalData.Setting.BldMeasureSection.isUseBldLinkingWithMobile)
                     {
-                        workSokuteiWay.Add("sokutei_way = " + ((short)RecCore.Define.RecGlobalDefine.SOKUTEI_INPUT.BLD_MIGHTY).ToString());
-                        workSokuteiWay.Add("sokutei_way = " + ((short)RecCore.Define.RecGlobalDefine.SOKUTEI_INPUT.OMRON).ToString());
-                        workSokuteiWay.Add("sokutei_way = " + ((short)RecCore.Define.RecGlobalDefine.SOKUTEI_INPUT.OMRON_BLE).ToString());
-                        workSokuteiWay.Add("sokutei_way = " + ((short)RecCore.Define.RecGlobalDefine.SOKUTEI_INPUT.OMRON_NFC).ToString());
+                        workSokuteiWay.Add("sokutei_way = " + ((short)RecGlobalDefine.SOKUTEI_INPUT.BLD_MIGHTY).ToString());
+                        workSokuteiWay.Add("sokutei_way = " + ((short)RecGlobalDefine.SOKUTEI_INPUT.OMRON).ToString());
+                        workSokuteiWay.Add("sokutei_way = " + ((short)RecGlobalDefine.SOKUTEI_INPUT.OMRON_BLE).ToString());
+                        workSokuteiWay.Add("sokutei_way = " + ((short)RecGlobalDefine.SOKUTEI_INPUT.OMRON_NFC).ToString());
                     }
                 }
                 else
                 {
-                    workSokuteiWay.Add("sokutei_way = " + ((short)RecCore.Define.RecGlobalDefine.SOKUTEI_INPUT.BLD_MIGHTY).ToString());
-                    workSokuteiWay.Add("sokutei_way = " + ((short)RecCore.Define.RecGlobalDefine.SOKUTEI_INPUT.OMRON).ToString());
-                    workSokuteiWay.Add("sokutei_way = " + ((short)RecCore.Define.RecGlobalDefine.SOKUTEI_INPUT.OMRON_BLE).ToString());
-                    workSokuteiWay.Add("sokutei_way = " + ((short)RecCore.Define.RecGlobalDefine.SOKUTEI_INPUT.OMRON_NFC).ToString());
+                    workSokuteiWay.Add("sokutei_way = " + ((short)RecGlobalDefine.SOKUTEI_INPUT.BLD_MIGHTY).ToString());
+                    workSokuteiWay.Add("sokutei_way = " + ((short)RecGlobalDefine.SOKUTEI_INPUT.OMRON).ToString());
+                    workSokuteiWay.Add("sokutei_way = " + ((short)RecGlobalDefine.SOKUTEI_INPUT.OMRON_BLE).ToString());
+                    workSokuteiWay.Add("sokutei_way = " + ((short)RecGlobalDefine.SOKUTEI_INPUT.OMRON_NFC).ToString());
                 }
             }
-            if (Obj.isSokutei_way_group6) { workSokuteiWay.Add("sokutei_way = " + ((short)RecCore.Define.RecGlobalDefine.SOKUTEI_INPUT.MITAKA).ToString()); }
+            if (Obj.isSokutei_way_group6) { workSokuteiWay.Add("sokutei_way = " + ((short)RecGlobalDefine.SOKUTEI_INPUT.MITAKA).ToString()); }
             // Group 7 is compared with the literal 99 and not with a SOKUTEI_INPUT value.
             if (Obj.isSokutei_way_group7) { workSokuteiWay.Add("sokutei_way = 99"); }
-            if (Obj.isSokutei_way_group8) { workSokuteiWay.Add("sokutei_way = " + ((short)RecCore.Define.RecGlobalDefine.SOKUTEI_INPUT.SOKUTEI_COM_1).ToString()); workSokuteiWay.Add("sokutei_way = " + ((short)RecCore.Define.RecGlobalDefine.SOKUTEI_INPUT.SOKUTEI_COM_2).ToString()); workSokuteiWay.Add("sokutei_way = " + ((short)RecCore.Define.RecGlobalDefine.SOKUTEI_INPUT.SOKUTEI_COM_3).ToString()); }
-            if (Obj.isSokutei_way_group9) { workSokuteiWay.Add("sokutei_way = " + ((short)RecCore.Define.RecGlobalDefine.SOKUTEI_INPUT.MAIL_SOKUTEI).ToString()); }
-            if (Obj.isSokutei_way_group10) { workSokuteiWay.Add("sokutei_way = " + ((short)RecCore.Define.RecGlobalDefine.SOKUTEI_INPUT.CAM_SKUTEI_NORMAL).ToString()); workSokuteiWay.Add("sokutei_way = " + ((short)RecCore.Define.RecGlobalDefine.SOKUTEI_INPUT.CAM_SOKUTEI_RANDOM).ToString()); }
+            if (Obj.isSokutei_way_group8) { workSokuteiWay.Add("sokutei_way = " + ((short)RecGlobalDefine.SOKUTEI_INPUT.SOKUTEI_COM_1).ToString()); workSokuteiWay.Add("sokutei_way = " + ((short)RecGlobalDefine.SOKUTEI_INPUT.SOKUTEI_COM_2).ToString()); workSokuteiWay.Add("sokutei_way = " + ((short)RecGlobalDefine.SOKUTEI_INPUT.SOKUTEI_COM_3).ToString()); }
+            if (Obj.isSokutei_way_group9) { workSokuteiWay.Add("sokutei_way = " + ((short)RecGlobalDefine.SOKUTEI_INPUT.MAIL_SOKUTEI).ToString()); }
+            if (Obj.isSokutei_way_group10) { workSokuteiWay.Add("sokutei_way = " + ((short)RecGlobalDefine.SOKUTEI_INPUT.CAM_SKUTEI_NORMAL).ToString()); workSokuteiWay.Add("sokutei_way = " + ((short)RecGlobalDefine.SOKUTEI_INPUT.CAM_SOKUTEI_RANDOM).ToString()); }
             if (workSokuteiWay.Count > 0) { whereList.Add(" (" + this.MakeGroup(workSokuteiWay) + ") "); }
             #endregion
 
@@ -1414,10 +1414,10 @@ namespace RecDB.DB
                                 whereList.RemoveAt(removeFlag);
 
                                 List<string> workSokuteiWay3 = new List<string>();
-                                workSokuteiWay3.Add("sokutei_way = " + ((short)RecCore.Define.RecGlobalDefine.SOKUTEI_INPUT.BLD_MIGHTY).ToString());
-                                workSokuteiWay3.Add("sokutei_way = " + ((short)RecCore.Define.RecGlobalDefine.SOKUTEI_INPUT.OMRON).ToString());
-                                workSokuteiWay3.Add("sokutei_way = " + ((short)RecCore.Define.RecGlobalDefine.SOKUTEI_INPUT.OMRON_BLE).ToString());
-                                workSokuteiWay3.Add("sokutei_way = " + ((short)RecCore.Define.RecGlobalDefine.SOKUTEI_INPUT.OMRON_NFC).ToString());
+                                workSokuteiWay3.Add("sokutei_way = " + ((short)RecGlobalDefine.SOKUTEI_INPUT.BLD_MIGHTY).ToString());
+                                workSokuteiWay3.Add("sokutei_way = " + ((short)RecGlobalDefine.SOKUTEI_INPUT.OMRON).ToString());
+                                workSokuteiWay3.Add("sokutei_way = " + ((short)RecGlobalDefine.SOKUTEI_INPUT.OMRON_BLE).ToString());
+                                workSokuteiWay3.Add("sokutei_way = " + ((short)RecGlobalDefine.SOKUTEI_INPUT.OMRON_NFC).ToString());
 
                                 whereList.Add(" (" + this.MakeGroup(workSokuteiWay3) + ") ");
 
@@ -1502,11 +1502,11 @@ namespace RecDB.DB
                 if (Obj.Limit > 0)
                 {
                     //終端制限も一本化
-                    if ((_db_engine == TDUtil.DB.DBCommon.DBEngineType.JET_OLEDB) || (_db_engine == TDUtil.DB.DBCommon.DBEngineType.ACE_OLEDB))
+                    if ((_db_engine == TDUtil.DB.DBCommon.DBEngineType.DB_ENGINE_ACCESS_MDB) || (_db_engine == TDUtil.DB.DBCommon.DBEngineType.DB_ENGINE_ACCESS_ACCDB))
                     {
                         strSQL += " ) AS ALLREC ";
                     }
-                    else if (_db_engine == TDUtil.DB.DBCommon.DBEngineType.MDB)
+                    else if (_db_engine == TDUtil.DB.DBCommon.DBEngineType.DB_ENGINE_SQLITE)
                     {
                         strSQL += " ) AS ALLREC ";
                         strSQL += string.Format(" LIMIT {0} ", Obj.Limit.ToString());

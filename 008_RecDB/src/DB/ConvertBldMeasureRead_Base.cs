@@ -328,10 +328,10 @@ namespace RecDB.DB
             else
             {
 #region TOP句を追加
-                // TOP only applies to the SQL Server engines, and SQLite gets LIMIT after ORDER BY
+                // TOP only applies to the Access engines, and SQLite gets LIMIT after ORDER BY
                 // instead. A Limit of 0 or less means no row cap. Count queries never get either.
-                if( Obj.Limit > 0 && ( (_db_engine==TDUtil.DB.DBCommon.DBEngineType.SQL2k)
-                    || (_db_engine == TDUtil.DB.DBCommon.DBEngineType.SQL2k5)))
+                if( Obj.Limit > 0 && ( (_db_engine==TDUtil.DB.DBCommon.DBEngineType.DB_ENGINE_ACCESS_ACCDB)
+                    || (_db_engine == TDUtil.DB.DBCommon.DBEngineType.DB_ENGINE_ACCESS_MDB)))
                 {
                     // Replace rewrites every "SELECT" in the text. SQL_SELECT holds just one, so
                     // Limit 50 gives "SELECT TOP 50".
@@ -538,9 +538,9 @@ namespace RecDB.DB
 
                     if (Obj.Limit > 0)
                     {
-                        // LIMIT is appended only for SQLite. The SQL Server engines got their cap
+                        // LIMIT is appended only for SQLite. The Access engines got their cap
                         // from TOP at the start of the query.
-                        if (_db_engine == TDUtil.DB.DBCommon.DBEngineType.SQLite)
+                        if (_db_engine == TDUtil.DB.DBCommon.DBEngineType.DB_ENGINE_SQLITE)
                         {
                             // LIMIT
                             sbSQL.Append(string.Format(" LIMIT {0} ", Obj.Limit.ToString()));
@@ -575,7 +575,7 @@ namespace RecDB.DB
             string param =
                 ConvertDatetimeToSQL(Obj.sokutei_system_date_from, _db_engine);
             string sokutei_system_date = string.Empty;
-            if (_db_engine == TDUtil.DB.DBCommon.DBEngineType.SQLite)
+            if (_db_engine == TDUtil.DB.DBCommon.DBEngineType.DB_ENGINE_SQLITE)
             {
                 // This uses the same slash-to-dash conversion as the Tenko query, so the SQLite
                 // comparison is done on parsed datetimes. For an engine that is neither SQLite nor
@@ -584,8 +584,8 @@ namespace RecDB.DB
                     "sokutei_system_date", param);
             }
             else if (
-                _db_engine == TDUtil.DB.DBCommon.DBEngineType.SQL2k ||
-                _db_engine == TDUtil.DB.DBCommon.DBEngineType.SQL2k5)
+                _db_engine == TDUtil.DB.DBCommon.DBEngineType.DB_ENGINE_ACCESS_ACCDB ||
+                _db_engine == TDUtil.DB.DBCommon.DBEngineType.DB_ENGINE_ACCESS_MDB)
             {
                 sokutei_system_date = string.Format("{0} <= {1}",
                     "sokutei_system_date", param);
@@ -656,7 +656,7 @@ namespace RecDB.DB
             // stored with slashes still compare as dates. SQL Server compares the column directly.
             // With any other engine both conditions stay empty and the query text has nothing
             // between the parentheses.
-            if (_db_engine == TDUtil.DB.DBCommon.DBEngineType.SQLite)
+            if (_db_engine == TDUtil.DB.DBCommon.DBEngineType.DB_ENGINE_SQLITE)
             {
                 sokutei_dateTime_from = string.Format("datetime(replace({0}, '/', '-')) >= datetime(replace({1}, '/', '-'))",
                     "sokutei_dateTime", param_from);
@@ -664,8 +664,8 @@ namespace RecDB.DB
                     "sokutei_dateTime", param_to);
             }
             else if (
-                _db_engine == TDUtil.DB.DBCommon.DBEngineType.SQL2k ||
-                _db_engine == TDUtil.DB.DBCommon.DBEngineType.SQL2k5)
+                _db_engine == TDUtil.DB.DBCommon.DBEngineType.DB_ENGINE_ACCESS_ACCDB ||
+                _db_engine == TDUtil.DB.DBCommon.DBEngineType.DB_ENGINE_ACCESS_MDB)
             {
                 sokutei_dateTime_from = string.Format("{0} >= {1}",
                     "sokutei_dateTime", param_from);

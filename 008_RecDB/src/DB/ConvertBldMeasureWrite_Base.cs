@@ -97,7 +97,7 @@ namespace RecDB.DB
         /// <returns>true=正常、false=異常</returns>
         public virtual Boolean ConvertInsertSQL(List<BldMeasureObject> bldObj, ref List<string> listSQL)
         {
-            SLC.Debug(SystemLogClass.DEBUG_MODE.ID_72612011);
+            SLC.Debug(SystemLogClass_Base.DEBUG_MODE.ID_72612011);
             Boolean chkBool = false;
             StringBuilder strSQL = null;
 
@@ -105,7 +105,7 @@ namespace RecDB.DB
             if (bldObj.Count == 0)
             {
                 SLC.Warn(SystemLogClass_Base.WARN_MODE.ID_72612033);
-                SLC.Debug(SystemLogClass.DEBUG_MODE.ID_72612021);
+                SLC.Debug(SystemLogClass_Base.DEBUG_MODE.ID_72612021);
                 return chkBool;
             }
             // One statement is added per record, in input order, after any entries already in
@@ -169,7 +169,7 @@ namespace RecDB.DB
                 listSQL.Add(strSQL.ToString());
             }
             chkBool = true;
-            SLC.Debug(SystemLogClass.DEBUG_MODE.ID_72612021);
+            SLC.Debug(SystemLogClass_Base.DEBUG_MODE.ID_72612021);
             return chkBool;
         }
 
@@ -185,7 +185,7 @@ namespace RecDB.DB
         /// <returns>true=正常、false=異常</returns>
         public virtual Boolean RecoveryToConvertInsertSQL(List<BldMeasureObject> bldObj, ref List<string> listSQL)
         {
-            SLC.Debug(SystemLogClass.DEBUG_MODE.ID_72612011);
+            SLC.Debug(SystemLogClass_Base.DEBUG_MODE.ID_72612011);
             Boolean chkBool = false;
             StringBuilder strSQL = null;
 
@@ -193,7 +193,7 @@ namespace RecDB.DB
             if (bldObj.Count == 0)
             {
                 SLC.Warn(SystemLogClass_Base.WARN_MODE.ID_72612033);
-                SLC.Debug(SystemLogClass.DEBUG_MODE.ID_72612021);
+                SLC.Debug(SystemLogClass_Base.DEBUG_MODE.ID_72612021);
                 return chkBool;
             }
             // Each record becomes one statement, appended to listSQL in input order.
@@ -251,7 +251,7 @@ namespace RecDB.DB
                 listSQL.Add(strSQL.ToString());
             }
             chkBool = true;
-            SLC.Debug(SystemLogClass.DEBUG_MODE.ID_72612021);
+            SLC.Debug(SystemLogClass_Base.DEBUG_MODE.ID_72612021);
             return chkBool;
         }
 
@@ -263,7 +263,7 @@ namespace RecDB.DB
         /// <returns>true=正常、false=異常</returns>
         public virtual Boolean ConvertUpdateSQL(List<BldMeasureObject> bldObj, ref List<string> listSQL)
         {
-            SLC.Debug(SystemLogClass.DEBUG_MODE.ID_72614041);
+            SLC.Debug(SystemLogClass_Base.DEBUG_MODE.ID_72614041);
             Boolean chkBool = false;
             StringBuilder strSQL = null;
 
@@ -271,7 +271,7 @@ namespace RecDB.DB
             if (bldObj.Count == 0)
             {
                 SLC.Warn(SystemLogClass_Base.WARN_MODE.ID_72614063);
-                SLC.Debug(SystemLogClass.DEBUG_MODE.ID_72614051);
+                SLC.Debug(SystemLogClass_Base.DEBUG_MODE.ID_72614051);
                 return chkBool;
             }
             for (int i = 0; i < bldObj.Count; i++)
@@ -316,7 +316,7 @@ namespace RecDB.DB
                 listSQL.Add(strSQL.ToString());
             }
             chkBool = true;
-            SLC.Debug(SystemLogClass.DEBUG_MODE.ID_72614051);
+            SLC.Debug(SystemLogClass_Base.DEBUG_MODE.ID_72614051);
             return chkBool;
         }
 
@@ -328,7 +328,7 @@ namespace RecDB.DB
         /// <returns>true=正常、false=異常</returns>
         public virtual Boolean ConvertDeleteSQL(List<BldMeasureObject> bldObj, ref List<string> listSQL)
         {
-            SLC.Debug(SystemLogClass.DEBUG_MODE.ID_72116071);
+            SLC.Debug(SystemLogClass_Base.DEBUG_MODE.ID_72116071);
             Boolean chkBool = false;
             StringBuilder strSQL = null;
 
@@ -336,7 +336,7 @@ namespace RecDB.DB
             if (bldObj.Count == 0)
             {
                 SLC.Warn(SystemLogClass_Base.WARN_MODE.ID_72616093);
-                SLC.Debug(SystemLogClass.DEBUG_MODE.ID_72616081);
+                SLC.Debug(SystemLogClass_Base.DEBUG_MODE.ID_72616081);
                 return chkBool;
             }
             for (int i = 0; i < bldObj.Count; i++)
@@ -355,7 +355,7 @@ namespace RecDB.DB
                 listSQL.Add(strSQL.ToString());
             }
             chkBool = true;
-            SLC.Debug(SystemLogClass.DEBUG_MODE.ID_72616081);
+            SLC.Debug(SystemLogClass_Base.DEBUG_MODE.ID_72616081);
             return chkBool;
         }
 

@@ -438,8 +438,8 @@ namespace RecDB.DB
             builder.Append
                 (string.Format(SQL_SELECT_EFFECTIVECONF_ALC_JOIN,
                 strSystemDate.ToString(),
-                ((int)RecCore.Constants.AlcKidouInfo.SokuteiWay.AppliedBreathAlcohol).ToString(),
-                ((int)RecCore.Constants.AlcKidouInfo.SokuteiWay.SensorOnly).ToString(),
+                (RecCore.Global.GlobalConstClass.SokuteiResultSection.SokuteiWay.TEST_WITH_ALCOHOL).ToString(),
+                (RecCore.Global.GlobalConstClass.SokuteiResultSection.SokuteiWay.TEST_WITHOUT_ALCOHOL).ToString(),
                 strSystemDateJoin.ToString()
                 ));
 

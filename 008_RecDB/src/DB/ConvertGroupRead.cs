@@ -6,6 +6,7 @@ using System.Text;
 
 using RecCore.Object;
 using RecDB.Object;
+using RecCore.Global;
 
 using VeltaRel.FileIO;
 

@@ -17,7 +17,7 @@ namespace RecDB.DB {
         /// Defaults to Sqlite, so boolean and date literals use the Sqlite form unless DBEngine is
         /// set first.
         /// </summary>
-        protected DBCommon.DBEngineType _db_engine = DBCommon.DBEngineType.Sqlite;
+        protected DBCommon.DBEngineType _db_engine = DBCommon.DBEngineType.DB_ENGINE_SQLITE;
 
         public virtual DBCommon.DBEngineType DBEngine { set => _db_engine = value; }
 
@@ -335,15 +335,15 @@ namespace RecDB.DB {
         public static string ConvertDatetimeToSQL( DateTime val, DBCommon.DBEngineType db_engine ) {
             string ret = "";
             switch (db_engine) {
-                case DBCommon.DBEngineType.Sqlite:
+                case DBCommon.DBEngineType.DB_ENGINE_SQLITE:
                     // For example, 2 March 2021 at 14:05:09 becomes '2021/03/02 14:05:09' for
                     // Sqlite and #2021/03/02 14:05:09# for OleDB and MSAccess; any other engine
                     // returns an empty string.
                     ret = "'" + Convert.ToString(val.ToString("yyyy/MM/dd HH:mm:ss")) + "'";
                     break;
 
-                case DBCommon.DBEngineType.OleDB:
-                case DBCommon.DBEngineType.MSAccess:
+                case DBCommon.DBEngineType.DB_ENGINE_ACCESS_ACCDB:
+                case DBCommon.DBEngineType.DB_ENGINE_ACCESS_MDB:
                     // The "/" in the format is the culture's date separator, so the output depends
                     // on the current culture.
                     ret = "#" + Convert.ToString(val.ToString("yyyy/MM/dd HH:mm:ss")) + "#";
@@ -365,12 +365,12 @@ namespace RecDB.DB {
         public static string ConvertDateToSQL( DateTime val, DBCommon.DBEngineType db_engine ) {
             string ret = "";
             switch (db_engine) {
-                case DBCommon.DBEngineType.Sqlite:
+                case DBCommon.DBEngineType.DB_ENGINE_SQLITE:
                     ret = "'" + Convert.ToString(val.ToString("yyyy/MM/dd")) + "'";
                     break;
 
-                case DBCommon.DBEngineType.OleDB:
-                case DBCommon.DBEngineType.MSAccess:
+                case DBCommon.DBEngineType.DB_ENGINE_ACCESS_ACCDB:
+                case DBCommon.DBEngineType.DB_ENGINE_ACCESS_MDB:
                     ret = "#" + Convert.ToString(val.ToString("yyyy/MM/dd")) + "#";
                     break;
             }
@@ -390,12 +390,12 @@ namespace RecDB.DB {
         public static string ConvertTimeToSQL( DateTime val, DBCommon.DBEngineType db_engine ) {
             string ret = "";
             switch (db_engine) {
-                case DBCommon.DBEngineType.Sqlite:
+                case DBCommon.DBEngineType.DB_ENGINE_SQLITE:
                     ret = "'" + Convert.ToString(val.ToString("HH:mm:ss")) + "'";
                     break;
 
-                case DBCommon.DBEngineType.OleDB:
-                case DBCommon.DBEngineType.MSAccess:
+                case DBCommon.DBEngineType.DB_ENGINE_ACCESS_ACCDB:
+                case DBCommon.DBEngineType.DB_ENGINE_ACCESS_MDB:
                     ret = "#" + Convert.ToString(val.ToString("HH:mm:ss")) + "#";
                     break;
             }
@@ -415,7 +415,7 @@ namespace RecDB.DB {
             string ret = "";
 
             switch (db_engine) {
-                case DBCommon.DBEngineType.Sqlite:
+                case DBCommon.DBEngineType.DB_ENGINE_SQLITE:
 
                     // Sqlite stores booleans as 0 or 1.
                     if (val.Equals(false))
@@ -425,8 +425,8 @@ namespace RecDB.DB {
 
                     break;
 
-                case DBCommon.DBEngineType.OleDB:
-                case DBCommon.DBEngineType.MSAccess:
+                case DBCommon.DBEngineType.DB_ENGINE_ACCESS_ACCDB:
+                case DBCommon.DBEngineType.DB_ENGINE_ACCESS_MDB:
                     // OleDB and MSAccess receive the literal True or False.
                     ret = Convert.ToString(val);
                     break;
@@ -448,7 +448,7 @@ namespace RecDB.DB {
             bool ret = false;
 
             switch (_db_engine) {
-                case DBCommon.DBEngineType.Sqlite:
+                case DBCommon.DBEngineType.DB_ENGINE_SQLITE:
 
                     // Any value other than "0", including "1" or an empty string, reads as true on
                     // Sqlite.
@@ -459,8 +459,8 @@ namespace RecDB.DB {
 
                     break;
 
-                case DBCommon.DBEngineType.OleDB:
-                case DBCommon.DBEngineType.MSAccess:
+                case DBCommon.DBEngineType.DB_ENGINE_ACCESS_ACCDB:
+                case DBCommon.DBEngineType.DB_ENGINE_ACCESS_MDB:
                     ret = Convert.ToBoolean(val);
                     break;
             }
@@ -480,7 +480,7 @@ namespace RecDB.DB {
             float ret = -1;
 
             switch (_db_engine) {
-                case DBCommon.DBEngineType.Sqlite:
+                case DBCommon.DBEngineType.DB_ENGINE_SQLITE:
 
                     // On Sqlite a stored "10" reads back as -1; any other text is parsed as a
                     // float and throws if it is not a number.
@@ -491,8 +491,8 @@ namespace RecDB.DB {
 
                     break;
 
-                case DBCommon.DBEngineType.OleDB:
-                case DBCommon.DBEngineType.MSAccess:
+                case DBCommon.DBEngineType.DB_ENGINE_ACCESS_ACCDB:
+                case DBCommon.DBEngineType.DB_ENGINE_ACCESS_MDB:
                     ret = Convert.ToSingle(val);
                     break;
             }

@@ -98,7 +98,7 @@ namespace RecDB.DB {
 				sb.Append( ", '" + Convert.ToString( _txt_2 ) + "'" );
 				// val_1 takes the object's val_1_1column, while val_2 takes the field _val_2,
 				// which defaults to "0".
-				sb.Append( ", " + Convert.ToString(((RecCore.Object.SendMailAddressObject_Property)mailObj[i]).val_1_1column)   +  "");
+				sb.Append( ", " + Convert.ToString(((RecCore.Object.SendMailAddressObject_Base)mailObj[i]).val_1_1column)   +  "");
 				sb.Append( ", " + Convert.ToString(_val_2)   +  "");
 
 				sb.Append( ", " + ConvertBooleanToSQL ( ((RecCore.Object.SendMailAddressObject_Property)mailObj[i]).isSendMail_blood, _db_engine) +  "" );
@@ -162,7 +162,7 @@ namespace RecDB.DB {
 				sb.Append( ", sendMail_bloodLv = " + Convert.ToString(((RecCore.Object.SendMailAddressObject_Property)mailObj[i]).sendMail_bloodLv)   +  "");
 				sb.Append( ", isTensoMail_blood = " + ConvertBooleanToSQL ( ((RecCore.Object.SendMailAddressObject_Property)mailObj[i]).isTensoMail_blood, _db_engine) +  "" );
 
-				sb.Append( ", val_1 = " + Convert.ToString(((RecCore.Object.SendMailAddressObject_Property)mailObj[i]).val_1_1column)   +  "");
+				sb.Append( ", val_1 = " + Convert.ToString(((RecCore.Object.SendMailAddressObject_Base)mailObj[i]).val_1_1column)   +  "");
 
 				// MakeWhere closes the statement with its own semicolon, so none is appended here.
 				sb.Append( MakeWhere( mailObj[i] ) );

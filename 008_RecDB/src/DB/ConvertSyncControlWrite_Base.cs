@@ -51,7 +51,7 @@ namespace RecDB.DB
 
                 switch (writeMode)
                 {
-                    case (int)RecCore.Global.CommonSection.CHANGE_MODE.INSERT_MODE:     // 挿入
+                    case (int)EditModeEnum.INSERT:     // 挿入
 
                         AddParameter("last_update", 
                             obj.last_update, 
@@ -73,7 +73,7 @@ namespace RecDB.DB
                     // Only last_update and modified are changed on update; master_type identifies
                     // the row in the WHERE clause, here bound as a string although insert binds it
                     // as Int32.
-                    case (int)RecCore.Global.CommonSection.CHANGE_MODE.UPDATE_MODE:     //更新
+                    case (int)EditModeEnum.UPDATE:     //更新
 
                         AddParameter("last_update", 
                             obj.last_update, 
@@ -97,7 +97,7 @@ namespace RecDB.DB
 
                     // Delete adds no WHERE condition of its own here, so the command gets whatever
                     // Where the base class holds after ClearParameter.
-                    case (int)RecCore.Global.CommonSection.CHANGE_MODE.DELETE_MODE:     //削除
+                    case (int)EditModeEnum.DELETE:     //削除
 
                         listCommand.Add(this.DeleteCommand);
 

@@ -179,7 +179,7 @@ namespace RecDB.DB
                     // kept. For example, code A with edit times 10:00, 09:00 and 09:00 keeps only
                     // the 10:00 row.
                     grpObjs.RemoveAll(x => x.group_type == dupli.group_type && x.group_cd == dupli.group_cd && x.edit_dateTime == dupli.edit_datetime);
-                    SLC.InfoFormat((int)RecCore.Object.ALCMessages.MSG84399012, tbl, "GroupCD:", dupli.group_cd);
+                    SLC.InfoFormat((int)ALCMessages.MSG84399012, tbl, "GroupCD:", dupli.group_cd);
                 }
 
                 前回種別 = dupli.group_type;

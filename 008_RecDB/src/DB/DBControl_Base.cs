@@ -48,7 +48,7 @@ namespace RecDB.DB
         /// <summary>
         /// SQLiteファイルを認識させるためDBTypeに保存
         /// </summary>
-        protected TDUtil.DB.DBCommon.DBEngineType _db_engine = TDUtil.DB.DBCommon.DBEngineType.ACCESS_DB;
+        protected TDUtil.DB.DBCommon.DBEngineType _db_engine = TDUtil.DB.DBCommon.DBEngineType.DB_ENGINE_SQLITE;
 
         /// <summary>
         /// SQLiteファイルを認識させるためDBTypeを外部から渡せるようにする
@@ -650,15 +650,15 @@ namespace RecDB.DB
         /// <returns>DBファイルの拡張子</returns>
         protected virtual string AdditionalDBFileExtension()
         {
-            if (_db_engine == DBCommon.DBEngineType.ACCESS_DB)
+            if (_db_engine == DBCommon.DBEngineType.DB_ENGINE_SQLITE)
             {
                 return ".accdb";
             }
-            else if (_db_engine == DBCommon.DBEngineType.TD11_DB)
+            else if (_db_engine == DBCommon.DBEngineType.DB_ENGINE_ACCESS_ACCDB)
             {
                 return ".tdb";
             }
-            else if (_db_engine == DBCommon.DBEngineType.SQLITE_DB)
+            else if (_db_engine == DBCommon.DBEngineType.DB_ENGINE_ACCESS_MDB)
             {
                 // SQLite 用
                 return ".000";
@@ -1296,14 +1296,14 @@ namespace RecDB.DB
                 return;
             }
 
-            // The readers and writers are forced to the SQLite engine, so this rebuild targets the
+            // The readers and writers are forced to the Access MDB engine, so this rebuild targets the
             // .000 files whatever engine this instance uses.
             AlcMeasureDBRead mRd = new AlcMeasureDBRead();
-            mRd.DBEngine = DBCommon.DBEngineType.SQLITE_DB;
+            mRd.DBEngine = DBCommon.DBEngineType.DB_ENGINE_ACCESS_MDB;
             List<AlcMeasureObject> mListResult = new List<AlcMeasureObject>();
 
             BldMeasureDBRead bRd = new BldMeasureDBRead();
-            bRd.DBEngine = DBCommon.DBEngineType.SQLITE_DB;
+            bRd.DBEngine = DBCommon.DBEngineType.DB_ENGINE_ACCESS_MDB;
             List<BldMeasureObject> bListResult = new List<BldMeasureObject>();
 
             DBErrorObject dbErr = new DBErrorObject();
@@ -1331,7 +1331,7 @@ namespace RecDB.DB
                     System.IO.File.Copy(mRd.DataSourceBase, mRd.dataSourceWK, true);
 
                     AlcMeasureDBWrite mWt = new AlcMeasureDBWrite();
-                    mWt.DBEngine = DBCommon.DBEngineType.SQLITE_DB;
+                    mWt.DBEngine = DBCommon.DBEngineType.DB_ENGINE_ACCESS_MDB;
 
                     if (!mWt.AlcMeasureWrite(mRd.dataSourceWK, mListResult, ref dbErr))
                     {
@@ -1355,7 +1355,7 @@ namespace RecDB.DB
                         System.IO.File.Copy(bRd.DataSourceBase, bRd.dataSourceWK, true);
 
                     BldMeasureDBWrite bWt = new BldMeasureDBWrite();
-                    bWt.DBEngine = DBCommon.DBEngineType.SQLITE_DB;
+                    bWt.DBEngine = DBCommon.DBEngineType.DB_ENGINE_ACCESS_MDB;
 
                     if (!(bWt.RecoveryBldMeasureWrite(bRd.dataSourceWK, bListResult, ref dbErr)))
                     {

@@ -27,7 +27,7 @@ namespace RecDB.DB {
         /// <summary>ログ出力クラス</summary>
         protected SystemLogClass SLC = new SystemLogClass();
         /// <summary>DBエンジン</summary>
-        protected DBEngineType _db_engine = DBEngineType.SQLServer;
+        protected DBEngineType _db_engine = DBEngineType.DB_ENGINE_ACCESS_MDB;
         #endregion
 
         #region クラスプロパティ

@@ -326,7 +326,7 @@ namespace RecDB.DB
             }
 
             // Unlike the version read, no mutex is taken here.
-            DBAccess dba = new DBAccess(dataSource, MDB_PASS, DBCommon.DBEngineType.ACE);
+            DBAccess dba = new DBAccess(dataSource, MDB_PASS, DBCommon.DBEngineType.DB_ENGINE_ACCESS_ACCDB);
 
             if ( System.IO.File.Exists( dataSource ) )
             {
@@ -512,7 +512,7 @@ namespace RecDB.DB
             SLC.Debug(22010011);
             var rtn = false;
 
-            DBAccess dba = new DBAccess(strDataSource, MDB_PASS, DBCommon.DBEngineType.ACE);
+            DBAccess dba = new DBAccess(strDataSource, MDB_PASS, DBCommon.DBEngineType.DB_ENGINE_ACCESS_ACCDB);
 
             // The existence check keeps the engine from creating or failing on a missing file and
             // reports the missing path in the warning log.
@@ -543,7 +543,7 @@ namespace RecDB.DB
             SLC.Debug(22010011);
             var rtn = false;
 
-            DBAccess dba = new DBAccess(strDataSource, MDB_PASS, DBCommon.DBEngineType.ACE);
+            DBAccess dba = new DBAccess(strDataSource, MDB_PASS, DBCommon.DBEngineType.DB_ENGINE_ACCESS_ACCDB);
 
             if( System.IO.File.Exists( strDataSource ) )
             {
@@ -573,7 +573,7 @@ namespace RecDB.DB
             SLC.Debug(22020011);
             var rtn = false;
 
-            DBAccess dba = new DBAccess(strDataSource, MDB_PASS, DBCommon.DBEngineType.ACE);
+            DBAccess dba = new DBAccess(strDataSource, MDB_PASS, DBCommon.DBEngineType.DB_ENGINE_ACCESS_ACCDB);
 
             if( System.IO.File.Exists( strDataSource ) )
             {
@@ -605,7 +605,7 @@ namespace RecDB.DB
             SLC.Debug(22020011);
             var rtn = false;
 
-            DBAccess dba = new DBAccess(strDataSource, MDB_PASS, DBCommon.DBEngineType.ACE);
+            DBAccess dba = new DBAccess(strDataSource, MDB_PASS, DBCommon.DBEngineType.DB_ENGINE_ACCESS_ACCDB);
 
             if( System.IO.File.Exists( strDataSource ) )
             {
@@ -636,7 +636,7 @@ namespace RecDB.DB
             SLC.Debug(22030011);
             var rtn = false;
 
-            DBAccess dba = new DBAccess(strDataSource, MDB_PASS, DBCommon.DBEngineType.ACE);
+            DBAccess dba = new DBAccess(strDataSource, MDB_PASS, DBCommon.DBEngineType.DB_ENGINE_ACCESS_ACCDB);
 
             if( File.Exists( strDataSource ) )
             {

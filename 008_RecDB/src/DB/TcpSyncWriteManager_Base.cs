@@ -14,8 +14,8 @@ namespace RecDB.DB
     {
         protected MsgObject _lastMsgObj = null;
         protected VeltaRel.FileIO.SystemLogClass SLC = new VeltaRel.FileIO.SystemLogClass();
-        protected DBEngineType _db_engineMaster1 = DBEngineType.TDEngine;
-		protected DBEngineType _db_engineMaster2 = DBEngineType.TDEngine;
+        protected DBEngineType _db_engineMaster1 = DBEngineType.DB_ENGINE_SQLITE;
+		protected DBEngineType _db_engineMaster2 = DBEngineType.DB_ENGINE_SQLITE;
 
         /// <summary>
         /// コンストラクタ

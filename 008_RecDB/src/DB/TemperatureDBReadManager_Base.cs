@@ -25,7 +25,7 @@ namespace RecDB.DB
 		{
 			// Every manager instance targets SQL Server; the engine is copied onto each DB object
 			// it creates.
-			this._db_engine = DBEngineType.MS_SQL;
+			this._db_engine = DBEngineType.DB_ENGINE_ACCESS_MDB;
 		}
 
 		/// <summary>

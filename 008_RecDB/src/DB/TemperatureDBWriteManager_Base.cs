@@ -23,7 +23,7 @@ namespace RecDB.DB
 		/// <summary>write関連コンストラクタ</summary>
 		public TemperatureDBWriteManager_Base()
 		{
-			this._db_engine = DBEngineType.MS_SQL;
+			this._db_engine = DBEngineType.DB_ENGINE_ACCESS_MDB;
 		}
 
 

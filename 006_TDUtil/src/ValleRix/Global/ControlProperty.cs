@@ -4,6 +4,7 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Drawing;
 using ValleRix.FormLogic;
+using TDUtil.Global;
 
 namespace ValleRix.Global
 {

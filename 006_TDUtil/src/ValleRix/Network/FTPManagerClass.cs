@@ -8,7 +8,6 @@ using VeltaRel.Global;
 using VeltaRel;
 using VeltaRel.FileIO;
 using Dart.Ftp;
-using TDLocalize;
 
 namespace ValleRix.Network
 {
