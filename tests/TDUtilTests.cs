@@ -64,7 +64,7 @@ namespace Tests
             string dir = TestData.NewFolder();
             DbJob(Path.Combine(dir, "data.db"), DBCommon.DBEngineType.DB_ENGINE_SQLITE);
             string mdb = Path.Combine(dir, "alctable_main.000");
-            new ADOX.Catalog().Create("Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + mdb + ";");
+            File.Copy(TestData.Template("alctable.000"), mdb);
             DbJob(mdb, DBCommon.DBEngineType.DB_ENGINE_ACCESS_MDB);
             Assert.False(File.Exists(Path.Combine(dir, "alctable_main_tmp.000")));
         }
@@ -73,7 +73,7 @@ namespace Tests
         public void D1_AccessEngine_JetSqlOfTheTool()
         {
             string mdb = Path.Combine(TestData.NewFolder(), "a.mdb");
-            new ADOX.Catalog().Create("Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + mdb + ";");
+            File.Copy(TestData.Template("alctable.000"), mdb);
             var db = new DBAccess(mdb, "", DBCommon.DBEngineType.DB_ENGINE_ACCESS_MDB);
             db.ExecuteTranSql(new List<string> {
                 "CREATE TABLE T (indexNo Counter(1, 1) CONSTRAINT PrimaryKey PRIMARY KEY, d DATETIME DEFAULT #1901/01/01#, ok BIT)",

@@ -13,6 +13,12 @@ namespace Tests
             return path;
         }
 
+        /// <summary>RecDBが同梱するテンプレートDB（template\database）のパス</summary>
+        public static string Template(string name)
+        {
+            return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "template", "database", name);
+        }
+
         /// <summary>プログラムが同梱するlog4net設定（App.config）を読み込む</summary>
         public static void ConfigureLog()
         {

@@ -1,0 +1,211 @@
+using System;
+using System.Collections.Generic;
+using System.Data.SQLite;
+using System.IO;
+using System.Linq;
+using RecCore.Global;
+using RecCore.Object;
+using RecDB.DB;
+using RecDB.FileIO;
+using RecDB.Object;
+using Xunit;
+using static TDUtil.DB.DBCommon;
+
+namespace Tests
+{
+    [Collection("RecCoreGlobal")]
+    public class RecDBTests
+    {
+        const DBEngineType MDB = DBEngineType.DB_ENGINE_ACCESS_MDB, ACC = DBEngineType.DB_ENGINE_ACCESS_ACCDB;
+        static readonly DateTime At = DateTime.Today.AddHours(10).AddMinutes(DateTime.Now.Minute);
+
+        // 一時データフォルダに、テンプレートから本DB・副DBを作る（Access形式: Data1=.000、マスタ=.tdb）
+        static string Data()
+        {
+            string d = TestData.NewFolder();
+            GlobalData.Setting.CommonSection.applicationDataFolder = d;
+            VeltaRel.Global.TDUtilGlobalData.Setting.applicationDataFolder = d;
+            ((DBSectionObject_Base)((GlobalSettingClass_Base)GlobalData.Setting).DBSection).dbBackupFolder = Path.Combine(d, "backup");
+            foreach (string f in new[] { "database", "backup", "log/journal" }) Directory.CreateDirectory(Path.Combine(d, f));
+            foreach (string s in new[] { "_main", "_sub" })
+            {
+                File.Copy(TestData.Template("alctable.000"), Db(d, "alctable" + s + ".000"));
+                File.Copy(TestData.Template("membermaster.accdb"), Db(d, "membermaster" + s + ".tdb"));
+                File.Copy(TestData.Template("emailmaster.accdb"), Db(d, "emailmaster" + s + ".tdb"));
+            }
+            return d;
+        }
+
+        static string Db(string d, string name) { return Path.Combine(d, "database", name); }
+
+        static object Sql(string file, string sql)
+        {
+            using (var c = new SQLiteConnection("Data Source=" + file + ";FailIfMissing=True;"))
+            {
+                c.Open();
+                using (var cmd = new SQLiteCommand(sql, c)) return cmd.ExecuteScalar();
+            }
+        }
+
+        static long Count(string file, string table) { return Convert.ToInt64(Sql(file, "SELECT COUNT(*) FROM " + table)); }
+
+        static AlcMeasureObject Alc(string id, DateTime at)
+        {
+            return new AlcMeasureObject { member_id = id, company_cd = "1", sokutei_dateTime = at, sokutei_startDateTime = at, receive_date = at,
+                system_date = DateTime.Today, sokutei_system_date = at, sokutei_way = 1, sokutei_endWay = 1, sokutei_result = 0f };
+        }
+
+        static AlcMeasureSelectObject Today()
+        {
+            return new AlcMeasureSelectObject { sokutei_dateTime_from = DateTime.Today, sokutei_dateTime_to = DateTime.Today.AddDays(1) };
+        }
+
+        [Fact]
+        public void B1_AlcMeasureReadManager_ReadsPastResults()
+        {
+            string d = Data();
+            var err = new DBErrorObject();
+            Assert.True(new AlcMeasureDBWrite { DBEngine = MDB }.AlcMeasureWrite(2, new List<AlcMeasureObject> { Alc("00000011", At), Alc("00000012", At.AddMinutes(-1)) }, ref err));
+
+            var list = new List<AlcMeasureObject>();
+            Assert.True(new AlcMeasureReadManager { DBEngine = MDB }.AlcMeasureReadPast(0, Today(), ref list));
+            Assert.Equal(new[] { "00000011", "00000012" }, list.Select(a => a.member_id).OrderBy(s => s).ToArray());
+        }
+
+        [Fact]
+        public void B2_AlcMeasureDBWrite_InsertUpdateDelete_MainSubAndJournal()
+        {
+            string d = Data();
+            var w = new AlcMeasureDBWrite { DBEngine = MDB };
+            var err = new DBErrorObject();
+            var rec = Alc("00000021", At);
+            var recs = new List<AlcMeasureObject> { rec };
+
+            Assert.True(w.AlcMeasureWrite(2, recs, ref err));
+            Assert.True(File.Exists(Path.Combine(d, "log", "journal", "Measure.jnl")));
+            foreach (string s in new[] { "_main", "_sub" }) Assert.Equal(1, Count(Db(d, "alctable" + s + ".000"), "T_AlcMeasure"));
+
+            rec.sokutei_result = 0.15f;
+            Assert.True(w.AlcMeasureWrite(3, recs, ref err));
+            foreach (string s in new[] { "_main", "_sub" })
+                Assert.Equal(0.15, Convert.ToDouble(Sql(Db(d, "alctable" + s + ".000"), "SELECT sokutei_result FROM T_AlcMeasure")), 3);
+
+            Assert.True(w.AlcMeasureWrite(4, recs, ref err));
+            foreach (string s in new[] { "_main", "_sub" }) Assert.Equal(0, Count(Db(d, "alctable" + s + ".000"), "T_AlcMeasure"));
+            Assert.False(w.AlcMeasureWrite(9, recs, ref err));
+        }
+
+        [Fact]
+        public void B3_BloodPressure_AddAndReadPast()
+        {
+            string d = Data();
+            var bld = new BldMeasureObject { member_id = "00000031", company_cd = "1", sokutei_dateTime = At, receive_date = At, system_date = DateTime.Today,
+                sokutei_system_date = At, sokutei_way = 101, bld_hi = 128, bld_low = 81, bld_pulse = 66 };
+            Assert.True(new BldMeasureWriteManager { DBEngine = MDB }.BldMeasureAdd(0, bld));
+            Assert.Equal(1, Count(Db(d, "alctable_sub.000"), "T_BloodMeasure"));
+
+            var list = new List<BldMeasureObject>();
+            var bso = new BldMeasureSelectObject { sokutei_dateTime_from = DateTime.Today, sokutei_dateTime_to = DateTime.Today.AddDays(1) };
+            Assert.True(new BldMeasureReadManager { DBEngine = MDB }.BldMeasureReadPast(0, bso, ref list));
+            Assert.Equal(128, Assert.Single(list).bld_hi);
+        }
+
+        [Fact]
+        public void B5_MasterReadManager_ReadsMembers()
+        {
+            string d = Data();
+            Sql(Db(d, "membermaster_main.tdb"), "INSERT INTO M_Member (member_id, company_cd, member_name, isMenber_life, start_date, user_registDateTime, user_editDateTime, edit_datetime)" +
+                " VALUES ('00000051', '1', '山田', 1, '2020/01/01 00:00:00', '2020/01/01 00:00:00', '2020/01/01 00:00:00', '2020/01/01 00:00:00')");
+            var list = new List<MemberObject>();
+            Assert.True(new MasterReadManager { DBEngineMaster1 = ACC }.MemberReadAll(0, ref list));
+            Assert.Equal("山田", Assert.Single(list).member_name);
+        }
+
+        [Fact]
+        public void B6_MasterDBRegist_MemberWorkInsert()
+        {
+            string d = Data();
+            var m = new MemberObject { member_id = "00000061", company_cd = "1", member_name = "佐藤", start_date = DateTime.Today, user_registDateTime = DateTime.Today };
+            Assert.True(new MasterDBRegistManageClass { DBEngine = ACC }.MemberWorkInsert(new List<MemberObject> { m }));
+            Assert.Equal("佐藤", Sql(Db(d, "membermaster_main.tdb"), "SELECT member_name FROM M_MemberWork"));
+        }
+
+        [Fact]
+        public void B7_EffectiveConf_RegistAndRead()
+        {
+            string d = Data();
+            var conf = new EffectiveConfObject { confKind = 1, confResult = 1, system_date = DateTime.Today, edit_datetime = At };
+            Assert.True(new EffectiveConfWriteManager { DBEngine = MDB }.EffectiveConfRegist(0, conf));
+            Assert.Equal(1, Count(Db(d, "alctable_main.000"), "T_EffectiveConf"));
+
+            var list = new List<EffectiveConfObject>();
+            Assert.True(new EffectiveConfReadManager { DBEngine = MDB }.EffectiveConfRead(0, DateTime.Today, ref list));
+            Assert.Contains(list, e => e.confKind == 1 && e.confResult == 1);
+        }
+
+        [Fact]
+        public void B8_TcpSync_RegistAndDelete()
+        {
+            string d = Data();
+            var w = new TcpSyncWriteManager { DBEngineMaster1 = ACC };
+            var t = new TcpSyncObject { guid = "G1", member_lastEditDateTime = At, license_lastEditDateTime = At };
+            Assert.True(w.TcpSyncRegist(0, t));
+            Assert.Equal("G1", Sql(Db(d, "membermaster_main.tdb"), "SELECT guid FROM T_TcpSync"));
+            Assert.True(w.TcpSyncDelete(0, "G1"));
+            Assert.Equal(0, Count(Db(d, "membermaster_main.tdb"), "T_TcpSync"));
+        }
+
+        [Fact]
+        public void B10_AlcConvertDBVersion_Data1From4To5()
+        {
+            string d = Data();
+            foreach (string s in new[] { "_main", "_sub" })
+                Sql(Db(d, "alctable" + s + ".000"), "DROP TABLE T_Temperature; UPDATE T_Version SET db_version = 4");
+            var conv = new AlcConvertDBVersion { DBEngineMaster1 = ACC, DBEngineMaster2 = ACC, DBEngineData1 = MDB };
+            Assert.True(conv.ConvertVersion(5));
+            Assert.Equal(0, Count(Db(d, "alctable_main.000"), "T_Temperature"));
+            Assert.Equal(5L, Convert.ToInt64(Sql(Db(d, "alctable_main.000"), "SELECT MAX(db_version) FROM T_Version")));
+        }
+
+        [Fact]
+        public void B11_BrokenMainIsRecoveredFromSub()
+        {
+            string d = Data();
+            var err = new DBErrorObject();
+            Assert.True(new AlcMeasureDBWrite { DBEngine = MDB }.AlcMeasureWrite(2, new List<AlcMeasureObject> { Alc("00000111", At) }, ref err));
+            Assert.True(new AlcMeasureDBBackUp { DBEngine = MDB }.DBBackUp_Data1(3, ref err));
+            Assert.True(File.Exists(Path.Combine(d, "backup", "alctable_back.000")));
+
+            File.WriteAllText(Db(d, "alctable_main.000"), "broken");
+            var list = new List<AlcMeasureObject>();
+            Assert.True(new AlcMeasureReadManager { DBEngine = MDB }.AlcMeasureReadPast(0, Today(), ref list));
+            Assert.Equal("00000111", Assert.Single(list).member_id);
+            Assert.Equal(1, Count(Db(d, "alctable_main.000"), "T_AlcMeasure"));
+        }
+
+        [Fact]
+        public void B12_Maintenance_HistoryAndCompaction()
+        {
+            string d = Data();
+            var err = new DBErrorObject();
+            Assert.True(new AlcMeasureDBWrite { DBEngine = MDB }.AlcMeasureWrite(2, new List<AlcMeasureObject> { Alc("00000121", At) }, ref err));
+            var mm = new AlcMeasureMaintenanceManager { DBEngine = MDB };
+            Assert.True(mm.MaintenanceHistoric(0));
+            Assert.True(mm.MaintenanceCompact(0));
+            Assert.Equal(1, Count(Db(d, "alctable_main.000"), "T_AlcMeasure"));
+        }
+
+        [Fact]
+        public void B13_Journal_WriteAndRead()
+        {
+            string p = Path.Combine(TestData.NewFolder(), "t.jnl");
+            var err = new DBErrorObject();
+            var sql = new List<string> { "INSERT INTO T_Version (db_version) VALUES (9);", "DELETE FROM T_Version;" };
+            Assert.True(new Journal_Base().JournalWrite(p, "AlcRec", sql, ref err));
+            Assert.DoesNotContain("DELETE", File.ReadAllText(p));
+            var read = new List<string>();
+            Assert.True(new Journal_Base().JournalRead(p, "AlcRec", ref read, ref err));
+            Assert.Equal(sql, read);
+        }
+    }
+}

@@ -1,0 +1,95 @@
+using System;
+using System.Collections.Generic;
+using System.Data.SQLite;
+using System.IO;
+using System.Linq;
+using System.Text;
+using System.Threading;
+using RecCore.Global;
+using RecCore.Object;
+using RecFileIO.FileIO;
+using Xunit;
+
+namespace Tests
+{
+    [Collection("RecCoreGlobal")]
+    public class RecFileIOTests2
+    {
+        static readonly Encoding SJ = Encoding.GetEncoding("Shift_JIS");
+
+        static string Data()
+        {
+            string d = TestData.NewFolder();
+            GlobalData.Setting.CommonSection.applicationDataFolder = d;
+            GlobalData.Setting.CommonSection.alcsysFolder = d;
+            return d;
+        }
+
+        static AlcMeasureObject Rec(string id, float result, DateTime at)
+        {
+            return new AlcMeasureObject { sokutei_dateTime = at, member_id = id, sokutei_way = 1, sokutei_endWay = 1, sokutei_result = result, receive_date = DateTime.Now };
+        }
+
+        // The format folder is beside the executable; under the test runner that is the test output folder.
+        class CustomCsv : OutPutSokuteiResultCsvClass
+        {
+            public override string PathCsVFormat { get { return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, CSV_FORMAT_FOLDER_NAME); } }
+        }
+
+        [Fact]
+        public void F5_CustomerCsv_FromShippedFileFormat()
+        {
+            string d = Data(), outDir = TestData.NewFolder();
+            Directory.CreateDirectory(Path.Combine(d, "database"));
+            var at = new DateTime(2025, 6, 2, 8, 30, 0);
+            var recs = new List<AlcMeasureObject> { Rec("12", 0.15f, at), Rec("13", 0f, at) };
+            var csv = new CustomCsv();
+            Assert.True(csv.CreateCustomizeCSV(recs, outDir, "001", "s", ""));
+            string[] lines = File.ReadAllLines(Path.Combine(outDir, "sokutei_s001.csv"), SJ);
+            Assert.Equal("社員番号,測定日,測定時刻,測定値", lines[0]);
+            Assert.Equal(new[] { "12,20250602,083000,0.150", "13,20250602,083000,0.000" }, lines.Skip(1).OrderBy(x => x));
+            Assert.Empty(Directory.GetFiles(Path.Combine(csv.PathCsvTemp, "001")));
+            Assert.Equal(2, csv.OutPutEtcData(recs, outDir, "001", "s", ""));
+            Assert.True(File.Exists(Path.Combine(outDir, "AlcData.tdb")));
+            Assert.True(File.Exists(Path.Combine(outDir, "Alc.ini")));
+        }
+
+        [Fact]
+        public void F6_EveryCsv_BackgroundWritesSokuteiCsv()
+        {
+            string d = Data();
+            GlobalData.Setting.CSVSection.isAddHeadingToCSV = false;
+            GlobalData.SettingObj.CSVSection.measureCompletedCSVOutputList = new List<MeasureCompletedCSVOutputObject> { new MeasureCompletedCSVOutputObject { measureCompletedCSVFormatCd = 1, measerCompletedCSVFolder = d } };
+            using (var every = new OutPutSokuteiEveryCsvClass_Base())
+            {
+                Assert.True(every.Start());
+                Assert.True(every.CreateTempSokuteiResultObj(Rec("12", 0.15f, new DateTime(2025, 6, 2, 8, 30, 0))));
+                string path = Path.Combine(d, "sokutei.csv"), temp = Path.Combine(every.PathCsvTemp, "00");
+                for (int i = 0; i < 100 && (!File.Exists(path) || Directory.GetFiles(temp).Any()); i++) Thread.Sleep(100);
+                every.Stop();
+                Assert.StartsWith("12,", File.ReadAllLines(path, SJ).Single());
+                Assert.Empty(Directory.GetFiles(temp));
+            }
+        }
+
+        [Fact]
+        public void F7_TdbMasterFile_ThroughAccessEngine()
+        {
+            string d = Data();
+            var tdb = new OutputTDBFileClass
+            {
+                OutputFolder = d,
+                OutputFileName = "Master.tdb",
+                OutputGroupObjList = new List<GroupObject> { new GroupObject { group_cd = "5", group_name = "営業部", isGroup_life = true } },
+                OutputMeiboObjList = new List<MemberObject> { new MemberObject { member_id = "12", member_name = "山田", group1_cd = "5", isMenber_life = true } }
+            };
+            Assert.True(tdb.OutputTDBFile(1, "108"));
+            using (var cn = new SQLiteConnection("Data Source=" + Path.Combine(d, "Master.tdb")))
+            {
+                cn.Open();
+                Assert.Equal("12,山田,0,5", new SQLiteCommand("SELECT ID||','||Name||','||FLG||','||VAL3 FROM t_meibo", cn).ExecuteScalar());
+                Assert.Equal("5,営業部", new SQLiteCommand("SELECT ID||','||Name FROM t_busyo", cn).ExecuteScalar());
+            }
+        }
+    }
+}
