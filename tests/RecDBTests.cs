@@ -22,7 +22,7 @@ namespace Tests
         // 一時データフォルダに、テンプレートから本DB・副DBを作る（Access形式: Data1=.000、マスタ=.tdb）
         static string Data()
         {
-            string d = TestData.NewFolder();
+            string d = TestData.NewFolder(); TestData.ConfigureLog();
             GlobalData.Setting.CommonSection.applicationDataFolder = d;
             VeltaRel.Global.TDUtilGlobalData.Setting.applicationDataFolder = d;
             ((DBSectionObject_Base)((GlobalSettingClass_Base)GlobalData.Setting).DBSection).dbBackupFolder = Path.Combine(d, "backup");
@@ -105,9 +105,26 @@ namespace Tests
             Assert.Equal(1, Count(Db(d, "alctable_sub.000"), "T_BloodMeasure"));
 
             var list = new List<BldMeasureObject>();
-            var bso = new BldMeasureSelectObject { sokutei_dateTime_from = DateTime.Today, sokutei_dateTime_to = DateTime.Today.AddDays(1) };
+            var bso = new BldMeasureSelectObject { sokutei_dateTime_from = DateTime.Today, sokutei_dateTime_to = DateTime.Today.AddDays(1), isSort_sokutei_date_desc = true };
             Assert.True(new BldMeasureReadManager { DBEngine = MDB }.BldMeasureReadPast(0, bso, ref list));
             Assert.Equal(128, Assert.Single(list).bld_hi);
+        }
+
+        [Fact]
+        public void B4_Temperature_WriteReadAndTieToAlcohol()
+        {
+            string d = Data();
+            GlobalData.Setting.TemperatureSection.isUseTemperature = true;
+            var err = new DBErrorObject();
+            Assert.True(new AlcMeasureDBWrite { DBEngine = MDB }.AlcMeasureWrite(2, new List<AlcMeasureObject> { Alc("00000041", At) }, ref err));
+            var tm = new TemperatureMeasureObject { member_id = "00000041", company_cd = "1", sokutei_dateTime = At, alc_sokutei_dateTime = At,
+                alc_bld_receive_date = At, receive_date = At, system_date = DateTime.Today, sokutei_system_date = At, taion = 36.4f };
+            Assert.True(new TemperatureDBWriteManager().WriteTemperatureInsert(0, tm));
+            Assert.Equal(1, Count(Db(d, "alctable_sub.000"), "T_Temperature"));
+
+            var list = new List<AlcMeasureObject>();
+            Assert.True(new TemperatureTyingManager().AlcMeasureReadPast(0, Today(), ref list));
+            Assert.Equal(36.4f, Assert.Single(list).TemperatureMeasure.taion, 3);
         }
 
         [Fact]
@@ -153,6 +170,21 @@ namespace Tests
             Assert.Equal("G1", Sql(Db(d, "membermaster_main.tdb"), "SELECT guid FROM T_TcpSync"));
             Assert.True(w.TcpSyncDelete(0, "G1"));
             Assert.Equal(0, Count(Db(d, "membermaster_main.tdb"), "T_TcpSync"));
+        }
+
+        [Fact]
+        public void B9_SyncMasterRead_MembersOfSyncDB()
+        {
+            string d = Data();
+            File.Copy(TestData.Template("membermaster.accdb"), Path.Combine(d, "membermaster_main.accdb"));
+            Sql(Path.Combine(d, "membermaster_main.accdb"), "INSERT INTO M_Member (member_id, member_name, edit_datetime) VALUES ('00000091', '鈴木', '2020/01/02 00:00:00')");
+            var alc = new SyncAlcMasterReadManager { dataBaseFolder = d };
+            int ver = 0;
+            Assert.True(alc.Version_Sync(0, 1, ref ver));
+            var list = new List<MemberObject>();
+            Assert.Equal(SyncAlcMasterReadManager_Base.SUCCESS, alc.SyncMemberReadNew(0, ref list, new DateTime(2020, 1, 1)));
+            Assert.Equal("鈴木", Assert.Single(list).member_name);
+            Assert.Equal(SyncMasterReadManager_Base.FILE_ERROR, new SyncMasterReadManager { dataBaseFolder = d }.SyncMemberReadNew(0, ref list, DateTime.MinValue));
         }
 
         [Fact]

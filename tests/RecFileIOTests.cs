@@ -176,7 +176,7 @@ namespace Tests
             string d = Data();
             var rlog = new Rlog();
             var cols = Enumerable.Repeat("0", 34).ToArray();
-            cols[0] = "12"; cols[1] = "山田"; cols[2] = "0.150"; cols[3] = "45810"; cols[4] = ".5"; cols[5] = "a.jpg"; cols[8] = "1"; cols[11] = "東京"; cols[12] = "千代田区"; cols[30] = "4"; cols[31] = "SN1";
+            cols[0] = "12"; cols[1] = "山田"; cols[2] = "0.150"; cols[3] = "45810"; cols[4] = ".5"; cols[5] = "a.jpg"; cols[8] = "1"; cols[11] = "東京"; cols[12] = "千代田区"; cols[29] = "4"; cols[31] = "SN1";
             File.WriteAllText(Path.Combine(Win(d + "\\log\\mailrcv\\mail\\"), "a.rlog"), string.Join(",", cols) + "\r\n", SJ);
             rlog.Tick();
             var rec = rlog.AlcMeaObjs.Single();
@@ -215,7 +215,7 @@ namespace Tests
             Csv(d, "tsp_" + stamp + ".csv", "0,1,00012,2,345,30,q1," + stamp + "\r\n");
             link.Start();
             string[] recs = new string[0];
-            for (int i = 0; i < 50 && recs.Length == 0; i++) { Thread.Sleep(100); recs = Directory.GetFiles(d, "rec_*.csv"); }
+            for (int i = 0; i < 50 && (recs.Length == 0 || Directory.GetFiles(d, "tsp_*.csv").Any()); i++) { Thread.Sleep(100); recs = Directory.GetFiles(d, "rec_*.csv"); }
             link.Stop();
             Assert.Equal("12", got.member_id);
             Assert.Equal(2, got.kinmu_kubun);
@@ -277,7 +277,7 @@ namespace Tests
             Assert.True(log.alcMaintenanceWriteLog(new List<AlcMeasureObject> { rec, Rec("13", 0f, rec.sokutei_dateTime) }));
             string text = Wait(d + "\\log\\maintenance\\\\alcohol\\" + log.FileNameConvDayMeasureResult);
             Assert.Contains("2025/06/02 08:30:00", text);
-            Assert.Equal(2, text.Split(new[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries).Length);
+            Assert.Equal(2, text.Split(new[] { '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries).Length);
         }
 
         [Fact]

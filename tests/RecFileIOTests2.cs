@@ -41,6 +41,7 @@ namespace Tests
         {
             string d = Data(), outDir = TestData.NewFolder();
             Directory.CreateDirectory(Path.Combine(d, "database"));
+            GlobalData.Setting.CSVSection.isAddHeadingToCSV = true;
             var at = new DateTime(2025, 6, 2, 8, 30, 0);
             var recs = new List<AlcMeasureObject> { Rec("12", 0.15f, at), Rec("13", 0f, at) };
             var csv = new CustomCsv();
@@ -66,7 +67,7 @@ namespace Tests
                 Assert.True(every.CreateTempSokuteiResultObj(Rec("12", 0.15f, new DateTime(2025, 6, 2, 8, 30, 0))));
                 string path = Path.Combine(d, "sokutei.csv"), temp = Path.Combine(every.PathCsvTemp, "00");
                 for (int i = 0; i < 100 && (!File.Exists(path) || Directory.GetFiles(temp).Any()); i++) Thread.Sleep(100);
-                every.Stop();
+                while (!every.Stop()) Thread.Sleep(50);
                 Assert.StartsWith("12,", File.ReadAllLines(path, SJ).Single());
                 Assert.Empty(Directory.GetFiles(temp));
             }

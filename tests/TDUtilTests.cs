@@ -49,13 +49,13 @@ namespace Tests
         static void DbJob(string path, DBCommon.DBEngineType engine)
         {
             var db = new DBAccess(path, "", engine);
-            db.ExecuteNonTranSql("CREATE TABLE T_AlcMeasure (member_id CHAR(8), sokutei_dateTime DATETIME)");
-            Assert.True(db.ExecuteTranSql(new List<string> { "INSERT INTO T_AlcMeasure VALUES ('1', '2024/12/30 08:00:00')" }));
-            var bad = new List<string> { "INSERT INTO T_AlcMeasure VALUES ('2', '2025/12/30 08:00:00')", "INSERT INTO NoTable VALUES (1)" };
+            db.ExecuteNonTranSql("CREATE TABLE T_Job (member_id CHAR(8), sokutei_dateTime DATETIME)");
+            Assert.True(db.ExecuteTranSql(new List<string> { "INSERT INTO T_Job VALUES ('1', '2024/12/30 08:00:00')" }));
+            var bad = new List<string> { "INSERT INTO T_Job VALUES ('2', '2025/12/30 08:00:00')", "INSERT INTO NoTable VALUES (1)" };
             Assert.Throws<Exception>(() => db.ExecuteTranSql(bad));
-            Assert.Equal(1, db.ExecuteCount("SELECT COUNT(*) FROM T_AlcMeasure"));
+            Assert.Equal(1, db.ExecuteCount("SELECT COUNT(*) FROM T_Job"));
             Assert.True(db.CompactDatabase());
-            Assert.Equal(1, db.ExecuteCount("SELECT COUNT(*) FROM T_AlcMeasure"));
+            Assert.Equal(1, db.ExecuteCount("SELECT COUNT(*) FROM T_Job"));
         }
 
         [Fact]

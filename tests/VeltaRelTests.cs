@@ -9,6 +9,7 @@ using Xunit;
 
 namespace Tests
 {
+    [Collection("RecCoreGlobal")]
     public class VeltaRelTests
     {
         class TableA : MsgConstBasicClass
