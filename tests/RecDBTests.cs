@@ -114,7 +114,6 @@ namespace Tests
         public void B4_Temperature_WriteReadAndTieToAlcohol()
         {
             string d = Data();
-            GlobalData.Setting.TemperatureSection.isUseTemperature = true;
             var err = new DBErrorObject();
             Assert.True(new AlcMeasureDBWrite { DBEngine = MDB }.AlcMeasureWrite(2, new List<AlcMeasureObject> { Alc("00000041", At) }, ref err));
             var tm = new TemperatureMeasureObject { member_id = "00000041", company_cd = "1", sokutei_dateTime = At, alc_sokutei_dateTime = At,
@@ -122,9 +121,16 @@ namespace Tests
             Assert.True(new TemperatureDBWriteManager().WriteTemperatureInsert(0, tm));
             Assert.Equal(1, Count(Db(d, "alctable_sub.000"), "T_Temperature"));
 
+            // 呼気結果に紐づく体温（TYING_ALC）として読める
+            var temps = new List<TemperatureMeasureObject>();
+            Assert.True(new TemperatureDBReadManager().ReadTyingPast(0, Today(), ref temps));
+            Assert.Equal(At, Assert.Single(temps).alc_sokutei_dateTime);
+            Assert.Equal(36.4f, temps[0].taion, 3);
+
+            // 体温体調オプション未装着では呼気結果に体温を紐づけない
             var list = new List<AlcMeasureObject>();
             Assert.True(new TemperatureTyingManager().AlcMeasureReadPast(0, Today(), ref list));
-            Assert.Equal(36.4f, Assert.Single(list).TemperatureMeasure.taion, 3);
+            Assert.Null(Assert.Single(list).TemperatureMeasure);
         }
 
         [Fact]
@@ -177,7 +183,7 @@ namespace Tests
         {
             string d = Data();
             File.Copy(TestData.Template("membermaster.accdb"), Path.Combine(d, "membermaster_main.accdb"));
-            Sql(Path.Combine(d, "membermaster_main.accdb"), "INSERT INTO M_Member (member_id, member_name, edit_datetime) VALUES ('00000091', '鈴木', '2020/01/02 00:00:00')");
+            Sql(Path.Combine(d, "membermaster_main.accdb"), "INSERT INTO M_Member (member_id, member_name, user_editDateTime) VALUES ('00000091', '鈴木', '2020/01/02 00:00:00')");
             var alc = new SyncAlcMasterReadManager { dataBaseFolder = d };
             int ver = 0;
             Assert.True(alc.Version_Sync(0, 1, ref ver));

@@ -35,12 +35,12 @@ namespace Tests
             return File.Exists(u) || Directory.Exists(u) ? u : p;
         }
 
-        static string Wait(string winPath)
+        static string Wait(string winPath, string want = "")
         {
             for (int i = 0; i < 50; i++)
             {
                 string p = Win(winPath);
-                try { if (File.Exists(p) && new FileInfo(p).Length > 0) return File.ReadAllText(p, SJ); } catch (IOException) { }
+                try { string t = File.Exists(p) ? File.ReadAllText(p, SJ) : ""; if (t.Length > 0 && t.Contains(want)) return t; } catch (IOException) { }
                 Thread.Sleep(100);
             }
             return "";
@@ -264,7 +264,7 @@ namespace Tests
                 new[] { "\\log\\Network\\network_", "body" }, new[] { "\\log\\other\\other_", "12" } };
             foreach (var f in files)
             {
-                Assert.Contains(f[1], Wait(d + f[0] + YyMM + ".log"));
+                Assert.Contains(f[1], Wait(d + f[0] + YyMM + ".log", f[1]));
             }
         }
 

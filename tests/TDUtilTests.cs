@@ -121,7 +121,7 @@ namespace Tests
             Assert.Contains("Subject:", got.ToString());
         }
 
-        class Pop : ValleRix.Network.PopManager { public bool Run() => PopConnect() && PopAuthenticate() && PopRecvList(); }
+        class Pop : ValleRix.Network.PopManager { public bool Run() { bool ok = PopConnect() && PopAuthenticate() && PopRecvList(); PopClose(); return ok; } }
 
         [Fact]
         public void D4_PopManager_ReceivesList()
