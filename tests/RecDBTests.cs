@@ -22,7 +22,7 @@ namespace Tests
         // 一時データフォルダに、テンプレートから本DB・副DBを作る（Access形式: Data1=.000、マスタ=.tdb）
         static string Data()
         {
-            string d = TestData.NewFolder(); TestData.ConfigureLog();
+            string d = TestData.NewFolder();
             GlobalData.Setting.CommonSection.applicationDataFolder = d;
             VeltaRel.Global.TDUtilGlobalData.Setting.applicationDataFolder = d;
             ((DBSectionObject_Base)((GlobalSettingClass_Base)GlobalData.Setting).DBSection).dbBackupFolder = Path.Combine(d, "backup");
@@ -48,6 +48,18 @@ namespace Tests
         }
 
         static long Count(string file, string table) { return Convert.ToInt64(Sql(file, "SELECT COUNT(*) FROM " + table)); }
+
+        // ホストプログラムのlog4net設定が持つジャーナル用アペンダー（JournalLogClassが名前で探す）
+        static void JournalLog()
+        {
+            var x = new System.Xml.XmlDocument();
+            var a = new[] { "Member DEBUG", "Alc INFO", "EMail ERROR" }.Select(s => s.Split(' '));
+            x.LoadXml("<log4net>" + string.Concat(a.Select(n => "<appender name='TD" + n[0] + "JournalAppender' type='RecDB.FileIO.TDJournalRollingFileAppender, RecDB'>" +
+                "<layout type='log4net.Layout.PatternLayout'/><filter type='log4net.Filter.LevelMatchFilter'><levelToMatch value='" + n[1] + "'/></filter>" +
+                "<filter type='log4net.Filter.DenyAllFilter'/></appender>")) + "<root><level value='ALL'/>" +
+                string.Concat(a.Select(n => "<appender-ref ref='TD" + n[0] + "JournalAppender'/>")) + "</root></log4net>");
+            log4net.Config.XmlConfigurator.Configure(x.DocumentElement);
+        }
 
         static AlcMeasureObject Alc(string id, DateTime at)
         {
@@ -209,6 +221,7 @@ namespace Tests
         public void B11_BrokenMainIsRecoveredFromSub()
         {
             string d = Data();
+            JournalLog();
             var err = new DBErrorObject();
             Assert.True(new AlcMeasureDBWrite { DBEngine = MDB }.AlcMeasureWrite(2, new List<AlcMeasureObject> { Alc("00000111", At) }, ref err));
             Assert.True(new AlcMeasureDBBackUp { DBEngine = MDB }.DBBackUp_Data1(3, ref err));

@@ -67,8 +67,8 @@ namespace AccessEngine
                 sb.Append(c);
             }
             string s = sb.ToString();
-            s = Regex.Replace(s, @"\bTrue\b", "-1", RegexOptions.IgnoreCase);
-            s = Regex.Replace(s, @"\bFalse\b", "0", RegexOptions.IgnoreCase);
+            s = Regex.Replace(s, @"\b(True|Yes)\b", "-1", RegexOptions.IgnoreCase);
+            s = Regex.Replace(s, @"\b(False|No)\b", "0", RegexOptions.IgnoreCase);
             s = Regex.Replace(s, @"\bDELETE\s+\*\s+FROM\b", "DELETE FROM", RegexOptions.IgnoreCase);
             s = Regex.Replace(s, @"\bCounter\s*(\(\s*\d+\s*,\s*\d+\s*\))?\s*(CONSTRAINT\s+\w+\s+)?PRIMARY\s+KEY", "INTEGER PRIMARY KEY AUTOINCREMENT", RegexOptions.IgnoreCase);
             s = Regex.Replace(s, @"\bCounter\s*(\(\s*\d+\s*,\s*\d+\s*\))?", "INTEGER", RegexOptions.IgnoreCase);
