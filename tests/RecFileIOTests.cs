@@ -16,7 +16,7 @@ using Xunit;
 namespace Tests
 {
     [Collection("RecCoreGlobal")]
-    public class RecFileIOTests
+    public partial class RecFileIOTests
     {
         static readonly Encoding SJ = Encoding.GetEncoding("Shift_JIS");
 

@@ -12,22 +12,13 @@ using Xunit;
 
 namespace Tests
 {
-    [Collection("RecCoreGlobal")]
-    public class RecFileIOTests2
+    public partial class RecFileIOTests
     {
-        static readonly Encoding SJ = Encoding.GetEncoding("Shift_JIS");
-
-        static string Data()
+        static AlcMeasureObject Received(string id, float result, DateTime at)
         {
-            string d = TestData.NewFolder();
-            GlobalData.Setting.CommonSection.applicationDataFolder = d;
-            GlobalData.Setting.CommonSection.alcsysFolder = d;
-            return d;
-        }
-
-        static AlcMeasureObject Rec(string id, float result, DateTime at)
-        {
-            return new AlcMeasureObject { sokutei_dateTime = at, member_id = id, sokutei_way = 1, sokutei_endWay = 1, sokutei_result = result, receive_date = DateTime.Now };
+            AlcMeasureObject rec = Rec(id, result, at);
+            rec.receive_date = DateTime.Now;
+            return rec;
         }
 
         // The format folder is beside the executable; under the test runner that is the test output folder.
@@ -43,7 +34,7 @@ namespace Tests
             Directory.CreateDirectory(Path.Combine(d, "database"));
             GlobalData.Setting.CSVSection.isAddHeadingToCSV = true;
             var at = new DateTime(2025, 6, 2, 8, 30, 0);
-            var recs = new List<AlcMeasureObject> { Rec("12", 0.15f, at), Rec("13", 0f, at) };
+            var recs = new List<AlcMeasureObject> { Received("12", 0.15f, at), Received("13", 0f, at) };
             var csv = new CustomCsv();
             Assert.True(csv.CreateCustomizeCSV(recs, outDir, "001", "s", ""));
             string[] lines = File.ReadAllLines(Path.Combine(outDir, "sokutei_s001.csv"), SJ);
@@ -64,7 +55,7 @@ namespace Tests
             using (var every = new OutPutSokuteiEveryCsvClass_Base())
             {
                 Assert.True(every.Start());
-                Assert.True(every.CreateTempSokuteiResultObj(Rec("12", 0.15f, new DateTime(2025, 6, 2, 8, 30, 0))));
+                Assert.True(every.CreateTempSokuteiResultObj(Received("12", 0.15f, new DateTime(2025, 6, 2, 8, 30, 0))));
                 string path = Path.Combine(d, "sokutei.csv"), temp = Path.Combine(every.PathCsvTemp, "00");
                 for (int i = 0; i < 100 && (!File.Exists(path) || Directory.GetFiles(temp).Any()); i++) Thread.Sleep(100);
                 while (!every.Stop()) Thread.Sleep(50);
