@@ -6,6 +6,7 @@ using System.Collections.Generic;
 using RecCore.Object;
 using RecCore.Global;
 using RecCore.FileIO;
+using RecCore.Define;
 using TDUtil.FileIO;
 using VeltaRel.FileIO;
 using VeltaRel.Global;

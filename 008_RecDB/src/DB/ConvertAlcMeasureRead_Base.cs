@@ -1177,10 +1177,10 @@ namespace RecDB.DB
 
             //測定区分グループ 199以下はまとめない-->
             List<string> workSokuteiWay = new List<string>();
-            if (Obj.isSokutei_way_group1) { workSokuteiWay.Add("sokutei_way = " + ((short)RecGlobalDefine.SOKUTEI_INPUT.MOUTH_FRONT).ToString()); workSokuteiWay.Add("sokutei_way = " + ((short)RecGlobalDefine.SOKUTEI_INPUT.MOUTOH_BACK).ToString()); }
-            if (Obj.isSokutei_way_group2) { workSokuteiWay.Add("sokutei_way = " + ((short)RecGlobalDefine.SOKUTEI_INPUT.MANUAL).ToString()); }
-            if (Obj.isSokutei_way_group3) { workSokuteiWay.Add("sokutei_way = " + ((short)RecGlobalDefine.SOKUTEI_INPUT.WINKING).ToString()); workSokuteiWay.Add("sokutei_way = " + ((short)RecGlobalDefine.SOKUTEI_INPUT.IDO).ToString()); }
-            if (Obj.isSokutei_way_group4) { workSokuteiWay.Add("sokutei_way = " + ((short)RecGlobalDefine.SOKUTEI_INPUT.BUTTON).ToString()); }
+            if (Obj.isSokutei_way_group1) { workSokuteiWay.Add("sokutei_way = " + ((short)RecCore.Define.RecGlobalDefine.SOKUTEI_INPUT.MOUTH_FRONT).ToString()); workSokuteiWay.Add("sokutei_way = " + ((short)RecCore.Define.RecGlobalDefine.SOKUTEI_INPUT.MOUTOH_BACK).ToString()); }
+            if (Obj.isSokutei_way_group2) { workSokuteiWay.Add("sokutei_way = " + ((short)RecCore.Define.RecGlobalDefine.SOKUTEI_INPUT.MANUAL).ToString()); }
+            if (Obj.isSokutei_way_group3) { workSokuteiWay.Add("sokutei_way = " + ((short)RecCore.Define.RecGlobalDefine.SOKUTEI_INPUT.WINKING).ToString()); workSokuteiWay.Add("sokutei_way = " + ((short)RecCore.Define.RecGlobalDefine.SOKUTEI_INPUT.IDO).ToString()); }
+            if (Obj.isSokutei_way_group4) { workSokuteiWay.Add("sokutei_way = " + ((short)RecCore.Define.RecGlobalDefine.SOKUTEI_INPUT.BUTTON).ToString()); }
             if (Obj.isSokutei_way_group5)
             {
                 // With blood linking on and mobile linking off, group5 adds nothing here. The
@@ -1190,26 +1190,26 @@ namespace RecDB.DB
 
                     if (RecCore.Global.GlobalData.Setting.BldMeasureSection.isUseBldLinkingWithMobile)
                     {
-                        workSokuteiWay.Add("sokutei_way = " + ((short)RecGlobalDefine.SOKUTEI_INPUT.BLD_MIGHTY).ToString());
-                        workSokuteiWay.Add("sokutei_way = " + ((short)RecGlobalDefine.SOKUTEI_INPUT.OMRON).ToString());
-                        workSokuteiWay.Add("sokutei_way = " + ((short)RecGlobalDefine.SOKUTEI_INPUT.OMRON_BLE).ToString());
-                        workSokuteiWay.Add("sokutei_way = " + ((short)RecGlobalDefine.SOKUTEI_INPUT.OMRON_NFC).ToString());
+                        workSokuteiWay.Add("sokutei_way = " + ((short)RecCore.Define.RecGlobalDefine.SOKUTEI_INPUT.BLD_MIGHTY).ToString());
+                        workSokuteiWay.Add("sokutei_way = " + ((short)RecCore.Define.RecGlobalDefine.SOKUTEI_INPUT.OMRON).ToString());
+                        workSokuteiWay.Add("sokutei_way = " + ((short)RecCore.Define.RecGlobalDefine.SOKUTEI_INPUT.OMRON_BLE).ToString());
+                        workSokuteiWay.Add("sokutei_way = " + ((short)RecCore.Define.RecGlobalDefine.SOKUTEI_INPUT.OMRON_NFC).ToString());
                     }
                 }
                 else
                 {
-                    workSokuteiWay.Add("sokutei_way = " + ((short)RecGlobalDefine.SOKUTEI_INPUT.BLD_MIGHTY).ToString());
-                    workSokuteiWay.Add("sokutei_way = " + ((short)RecGlobalDefine.SOKUTEI_INPUT.OMRON).ToString());
-                    workSokuteiWay.Add("sokutei_way = " + ((short)RecGlobalDefine.SOKUTEI_INPUT.OMRON_BLE).ToString());
-                    workSokuteiWay.Add("sokutei_way = " + ((short)RecGlobalDefine.SOKUTEI_INPUT.OMRON_NFC).ToString());
+                    workSokuteiWay.Add("sokutei_way = " + ((short)RecCore.Define.RecGlobalDefine.SOKUTEI_INPUT.BLD_MIGHTY).ToString());
+                    workSokuteiWay.Add("sokutei_way = " + ((short)RecCore.Define.RecGlobalDefine.SOKUTEI_INPUT.OMRON).ToString());
+                    workSokuteiWay.Add("sokutei_way = " + ((short)RecCore.Define.RecGlobalDefine.SOKUTEI_INPUT.OMRON_BLE).ToString());
+                    workSokuteiWay.Add("sokutei_way = " + ((short)RecCore.Define.RecGlobalDefine.SOKUTEI_INPUT.OMRON_NFC).ToString());
                 }
             }
-            if (Obj.isSokutei_way_group6) { workSokuteiWay.Add("sokutei_way = " + ((short)RecGlobalDefine.SOKUTEI_INPUT.MITAKA).ToString()); }
+            if (Obj.isSokutei_way_group6) { workSokuteiWay.Add("sokutei_way = " + ((short)RecCore.Define.RecGlobalDefine.SOKUTEI_INPUT.MITAKA).ToString()); }
             // Group 7 is compared with the literal 99 and not with a SOKUTEI_INPUT value.
             if (Obj.isSokutei_way_group7) { workSokuteiWay.Add("sokutei_way = 99"); }
-            if (Obj.isSokutei_way_group8) { workSokuteiWay.Add("sokutei_way = " + ((short)RecGlobalDefine.SOKUTEI_INPUT.SOKUTEI_COM_1).ToString()); workSokuteiWay.Add("sokutei_way = " + ((short)RecGlobalDefine.SOKUTEI_INPUT.SOKUTEI_COM_2).ToString()); workSokuteiWay.Add("sokutei_way = " + ((short)RecGlobalDefine.SOKUTEI_INPUT.SOKUTEI_COM_3).ToString()); }
-            if (Obj.isSokutei_way_group9) { workSokuteiWay.Add("sokutei_way = " + ((short)RecGlobalDefine.SOKUTEI_INPUT.MAIL_SOKUTEI).ToString()); }
-            if (Obj.isSokutei_way_group10) { workSokuteiWay.Add("sokutei_way = " + ((short)RecGlobalDefine.SOKUTEI_INPUT.CAM_SKUTEI_NORMAL).ToString()); workSokuteiWay.Add("sokutei_way = " + ((short)RecGlobalDefine.SOKUTEI_INPUT.CAM_SOKUTEI_RANDOM).ToString()); }
+            if (Obj.isSokutei_way_group8) { workSokuteiWay.Add("sokutei_way = " + ((short)RecCore.Define.RecGlobalDefine.SOKUTEI_INPUT.SOKUTEI_COM_1).ToString()); workSokuteiWay.Add("sokutei_way = " + ((short)RecCore.Define.RecGlobalDefine.SOKUTEI_INPUT.SOKUTEI_COM_2).ToString()); workSokuteiWay.Add("sokutei_way = " + ((short)RecCore.Define.RecGlobalDefine.SOKUTEI_INPUT.SOKUTEI_COM_3).ToString()); }
+            if (Obj.isSokutei_way_group9) { workSokuteiWay.Add("sokutei_way = " + ((short)RecCore.Define.RecGlobalDefine.SOKUTEI_INPUT.MAIL_SOKUTEI).ToString()); }
+            if (Obj.isSokutei_way_group10) { workSokuteiWay.Add("sokutei_way = " + ((short)RecCore.Define.RecGlobalDefine.SOKUTEI_INPUT.CAM_SKUTEI_NORMAL).ToString()); workSokuteiWay.Add("sokutei_way = " + ((short)RecCore.Define.RecGlobalDefine.SOKUTEI_INPUT.CAM_SOKUTEI_RANDOM).ToString()); }
             if (workSokuteiWay.Count > 0) { whereList.Add(" (" + this.MakeGroup(workSokuteiWay) + ") "); }
             #endregion
 
@@ -1414,10 +1414,10 @@ namespace RecDB.DB
                                 whereList.RemoveAt(removeFlag);
 
                                 List<string> workSokuteiWay3 = new List<string>();
-                                workSokuteiWay3.Add("sokutei_way = " + ((short)RecGlobalDefine.SOKUTEI_INPUT.BLD_MIGHTY).ToString());
-                                workSokuteiWay3.Add("sokutei_way = " + ((short)RecGlobalDefine.SOKUTEI_INPUT.OMRON).ToString());
-                                workSokuteiWay3.Add("sokutei_way = " + ((short)RecGlobalDefine.SOKUTEI_INPUT.OMRON_BLE).ToString());
-                                workSokuteiWay3.Add("sokutei_way = " + ((short)RecGlobalDefine.SOKUTEI_INPUT.OMRON_NFC).ToString());
+                                workSokuteiWay3.Add("sokutei_way = " + ((short)RecCore.Define.RecGlobalDefine.SOKUTEI_INPUT.BLD_MIGHTY).ToString());
+                                workSokuteiWay3.Add("sokutei_way = " + ((short)RecCore.Define.RecGlobalDefine.SOKUTEI_INPUT.OMRON).ToString());
+                                workSokuteiWay3.Add("sokutei_way = " + ((short)RecCore.Define.RecGlobalDefine.SOKUTEI_INPUT.OMRON_BLE).ToString());
+                                workSokuteiWay3.Add("sokutei_way = " + ((short)RecCore.Define.RecGlobalDefine.SOKUTEI_INPUT.OMRON_NFC).ToString());
 
                                 whereList.Add(" (" + this.MakeGroup(workSokuteiWay3) + ") ");
 
