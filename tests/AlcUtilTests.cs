@@ -24,14 +24,6 @@ namespace Tests
             return File.Exists(winPath) || File.Exists(winPath.Replace('\\', '/'));
         }
 
-        static string Data(params string[] folders)
-        {
-            string d = TestData.NewFolder();
-            GlobalData.Setting.CommonSection.applicationDataFolder = d;
-            foreach (string f in folders) Directory.CreateDirectory(Path.Combine(d, f));
-            return d;
-        }
-
         static string Today { get { return CheckPasswordClass.GenerateOneDayPassword(DateTime.Now); } }
 
         static Control Find(Control parent, string name) { return parent.Controls.Find(name, true)[0]; }
@@ -127,7 +119,7 @@ namespace Tests
         [Fact]
         public void A5_CheckFalsification_FlagsChangedPhoto()
         {
-            string data = Data("jpg2503");
+            string data = TestData.DataFolder("jpg2503");
             var recs = new List<AlcMeasureObject>();
             foreach (string name in new[] { "25030001.jpg", "25030002.jpg" })
             {
@@ -164,7 +156,7 @@ namespace Tests
         [Fact]
         public void A6_ZoomPictureBox_ShowsReadableMovesUnreadable()
         {
-            string data = Data(Path.Combine("warningData", "jpg"));
+            string data = TestData.DataFolder(Path.Combine("warningData", "jpg"));
             string good = Path.Combine(data, "good.jpg");
             using (var bmp = new Bitmap(40, 30)) bmp.Save(good, ImageFormat.Jpeg);
             string bad = Path.Combine(data, "bad.jpg");

@@ -22,11 +22,8 @@ namespace Tests
         // 一時データフォルダに、テンプレートから本DB・副DBを作る（Access形式: Data1=.000、マスタ=.tdb）
         static string Data()
         {
-            string d = TestData.NewFolder();
-            GlobalData.Setting.CommonSection.applicationDataFolder = d;
-            VeltaRel.Global.TDUtilGlobalData.Setting.applicationDataFolder = d;
+            string d = TestData.DataFolder("database", "backup", "log/journal");
             ((DBSectionObject_Base)((GlobalSettingClass_Base)GlobalData.Setting).DBSection).dbBackupFolder = Path.Combine(d, "backup");
-            foreach (string f in new[] { "database", "backup", "log/journal" }) Directory.CreateDirectory(Path.Combine(d, f));
             foreach (string s in new[] { "_main", "_sub" })
             {
                 File.Copy(TestData.Template("alctable.000"), Db(d, "alctable" + s + ".000"));

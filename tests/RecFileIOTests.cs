@@ -22,8 +22,7 @@ namespace Tests
 
         static string Data()
         {
-            string d = TestData.NewFolder();
-            GlobalData.Setting.CommonSection.applicationDataFolder = d;
+            string d = TestData.DataFolder();
             GlobalData.Setting.CommonSection.alcsysFolder = d;
             return d;
         }

@@ -14,14 +14,6 @@ namespace Tests
     public class RecSettingTests
     {
         // 設定ファイルは<data>\setting\にある（MONO_IOMAPでは入れ子のフォルダ）
-        static string Data()
-        {
-            string d = TestData.NewFolder();
-            GlobalData.Setting.CommonSection.applicationDataFolder = d;
-            Directory.CreateDirectory(Path.Combine(d, "setting"));
-            return d;
-        }
-
         static string Win(string p)
         {
             string u = p.Replace('\\', '/');
@@ -31,7 +23,7 @@ namespace Tests
         [Fact]
         public void S1_WriteThenRead_RoundTripsPlainAndEncrypted()
         {
-            string data = Data();
+            string data = TestData.DataFolder("setting");
             short port = GlobalData.Setting.ICRSection.icrCOMPort;
             string host = GlobalData.Setting.SMTPSection.smtpServerHostName;
             try
@@ -61,7 +53,7 @@ namespace Tests
         [Fact]
         public void S1_BrokenFile_MovedToWarningDataAndRewritten()
         {
-            string data = Data();
+            string data = TestData.DataFolder("setting");
             Directory.CreateDirectory(Path.Combine(data, "warningData", "setting"));
             var sc = new SettingClass();
             sc.ReadSetting();
@@ -77,7 +69,7 @@ namespace Tests
         [Fact]
         public void S1_VariableThermometerAndMailLists()
         {
-            string data = Data();
+            string data = TestData.DataFolder("setting");
             var sc = new SettingClass();
             try
             {

@@ -13,6 +13,15 @@ namespace Tests
             return path;
         }
 
+        /// <summary>一時フォルダをデータフォルダにし、その下にfoldersを作る</summary>
+        public static string DataFolder(params string[] folders)
+        {
+            string d = NewFolder();
+            RecCore.Global.GlobalData.Setting.CommonSection.applicationDataFolder = d;
+            foreach (string f in folders) Directory.CreateDirectory(Path.Combine(d, f));
+            return d;
+        }
+
         /// <summary>RecDBが同梱するテンプレートDB（template\database）のパス</summary>
         public static string Template(string name)
         {
