@@ -27,8 +27,8 @@ namespace Tests
             foreach (string s in new[] { "_main", "_sub" })
             {
                 File.Copy(TestData.Template("alctable.000"), Db(d, "alctable" + s + ".000"));
-                File.Copy(TestData.Template("membermaster.accdb"), Db(d, "membermaster" + s + ".tdb"));
-                File.Copy(TestData.Template("emailmaster.accdb"), Db(d, "emailmaster" + s + ".tdb"));
+                File.Copy(TestData.Template("membermaster.tdb"), Db(d, "membermaster" + s + ".tdb"));
+                File.Copy(TestData.Template("emailmaster.tdb"), Db(d, "emailmaster" + s + ".tdb"));
             }
             return d;
         }
@@ -45,18 +45,6 @@ namespace Tests
         }
 
         static long Count(string file, string table) { return Convert.ToInt64(Sql(file, "SELECT COUNT(*) FROM " + table)); }
-
-        // ホストプログラムのlog4net設定が持つジャーナル用アペンダー（JournalLogClassが名前で探す）
-        static void JournalLog()
-        {
-            var x = new System.Xml.XmlDocument();
-            var a = new[] { "Member DEBUG", "Alc INFO", "EMail ERROR" }.Select(s => s.Split(' '));
-            x.LoadXml("<log4net>" + string.Concat(a.Select(n => "<appender name='TD" + n[0] + "JournalAppender' type='RecDB.FileIO.TDJournalRollingFileAppender, RecDB'>" +
-                "<layout type='log4net.Layout.PatternLayout'/><filter type='log4net.Filter.LevelMatchFilter'><levelToMatch value='" + n[1] + "'/></filter>" +
-                "<filter type='log4net.Filter.DenyAllFilter'/></appender>")) + "<root><level value='ALL'/>" +
-                string.Concat(a.Select(n => "<appender-ref ref='TD" + n[0] + "JournalAppender'/>")) + "</root></log4net>");
-            log4net.Config.XmlConfigurator.Configure(x.DocumentElement);
-        }
 
         static AlcMeasureObject Alc(string id, DateTime at)
         {
@@ -79,6 +67,21 @@ namespace Tests
             var list = new List<AlcMeasureObject>();
             Assert.True(new AlcMeasureReadManager { DBEngine = MDB }.AlcMeasureReadPast(0, Today(), ref list));
             Assert.Equal(new[] { "00000011", "00000012" }, list.Select(a => a.member_id).OrderBy(s => s).ToArray());
+
+            // 血圧連携：血圧のある行と無い行が混じる一覧
+            var bld = new BldMeasureObject { member_id = "00000012", company_cd = "1", sokutei_dateTime = At.AddMinutes(-1), receive_date = At, system_date = DateTime.Today,
+                sokutei_system_date = At, sokutei_way = 101, bld_hi = 128, bld_low = 81, bld_pulse = 66, recv_maildataFileName = "b.xml" };
+            Assert.True(new BldMeasureWriteManager { DBEngine = MDB }.BldMeasureAdd(0, bld));
+            // 血圧連携オプションが有効化された後の状態から始める
+            GlobalData.Activation.Phase03Section.isBldRelatefunction = true;
+            GlobalData.Setting.BldMeasureSection.isUseBld = true;
+            try
+            {
+                list.Clear();
+                Assert.True(new AlcMeasureReadManager { DBEngine = MDB }.AlcMeasureReadPast(0, Today(), ref list));
+                Assert.Equal(new[] { "0", "b.xml" }, list.OrderBy(a => a.member_id).Select(a => a.bld_recv_maildataFileName).ToArray());
+            }
+            finally { GlobalData.Setting.BldMeasureSection.isUseBld = GlobalData.Activation.Phase03Section.isBldRelatefunction = false; }
         }
 
         [Fact]
@@ -102,6 +105,14 @@ namespace Tests
             Assert.True(w.AlcMeasureWrite(4, recs, ref err));
             foreach (string s in new[] { "_main", "_sub" }) Assert.Equal(0, Count(Db(d, "alctable" + s + ".000"), "T_AlcMeasure"));
             Assert.False(w.AlcMeasureWrite(9, recs, ref err));
+
+            // 未測定作業用テーブルは書いた行をそのまま読み返す
+            var un = Alc("00000022", At);
+            un.sokutei_way = 51;
+            Assert.True(new AlcUnmeasureWorkDBWrite { DBEngine = MDB }.AlcMeasureWrite(2, new List<AlcMeasureObject> { un }, ref err));
+            var work = new List<AlcMeasureObject>();
+            Assert.True(new AlcUnmeasureWorkDBRead { DBEngine = MDB }.AlcMeasureRead(new AlcMeasureSelectObject(), ref work, ref err));
+            Assert.Equal("00000022", Assert.Single(work).member_id);
         }
 
         [Fact]
@@ -157,9 +168,14 @@ namespace Tests
         public void B6_MasterDBRegist_MemberWorkInsert()
         {
             string d = Data();
-            var m = new MemberObject { member_id = "00000061", company_cd = "1", member_name = "佐藤", start_date = DateTime.Today, user_registDateTime = DateTime.Today };
-            Assert.True(new MasterDBRegistManageClass { DBEngine = ACC }.MemberWorkInsert(new List<MemberObject> { m }));
+            var m = new MemberObject { member_id = "00000061", company_cd = "1", member_name = "佐藤", isMenber_life = true, start_date = DateTime.Today, user_registDateTime = DateTime.Today };
+            var reg = new MasterDBRegistManageClass { DBEngine = ACC };
+            Assert.True(reg.MemberWorkInsert(new List<MemberObject> { m }));
             Assert.Equal("佐藤", Sql(Db(d, "membermaster_main.tdb"), "SELECT member_name FROM M_MemberWork"));
+
+            // 登録後のマスタ再読込で、追加した測定者をすぐ削除できる
+            Assert.True(reg.MemberUpdateWrite(m, false));
+            Assert.True(reg.MemberDelWrite(m));
         }
 
         [Fact]
@@ -218,7 +234,7 @@ namespace Tests
         public void B11_BrokenMainIsRecoveredFromSub()
         {
             string d = Data();
-            JournalLog();
+            TestData.ConfigureLog();
             var err = new DBErrorObject();
             Assert.True(new AlcMeasureDBWrite { DBEngine = MDB }.AlcMeasureWrite(2, new List<AlcMeasureObject> { Alc("00000111", At) }, ref err));
             Assert.True(new AlcMeasureDBBackUp { DBEngine = MDB }.DBBackUp_Data1(3, ref err));
@@ -236,11 +252,21 @@ namespace Tests
         {
             string d = Data();
             var err = new DBErrorObject();
-            Assert.True(new AlcMeasureDBWrite { DBEngine = MDB }.AlcMeasureWrite(2, new List<AlcMeasureObject> { Alc("00000121", At) }, ref err));
+            Assert.Contains(".", d);
+            var recs = Enumerable.Range(0, 60).Select(i => Alc("00000" + (200 + i), At.AddYears(-2).AddMinutes(i))).ToList();
+            recs.Add(Alc("00000121", At));
+            Assert.True(new AlcMeasureDBWrite { DBEngine = MDB }.AlcMeasureWrite(2, recs, ref err));
+            GlobalData.Setting.ManagerSection.maintenaceBaseLineDate = DateTime.Today;
+            GlobalData.Setting.ManagerSection.measureDataSaveRangeMonth = 12;
             var mm = new AlcMeasureMaintenanceManager { DBEngine = MDB };
             Assert.True(mm.MaintenanceHistoric(0));
+            long size = new FileInfo(Db(d, "alctable_main.000")).Length;
             Assert.True(mm.MaintenanceCompact(0));
-            Assert.Equal(1, Count(Db(d, "alctable_main.000"), "T_AlcMeasure"));
+            Assert.True(new FileInfo(Db(d, "alctable_main.000")).Length < size);
+            foreach (string s in new[] { "_main", "_sub" })
+                Assert.Equal("00000121", Sql(Db(d, "alctable" + s + ".000"), "SELECT group_concat(member_id) FROM T_AlcMeasure"));
+            Assert.Empty(Directory.GetFiles(Path.Combine(d, "database"), "*_tmp*"));
+            GlobalData.Setting.ManagerSection.maintenaceBaseLineDate = VeltaRel.Global.TDUtilGlobalConstClass.CommonSection.MIN_DATE;
         }
 
         [Fact]

@@ -240,6 +240,11 @@ namespace Tests
             m.DeleteLogMaintenance(DateTime.Now);
             Assert.False(File.Exists(old));
             Assert.True(File.Exists(now));
+
+            // インストール先のtemplate\databaseからデータフォルダのDatabaseへDBを作る
+            Assert.Equal(0, m.CreateDataBaseFolder(AppDomain.CurrentDomain.BaseDirectory, d));
+            Assert.Equal(new[] { "alctable_main.000", "alctable_sub.000", "emailmaster_main.accdb", "emailmaster_sub.accdb", "membermaster_main.accdb", "membermaster_sub.accdb" },
+                Directory.GetFiles(Path.Combine(d, "database")).Select(Path.GetFileName).OrderBy(f => f).ToArray());
         }
 
         [Fact]
@@ -247,7 +252,7 @@ namespace Tests
         {
             string d = Data();
             new AlcMaintenanceClass().MakeWantingFolder();
-            foreach (var sub in new[] { "\\log\\Network", "\\log\\mailsend" }) Directory.CreateDirectory(Win(d + sub));
+            Directory.CreateDirectory(Win(d + "\\log\\mailsend"));
             var rec = Rec("12", 0.15f, DateTime.Now);
             new Log_IFClass().WriteIFLog(Log_IFClass.KIND_OUT_FILE, "a.csv");
             new Log_AbstractSysClass().WriteAbstractSystemLog(Log_AbstractSysClass.KIND_APP_START, "r1");
@@ -260,7 +265,7 @@ namespace Tests
             string[][] files = {
                 new[] { "\\log\\interface\\if_", "a.csv" }, new[] { "\\log\\system\\app_", "r1" }, new[] { "\\log\\ImportDB\\imDB_", "d1" },
                 new[] { "\\log\\mailrcv\\recv_", "m.txt" }, new[] { "\\log\\mailrcv\\rlog_", "b.rlog" }, new[] { "\\log\\mailsend\\send_", "c.smd" },
-                new[] { "\\log\\Network\\network_", "body" }, new[] { "\\log\\other\\other_", "12" } };
+                new[] { "\\log\\network\\network_", "body" }, new[] { "\\log\\other\\other_", "12" } };
             foreach (var f in files)
             {
                 Assert.Contains(f[1], Wait(d + f[0] + YyMM + ".log", f[1]));

@@ -41,6 +41,12 @@ namespace Tests
             Assert.Equal("社員番号,測定日,測定時刻,測定値", lines[0]);
             Assert.Equal(new[] { "12,20250602,083000,0.150", "13,20250602,083000,0.000" }, lines.Skip(1).OrderBy(x => x));
             Assert.Empty(Directory.GetFiles(Path.Combine(csv.PathCsvTemp, "001")));
+            // 出力し直してもヘッダは先頭に1回
+            Assert.True(new CustomCsv().CreateCustomizeCSV(recs, outDir, "001", "s", ""));
+            Assert.Equal(lines, File.ReadAllLines(Path.Combine(outDir, "sokutei_s001.csv"), SJ));
+            // 読めない一時ファイルで止まる（前のレコードを繰り返さない）
+            Assert.False(csv.OutPutSokuteiCSV(new List<string> { Path.Combine(outDir, "missing.xml") }, "001", "s", outDir));
+            Assert.Equal(lines, File.ReadAllLines(Path.Combine(outDir, "sokutei_s001.csv"), SJ));
             Assert.Equal(2, csv.OutPutEtcData(recs, outDir, "001", "s", ""));
             Assert.True(File.Exists(Path.Combine(outDir, "AlcData.tdb")));
             Assert.True(File.Exists(Path.Combine(outDir, "Alc.ini")));

@@ -8,7 +8,7 @@ namespace Tests
     {
         public static string NewFolder()
         {
-            string path = Path.Combine(Path.GetTempPath(), "backend_tests", Guid.NewGuid().ToString("N"));
+            string path = Path.Combine(Path.GetTempPath(), "backend_tests", "tmp." + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(path);
             return path;
         }

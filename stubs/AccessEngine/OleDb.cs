@@ -6,6 +6,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Data.Common;
 using System.Data.SQLite;
+using System.Linq;
 using System.Text.RegularExpressions;
 
 namespace System.Data.OleDb
@@ -160,5 +161,26 @@ namespace System.Data.OleDb
         public new OleDbCommand InsertCommand { get => (OleDbCommand)base.InsertCommand; set => base.InsertCommand = value; }
         public new OleDbCommand UpdateCommand { get => (OleDbCommand)base.UpdateCommand; set => base.UpdateCommand = value; }
         public new OleDbCommand DeleteCommand { get => (OleDbCommand)base.DeleteCommand; set => base.DeleteCommand = value; }
+
+        // Jet は列の型を式から一つに決める：行ごとに型の違う列（IIf の 0 と文字列など）は両方が入る型の列にする
+        protected override int Fill(DataTable[] dataTables, IDataReader dataReader, int startRecord, int maxRecords)
+        {
+            var fieldTypes = new Type[dataReader.FieldCount];
+            for (int i = 0; i < fieldTypes.Length; i++) fieldTypes[i] = dataReader.GetFieldType(i);
+            var rows = new List<object[]>();
+            while (dataReader.Read()) { var v = new object[fieldTypes.Length]; dataReader.GetValues(v); rows.Add(v); }
+            var table = new DataTable();
+            for (int i = 0; i < fieldTypes.Length; i++)
+            {
+                var types = rows.Select(v => v[i]).Where(v => !(v is DBNull)).Select(v => v.GetType()).Distinct().ToList();
+                Type type = types.Count == 0 ? fieldTypes[i] : types.Count == 1 ? types[0]
+                    : types.All(t => t == typeof(long) || t == typeof(double)) ? typeof(double) : typeof(string);
+                string name = dataReader.GetName(i);
+                for (int n = 1; table.Columns.Contains(name); n++) name = dataReader.GetName(i) + n;
+                table.Columns.Add(name, type);
+            }
+            rows.ForEach(v => table.Rows.Add(v));
+            return base.Fill(dataTables, table.CreateDataReader(), startRecord, maxRecords);
+        }
     }
 }

@@ -560,7 +560,7 @@ namespace RecFileIO.FileIO
             // The template databases come from the install folder, but the target folder has
             // environment variables expanded first, so a path such as one starting with %APPDATA%
             // works.
-            string templateFile = Path.Combine(alcRecInstPath, "Template", "Database");
+            string templateFile = Path.Combine(alcRecInstPath, "template", "database");
             string mastetFile = Path.Combine(System.Environment.ExpandEnvironmentVariables(alcRecDataPath), "Database");
             if (!Directory.Exists(mastetFile))
             {
@@ -735,7 +735,7 @@ namespace RecFileIO.FileIO
             try
             {
                 // テンプレートフォルダからコピーした設定用ファイル
-                string settingFolder = Path.Combine(alcRecInstPath, "Template", "setting");
+                string settingFolder = Path.Combine(alcRecInstPath, "template", "setting");
                 string[] templateFilename = Directory.GetFiles(settingFolder);
                 foreach (string filename in templateFilename)
                 {

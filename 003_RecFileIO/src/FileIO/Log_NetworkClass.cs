@@ -18,13 +18,13 @@ namespace RecFileIO.FileIO
         public const int PROCESS = 402;
 
         /// <summary>
-        /// Network logs go to \log\Network, with files prefixed "network_".
+        /// Network logs go to \log\network, with files prefixed "network_".
         /// </summary>
         protected Dictionary<string, DateTime> _ErrLogKindDic = new Dictionary<string, DateTime>();
 
         public Log_NetworkClass() : base()
         {
-            this._baseLogDirectory =  @"\log\Network";
+            this._baseLogDirectory =  @"\log\network";
             this._directoryHead = "network_";
 
         }

@@ -379,7 +379,7 @@ namespace RecFileIO.FileIO
                 }
 
                 // 파일읽기에러
-                if (fileAcsCls.MsgLogObj.cd == 14010045)
+                if (fileAcsCls.MsgLogObj.cd == 14001025)
                 {
                     IsOutputResult = false;
                     break;

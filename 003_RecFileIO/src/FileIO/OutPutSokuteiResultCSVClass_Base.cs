@@ -760,7 +760,7 @@ namespace RecFileIO.FileIO
         }
         /// <summary>
         /// The file name joins object, format and optional codes in that order: "s", "012", ""
-        /// gives "fileFormat_s012.xml".
+        /// gives "FileFormat_s012.xml".
         /// </summary>
         protected virtual TDUtil.Object.FileFormatObject SetFileFormatObject(string _FormatCd, string _ObjectCd, string _OptionalCd)
         {
@@ -768,7 +768,7 @@ namespace RecFileIO.FileIO
             FileAccessClass fileAccClass = new FileAccessClass();
 
             //ファイル名生成
-            string strFileName = "fileFormat_" + _ObjectCd + _FormatCd + _OptionalCd;
+            string strFileName = "FileFormat_" + _ObjectCd + _FormatCd + _OptionalCd;
 
             //ファイルパスの生成
             string strPath = Path.Combine(PathCsVFormat, strFileName + ".xml");
@@ -954,7 +954,7 @@ namespace RecFileIO.FileIO
                     tmpBldMeaObj = (BldMeasureObject)fileAccClass.ReadXMLFile(tmpfilePath, tmpBldMeaObj);
                 }
                 //途中経過の取得
-                if (fileAccClass.MsgLogObj.cd == 14010045)
+                if (fileAccClass.MsgLogObj.cd == 14001025)
                 {
                     ishasProvisionIDFile = false;
                     break;

@@ -98,9 +98,12 @@ namespace TDUtil.DB
             {
                 cmd.Connect();
                 cmd.BeginTransaction();
-                // This overload of DBCommon.ExecuteSql commits on its own, so there is no
-                // CommitTransaction call here.
-                cmd.ExecuteSql(listSQL);
+                // catchで失敗したSQLを示せるよう、1文ずつ実行してからコミットする
+                for (index = 0; index < listSQL.Count; index++)
+                {
+                    cmd.ExecuteSql(listSQL[index]);
+                }
+                cmd.CommitTransaction();
                 blnResult = true;
             }
             catch (Exception error)

@@ -579,7 +579,7 @@ namespace TDUtil.DB
                     {
                         string strSrcDB = _filePath;
                         // For example, "data.mdb" becomes "data_tmp.mdb" in the same folder.
-                        string strTmpDB = strSrcDB.Replace(".", "_tmp.");
+                        string strTmpDB = System.IO.Path.ChangeExtension(strSrcDB, null) + "_tmp" + System.IO.Path.GetExtension(strSrcDB);
 
                         try
                         {

@@ -888,7 +888,7 @@ namespace RecDB.DB
                         // The work-table reader and the today-count judgment read alcohol columns
                         // only. The dummy blood columns keep their result shape the same as the
                         // joined query.
-                        if (this.GetType() == typeof(ConvertAlcMeasureWorkRead) || Obj.isTodaySokuteiCountJudge)
+                        if (this is ConvertAlcMeasureWorkRead || Obj.isTodaySokuteiCountJudge)
                         {
                             //ワーク、連携判定はアルコールしかいらない
                             target.Append(string.Format(T_ALC_MEASURE_COLUMNS, "", "", "indexno AS "));
@@ -953,7 +953,7 @@ namespace RecDB.DB
 
             // The work table is read whole. No WHERE or ORDER BY is added, and the count prefix is
             // not applied.
-            if (this.GetType() == typeof(ConvertAlcMeasureWorkRead))
+            if (this is ConvertAlcMeasureWorkRead)
             {
                 //ワークは条件が必要ないので付帯規則は作却
                 target.Append("  FROM " + this._tableName + " ;");

@@ -15,7 +15,7 @@ namespace RecDB.DB
     /// <summary>
     /// データベース読込クラス(未測定作業用テーブル)
     /// </summary>
-    public class ConvertAlcUnmeasureWorkRead : ConvertAlcMeasureRead
+    public class ConvertAlcUnmeasureWorkRead : ConvertAlcMeasureWorkRead
     {
         public ConvertAlcUnmeasureWorkRead()
         {

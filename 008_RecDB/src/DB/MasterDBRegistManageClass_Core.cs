@@ -1147,6 +1147,7 @@ namespace RecDB.DB
             // ignored and the method still returns true, so the write result alone decides
             // success.
             MasterReadManager mdbRead = new MasterReadManager();
+            mdbRead.DBEngineMaster1 = this._db_engine;
             System.Collections.Generic.List<RecCore.Object.MemberObject> objLists = new System.Collections.Generic.List<RecCore.Object.MemberObject>();
             result = mdbRead.MemberReadAll(10, ref objLists);
             if (result)
@@ -1372,6 +1373,7 @@ namespace RecDB.DB
             editLicenceObjectList.Clear();
 
             MasterReadManager mdbRead = new MasterReadManager();
+            mdbRead.DBEngineMaster1 = this._db_engine;
             System.Collections.Generic.List<RecCore.Object.LicenceObject> objList = new System.Collections.Generic.List<RecCore.Object.LicenceObject>();
             result = mdbRead.LicenceRead(10, 1, ref objList);
             if (result)
