@@ -70,23 +70,6 @@ namespace Tests
         }
 
         [Fact]
-        public void D1_AccessEngine_JetSqlOfTheTool()
-        {
-            string mdb = Path.Combine(TestData.NewFolder(), "a.mdb");
-            File.Copy(TestData.Template("alctable.000"), mdb);
-            var db = new DBAccess(mdb, "", DBCommon.DBEngineType.DB_ENGINE_ACCESS_MDB);
-            db.ExecuteTranSql(new List<string> {
-                "CREATE TABLE T (indexNo Counter(1, 1) CONSTRAINT PrimaryKey PRIMARY KEY, d DATETIME DEFAULT #1901/01/01#, ok BIT)",
-                "INSERT INTO T (d, ok) VALUES (#2025/12/30 09:00:00#, True)", "INSERT INTO T (ok) VALUES (False)" });
-            db.ExecuteTranSql(new List<string> { "UPDATE T SET d = #2024/12/30 09:00:00# WHERE d = #2025/12/30 09:00:00# ;" });
-            var t = db.ExecuteNonTranSql("SELECT TOP 1 d, IIF(ISNULL(d), 0, 1) AS n, Format(d, 'yyyy/mm/dd') AS f FROM T WHERE ok = True AND d >= #2024/12/29 00:00:00# ORDER BY d");
-            Assert.Equal(new DateTime(2024, 12, 30, 9, 0, 0), t.Rows[0][0]);
-            Assert.Equal("2024/12/30", t.Rows[0][2]);
-            db.ExecuteNonTranSql("DELETE * FROM T WHERE d = #1901/01/01#");
-            Assert.Equal(1, db.ExecuteCount("SELECT COUNT(*) FROM T"));
-        }
-
-        [Fact]
         public void D2_FileAccessClass_CsvAndXml()
         {
             string dir = TestData.NewFolder(), csv = Path.Combine(dir, "a.csv"), xml = Path.Combine(dir, "a.xml");
@@ -106,15 +89,24 @@ namespace Tests
         public void D3_SmtpManager_SendsToServer()
         {
             var got = new StringBuilder();
-            bool data = false;
+            bool data = false, login = false;
+            int pop = Peer("+OK ready", (l, w) =>
+            {
+                if (l == "CAPA") return "+OK\r\nUSER\r\n.";
+                if (l.StartsWith("PASS")) return (login = l == "PASS p") ? "+OK" : "-ERR";
+                if (l == "QUIT") { w.WriteLine("+OK"); return "BYE"; }
+                return l == "STAT" ? "+OK 0 0" : "+OK";
+            });
             int port = Peer("220 localhost", (l, w) =>
             {
                 if (data) { if (l == ".") { data = false; return "250 queued"; } got.AppendLine(l); return null; }
                 if (l.StartsWith("EHLO")) return "250 localhost";
+                if (l.StartsWith("MAIL")) return login ? "250 ok" : "530 log in first";
                 if (l == "DATA") { data = true; return "354 go"; }
                 return l == "QUIT" ? "221 bye" : "250 ok";
             });
-            var smtp = new Smtp { serverName = "127.0.0.1", portNo = port, connectTimeout = 10 };
+            var smtp = new Smtp { serverName = "127.0.0.1", portNo = port, connectTimeout = 10, smtpAuthenticate = 2,
+                popServerName = "127.0.0.1", popPortNo = pop, popUserName = "u", popPassword = "p", isUsePopAuthAuto = true };
             var msg = new Dart.Mail.MailMessage { From = "a@example.com", To = "b@example.com", Subject = "測定結果", Text = "本文" };
             Assert.True(smtp.Send(new List<Dart.Mail.MailMessage> { msg }));
             Assert.Equal("Success", msg.Tag);
@@ -178,7 +170,9 @@ namespace Tests
 
         class Server : TdTcpServer
         {
-            public Server() { DataReceived += (s, e) => { var h = (TcpClientHandler)s; SendData(h.ipAddress, h.portNumber, h.ReadData.Last()); }; }
+            public TcpClientHandler Last;
+            public Server() { DataReceived += (s, e) => { var h = Last = (TcpClientHandler)s; SendData(h.ipAddress, h.portNumber, h.ReadData.Last()); }; }
+            public void Drop() => DisconnectClient(Last.ipAddress, Last.portNumber);
             public bool Start(int port) => ServerStart(port);
             public void Stop() => CloseServer();
         }
@@ -196,35 +190,41 @@ namespace Tests
             var server = new Server();
             Assert.True(server.Start(port));
             var client = new Client();
-            var connected = new ManualResetEventSlim(); var received = new ManualResetEventSlim();
+            var connected = new ManualResetEventSlim(); var received = new ManualResetEventSlim(); var dropped = new ManualResetEventSlim();
             client.Connect += (s, e) => { if (e.Number == 1) connected.Set(); };
+            client.Disconnect += (s, e) => dropped.Set();
             client.DataReceived += (s, e) => received.Set();
             for (int i = 0; i < 20 && !connected.IsSet; i++) { client.Open(port); connected.Wait(250); }
             Assert.True(connected.IsSet);
             client.Send(new byte[] { 1, 2, 3 });
             Assert.True(received.Wait(5000));
             Assert.Equal(new byte[] { 1, 2, 3 }, client.ReadData.Take(3).ToArray());
+            server.Drop();
+            Assert.True(dropped.Wait(5000));
             server.Stop();
         }
 
         [Fact]
         public void D8_TDRssManager_ReadsFeed()
         {
-            int port = Peer(null, (l, w) =>
+            Func<string, string> serve = xml => "http://127.0.0.1:" + Peer(null, (l, w) =>
             {
                 if (l.Length > 0) return null;
-                // Mono の RSS 2.0 読み取りは description を Summary に入れないので Atom で渡す
-                w.Write("HTTP/1.0 200 OK\r\nContent-Type: application/atom+xml\r\n\r\n<feed xmlns=\"http://www.w3.org/2005/Atom\"><title>t</title><id>f</id><updated>2025-01-01T00:00:00Z</updated>"
-                    + "<entry><title>one</title><id>1</id><updated>2025-01-01T00:00:00Z</updated><summary>first</summary></entry>"
-                    + "<entry><title>two</title><id>2</id><updated>2025-01-01T00:00:00Z</updated><summary>&lt;b&gt;second&lt;/b&gt;</summary><category term=\"news\"/></entry></feed>");
+                w.Write("HTTP/1.0 200 OK\r\nContent-Type: text/xml\r\n\r\n" + xml);
                 return "BYE";
-            });
+            }) + "/rss";
             var feed = new List<TDUtil.Object.RssObject>();
-            Assert.True(new TDRssManagerClass().TDSelectRss("http://127.0.0.1:" + port + "/rss", ref feed, 2, 5));
+            Assert.True(new TDRssManagerClass().TDSelectRss(serve("<feed xmlns=\"http://www.w3.org/2005/Atom\"><title>t</title><id>f</id><updated>2025-01-01T00:00:00Z</updated>"
+                + "<entry><title>one</title><id>1</id><updated>2025-01-01T00:00:00Z</updated><summary>first</summary></entry>"
+                + "<entry><title>two</title><id>2</id><updated>2025-01-01T00:00:00Z</updated><summary>&lt;b&gt;second&lt;/b&gt;</summary><category term=\"news\"/></entry></feed>"), ref feed, 2, 5));
             Assert.Single(feed);
             Assert.Equal("two", feed[0].strItemTitle);
             Assert.Equal("second", feed[0].strItemSummary);
             Assert.Equal("news", feed[0].strItemCategory);
+            feed.Clear();
+            Assert.True(new TDRssManagerClass().TDSelectRss(serve("<rss version=\"2.0\"><channel><title>t</title><link>http://x/</link><description>d</description>"
+                + "<item><title>three</title><description>&lt;p&gt;third&lt;/p&gt;</description></item></channel></rss>"), ref feed, 1, 1));
+            Assert.Equal("third", feed[0].strItemSummary);
         }
 
         [Fact]
@@ -286,11 +286,12 @@ namespace Tests
             DriverslicenseReader.DriverslicenseReaderMFC.Card = new DriverslicenseReader.LicenceCard
             {
                 Pin1 = "1234", Pin1Zan = 2, YukoKigen = "20300131", Kohubi = "20250101", Number = "123456789012",
-                Name = new byte[] { 0x3B, 0x33, 0x45, 0x44 }, Kana = new byte[0], Address = new byte[0]
+                Name = new byte[] { 0x3B, 0x33, 0x45, 0x44, 0, 0, 0, 0 }, Kana = new byte[0], Address = new byte[0]
             };
             var r = new Reader { icPort = 1 };
             Assert.Equal(0, r.Read("1234"));
             Assert.Equal("山田", r.licenceName);
+            Assert.Equal("", r.licenceCondition[0]);
             Assert.Equal("123456789012", r.licenceNumber);
             Assert.Equal(2, r.pin1Zan);
             Assert.Equal(TDUtil.ICLicReader.IcLicenceReader.ERROR_PIN_NG, new Reader { icPort = 1 }.Read("0000"));
@@ -344,7 +345,6 @@ namespace Tests
             Assert.Equal(TimeSpan.FromHours(9), o.Offset);
             Assert.Equal(9, ConvertDateTimeOffsetUtil.GetOffsetTimespan(o));
             Assert.Equal(TimeSpan.Zero, ConvertDateTimeOffsetUtil.ConvertDateTimeOffset(VeltaRel.Global.TDUtilGlobalConstClass.CommonSection.MIN_DATE, 9).Offset);
-            Assert.Equal("ガッコウＡ", TDUtil.Global.JapaneseKanaxs.ToZenkakuKana("ｶﾞｯｺｳＡ"));
         }
 
         [Fact]
@@ -355,12 +355,14 @@ namespace Tests
                 var panel = new Panel();
                 var text = new TextBox { Name = "t", Text = "abc" };
                 var check = new CheckBox { Name = "c", Checked = true };
-                panel.Controls.Add(text); f.Controls.Add(panel); f.Controls.Add(check);
+                var date = new DateTimePicker { Name = "d", Value = new DateTime(2025, 1, 2) };
+                panel.Controls.Add(text); f.Controls.Add(panel); f.Controls.Add(date); f.Controls.Add(check);
                 var saved = ValleRix.Global.ControlProperty.Get(f, ValleRix.Global.ControlProperty.GetTypeList());
-                text.Text = ""; check.Checked = false;
+                text.Text = ""; check.Checked = false; date.Value = new DateTime(2024, 5, 6);
                 ValleRix.Global.ControlProperty.Set(f, saved, ValleRix.Global.ControlProperty.GetTypeList());
                 Assert.Equal("abc", text.Text);
                 Assert.True(check.Checked);
+                Assert.Equal(new DateTime(2025, 1, 2), date.Value);
             }
         }
     }

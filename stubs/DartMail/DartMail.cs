@@ -101,7 +101,7 @@ namespace Dart.Mail
             catch (Exception e) when (e is MailKit.ProtocolException || e is CommandException) { throw new ProtocolException(e.Message, e); }
         }
 
-        /// <summary>選ばれた方式だけを残して認証する。OAuth の方式ではパスワードがアクセストークン。</summary>
+        /// <summary>選ばれた方式だけを残して認証する（自動では SMTP サーバーが AUTH を示すときだけ）。OAuth の方式ではパスワードがアクセストークン。</summary>
         public static void Authenticate(MailService client, Session s)
         {
             if (string.IsNullOrEmpty(s.Username)) return;
@@ -110,6 +110,8 @@ namespace Dart.Mail
                 string only = null;
                 switch (s.Authentication)
                 {
+                    case Authentication.Auto: case Authentication.AutoDetect:
+                        if (client is MailKit.Net.Smtp.SmtpClient smtp && !smtp.Capabilities.HasFlag(MailKit.Net.Smtp.SmtpCapabilities.Authentication)) return; break;
                     case Authentication.Google: case Authentication.Outlook:
                         client.Authenticate(new SaslMechanismOAuth2(s.Username, s.Password)); return;
                     case Authentication.Plain: only = "PLAIN"; break;

@@ -503,16 +503,17 @@ namespace TDUtil.ICLicReader
                 // ESC ( B switches back to ASCII so the decoder ends in its base state.
                 byte[] pbyTmp2 = { 0x1B, 0x28, 0x42 };
                 byte[] pbyTmpSt;
-                pbyTmpSt = new byte[_pcString.Length + pbyTmp1.Length + pbyTmp2.Length];
+                // 固定長の欄を埋める NUL は復号の前に除く（Mono の iso-2022-jp の復号器は NUL を '?' にする）
+                int _len = _pcString.Length;
+                while (_len > 0 && _pcString[_len - 1] == 0) _len--;
+                pbyTmpSt = new byte[_len + pbyTmp1.Length + pbyTmp2.Length];
 
                 Buffer.BlockCopy(pbyTmp1, 0, pbyTmpSt, 0, pbyTmp1.Length);
-                Buffer.BlockCopy(_pcString, 0, pbyTmpSt, pbyTmp1.Length, _pcString.Length);
-                Buffer.BlockCopy(pbyTmp2, 0, pbyTmpSt, pbyTmp1.Length + _pcString.Length, pbyTmp2.Length);
+                Buffer.BlockCopy(_pcString, 0, pbyTmpSt, pbyTmp1.Length, _len);
+                Buffer.BlockCopy(pbyTmp2, 0, pbyTmpSt, pbyTmp1.Length + _len, pbyTmp2.Length);
 
-                // Code page 50220 is iso-2022-jp. TrimEnd drops the NUL padding that fills the
-                // fixed-size field.
-                strString = Encoding.GetEncoding(50220).GetString(pbyTmpSt)
-                    .TrimEnd((char)0);
+                // Code page 50220 is iso-2022-jp.
+                strString = Encoding.GetEncoding(50220).GetString(pbyTmpSt);
                 pbyTmp1 = null;
                 pbyTmp2 = null;
                 pbyTmpSt = null;

@@ -413,7 +413,7 @@ namespace TDUtil.Network
                     _smtp.Session.Username = popUserName;
                     _smtp.Session.Password = popPassword;
 
-                    if (POP.PopConnect() == false) return false;
+                    if (POP.PopConnect() == false || POP.PopAuthenticate() == false) return false;
                     POP.PopClose();
                     POP.PopDispose();
                     break;
@@ -524,7 +524,7 @@ namespace TDUtil.Network
                     POP.isUseApop = PMN.isUseApop;
                     POP.connectTimeout = PMN.connectTimeout;
 
-                    if (POP.PopConnect() == false)
+                    if (POP.PopConnect() == false || POP.PopAuthenticate() == false)
                     {
                         PMN = POP;
                         return false;

@@ -55,7 +55,7 @@ namespace TDUtil.Network
                                 //記事のデータ
                                 strFeed.Add(new RssObject());
                                 strFeed[_GetDataCount].strItemTitle = linkItem.Title.Text;
-                                strFeed[_GetDataCount].strItemSummary = linkItem.Summary.Text;
+                                strFeed[_GetDataCount].strItemSummary = (linkItem.Summary ?? (TextSyndicationContent)linkItem.Content).Text;
 
                                 //正規表現でHTMLタグを無くす
                                 strFeed[_GetDataCount].strItemSummary = Regex.Replace(strFeed[_GetDataCount].strItemSummary, getHTMLTag, string.Empty);

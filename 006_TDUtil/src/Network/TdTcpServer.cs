@@ -160,6 +160,8 @@ namespace TDUtil.Network
             {
                 //ハンドル情報から接続コードを読み取り切断
                 TcpClientHandler _handler = (TcpClientHandler)_lstClientHandler[_no].Clone();
+                _lstClientHandler[_no].CLose();
+                _lstClientHandler[_no].socketForClient.Close();
                 RemoveClient(_handler, _no);
             }
         }

@@ -51,7 +51,7 @@ namespace ValleRix.Global
                     new GetSet
                     {
                         GetValue = p => ((DateTimePicker)p).Value,
-                        SetValue = (p, v) => { ((DateTimePicker)p).Value = DateTime.Parse(v); }
+                        SetValue = (p, v) => { ((DateTimePicker)p).Value = (DateTime)v; }
                     }
                 },
                 {
