@@ -53,6 +53,7 @@ namespace Tests
             Assert.True(db.ExecuteTranSql(new List<string> { "INSERT INTO T_Job VALUES ('1', '2024/12/30 08:00:00')" }));
             var bad = new List<string> { "INSERT INTO T_Job VALUES ('2', '2025/12/30 08:00:00')", "INSERT INTO NoTable VALUES (1)" };
             Assert.Throws<Exception>(() => db.ExecuteTranSql(bad));
+            Assert.Equal(bad[1], db.errSQL);
             Assert.Equal(1, db.ExecuteCount("SELECT COUNT(*) FROM T_Job"));
             Assert.True(db.CompactDatabase());
             Assert.Equal(1, db.ExecuteCount("SELECT COUNT(*) FROM T_Job"));
