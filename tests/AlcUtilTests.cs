@@ -28,6 +28,11 @@ namespace Tests
 
         static Control Find(Control parent, string name) { return parent.Controls.Find(name, true)[0]; }
 
+        class LoginMessages : VeltaRel.Global.MsgConstBasicClass
+        {
+            public LoginMessages() { _msgDic.Add(75001014, new VeltaRel.Global.MsgRecordObject { msg = "パスワードが違います。", lv = 4 }); }
+        }
+
         [Fact]
         public void A1_CheckPassword_ManagedAndOneDayCode()
         {
@@ -47,6 +52,9 @@ namespace Tests
         {
             var results = new List<bool>();
             string error = null;
+            var cd = new MsgCDClass();
+            cd.CollectMessage(new System.Collections.ArrayList { new LoginMessages() });
+            MonitorMsgManageClass.InitializeDataSet(cd);
             using (var form = new Form())
             {
                 var login = new Menu_LoginControl();
@@ -64,7 +72,7 @@ namespace Tests
                 form.ShowDialog();
                 Assert.True(login.IsDisposed);
             }
-            Assert.NotEmpty(error);
+            Assert.Equal("パスワードが違います。", error);
             Assert.Equal(new[] { true }, results);
         }
 

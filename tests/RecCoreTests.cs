@@ -22,7 +22,11 @@ namespace Tests
     {
         class Table : MsgConstBasicClass
         {
-            public Table() { _msgDic.Add(70000011, new MsgRecordObject { msg = "件数{0}", lv = 2 }); }
+            public Table()
+            {
+                _msgDic.Add(70000011, new MsgRecordObject { msg = "件数{0}", lv = 2 });
+                _msgDic.Add(70000021, new MsgRecordObject { msg = "保存しました。", lv = 1 });
+            }
         }
 
         class CaseLog : Log_CommonLogicClass
@@ -67,6 +71,8 @@ namespace Tests
             Assert.Equal("件数3", m.msg);
             Assert.Equal(2, m.lv);
             Assert.Equal(-1, MonitorMsgManageClass.GetMonitorMsg(MonitorMsgManageClass.MONI_CD_ETC_ARIA).lv);
+            // 埋込み文字列なしで作ったメッセージ
+            Assert.Equal("保存しました。", MonitorMsgManageClass.ConvertMonitorMsg(new MsgObject(70000021)).msg);
             MonitorMsgManageClass.AddMonitorMsg(new MsgObject(70000011, new[] { "1" }), 5);
             MonitorMsgManageClass.ClearMonitorMsg();
             Assert.False(MonitorMsgManageClass.CheckMonitorMsg());

@@ -1,6 +1,6 @@
 // Stand-in for the Access database engine (ACE/Jet OLEDB): the tables live in an SQLite file through
 // System.Data.SQLite. JetSql turns the Jet SQL forms that the project's own statements use into SQLite's
-// and binds the Jet functions they call (IIf, Switch, IsNull, CDate, CInt, Format, DateAdd, Now, First, Last).
+// and binds the Jet functions they call (IIf, Switch, IsNull, CDate, CInt, Format, DateAdd).
 using System;
 using System.Data.SQLite;
 using System.Globalization;
@@ -76,7 +76,7 @@ namespace AccessEngine
             s = Regex.Replace(s, @"\+(\s*\u0001)", "||$1");
             s = Regex.Replace(s, @"(\u0002\s*)\+", "$1||");
             // Jet の関数は JET_ 付きの名前で結び付ける（ISNULL などは SQLite のキーワード）
-            s = Regex.Replace(s, @"\b(IIf|Switch|IsNull|CDate|CInt|Format|DateAdd|Now|First|Last)\s*\(", "JET_$1(", RegexOptions.IgnoreCase);
+            s = Regex.Replace(s, @"\b(IIf|Switch|IsNull|CDate|CInt|Format|DateAdd)\s*\(", "JET_$1(", RegexOptions.IgnoreCase);
             s = Top(s);
             return Regex.Replace(s, "\u0001(\\d+)\u0002", m => lits[int.Parse(m.Groups[1].Value)]);
         }
@@ -143,13 +143,7 @@ namespace AccessEngine
         {
             switch (interval.ToLowerInvariant())
             {
-                case "yyyy": return d.AddYears((int)n);
-                case "q": return d.AddMonths((int)n * 3);
-                case "m": return d.AddMonths((int)n);
-                case "ww": return d.AddDays(n * 7);
-                case "h": return d.AddHours(n);
                 case "n": return d.AddMinutes(n);
-                case "s": return d.AddSeconds(n);
                 default: return d.AddDays(n);
             }
         }
@@ -158,13 +152,6 @@ namespace AccessEngine
         {
             con.BindFunction(new SQLiteFunctionAttribute("JET_" + name, -1, FunctionType.Scalar),
                 new SQLiteInvokeDelegate((p, a) => { var r = f(a); return r is DateTime dt ? Date(dt) : r; }), null);
-        }
-
-        static void Aggregate(SQLiteConnection con, string name, bool last)
-        {
-            con.BindFunction(new SQLiteFunctionAttribute("JET_" + name, 1, FunctionType.Aggregate),
-                new SQLiteStepDelegate((string p, object[] a, int step, ref object ctx) => { if (last || step == 1) ctx = a[0]; }),
-                new SQLiteFinalDelegate((p, ctx) => ctx));
         }
 
         public static void Bind(SQLiteConnection con)
@@ -176,9 +163,6 @@ namespace AccessEngine
             Scalar(con, "CINT", a => a[0] == null || a[0] is DBNull ? null : (object)Convert.ToInt32(Convert.ToDouble(a[0], CultureInfo.InvariantCulture)));
             Scalar(con, "FORMAT", a => a[0] == null || a[0] is DBNull ? null : VbFormat(a[0], Convert.ToString(a[1])));
             Scalar(con, "DATEADD", a => a[2] == null || a[2] is DBNull ? null : (object)DateAdd(Convert.ToString(a[0]), Convert.ToDouble(a[1], CultureInfo.InvariantCulture), (DateTime)ToDate(a[2])));
-            Scalar(con, "NOW", a => DateTime.Now);
-            Aggregate(con, "FIRST", false);
-            Aggregate(con, "LAST", true);
         }
     }
 }

@@ -73,7 +73,7 @@ namespace RecCore.Object
         public virtual string sokutei_placeName
         {
             get { return _sokutei_placeName; }
-            set { }
+            set { _sokutei_placeName = value; }
         }
 
         #endregion

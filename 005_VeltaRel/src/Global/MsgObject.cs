@@ -10,8 +10,8 @@ namespace VeltaRel.Global
     {
         /// <summary>メッセージコード</summary>
         public int cd;
-        /// <summary>メッセージに埋め込む文字列（{0}, {1}...）</summary>
-        public string[] word;
+        /// <summary>メッセージに埋め込む文字列（{0}, {1}...）。無ければ空</summary>
+        public string[] word = new string[0];
         /// <summary>オプションコード</summary>
         public int option_cd;
         /// <summary>オプション文字列</summary>

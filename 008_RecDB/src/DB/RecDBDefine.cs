@@ -67,7 +67,6 @@ namespace RecDB.DB
     /// <summary>測定結果情報(平均値計算)抽出条件</summary>
     public enum BldMeasureSelectDataUseEnum
     {
-        ALL_USE = 0,
         /// <summary>受信データのみを使用する</summary>
         RECV_ONLY_USE = 1,
     }
@@ -98,18 +97,18 @@ namespace RecDB.DB
     /// <summary>マスタ書込みモード(5:ワークテーブルへの一括登録)</summary>
     public enum WriteMode
     {
-        Insert = 2, Update = 3, Delete = 4, RItemWriteList = 5,
+        RItemWriteList = 5,
     }
 
-    /// <summary>バックアップモード(1:リストア＋バックアップ作成 2:リストアのみ 3:バックアップ作成のみ)</summary>
+    /// <summary>バックアップモード(2:リストアのみ 3:バックアップ作成のみ)</summary>
     public enum BackupMode
     {
-        RestoreAndBackUp = 1, Restore = 2, BackUp = 3,
+        Restore = 2, BackUp = 3,
     }
 
-    /// <summary>メンテナンスモード(1:削除処理＋最適化 2:削除処理のみ 3:最適化のみ)</summary>
+    /// <summary>メンテナンスモード(1:削除処理＋最適化)</summary>
     public enum MaintenanceMode
     {
-        ExecuteCmd = 1, DeleteOnly = 2, CompactOnly = 3,
+        ExecuteCmd = 1,
     }
 }
