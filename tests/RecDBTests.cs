@@ -19,7 +19,10 @@ namespace Tests
         const DBEngineType MDB = DBEngineType.DB_ENGINE_ACCESS_MDB, ACC = DBEngineType.DB_ENGINE_ACCESS_ACCDB;
         static readonly DateTime At = DateTime.Today.AddHours(10).AddMinutes(DateTime.Now.Minute);
 
-        // 一時データフォルダに、テンプレートから本DB・副DBを作る（Access形式: Data1=.000、マスタ=.tdb）
+        // 既定エンジン（SQLite）のマスタ（.accdb）を開くDBパスワード
+        const string PW = "<db-password>";
+
+        // 一時データフォルダに、テンプレートから本DB・副DBを作る（Access形式: Data1=.000、マスタ=.tdb。既定エンジンのマスタ=.accdb）
         static string Data()
         {
             string d = TestData.DataFolder("database", "backup", "log/journal");
@@ -29,15 +32,17 @@ namespace Tests
                 File.Copy(TestData.Template("alctable.000"), Db(d, "alctable" + s + ".000"));
                 File.Copy(TestData.Template("membermaster.tdb"), Db(d, "membermaster" + s + ".tdb"));
                 File.Copy(TestData.Template("emailmaster.tdb"), Db(d, "emailmaster" + s + ".tdb"));
+                File.Copy(TestData.Template("membermaster.accdb"), Db(d, "membermaster" + s + ".accdb"));
+                File.Copy(TestData.Template("emailmaster.accdb"), Db(d, "emailmaster" + s + ".accdb"));
             }
             return d;
         }
 
         static string Db(string d, string name) { return Path.Combine(d, "database", name); }
 
-        static object Sql(string file, string sql)
+        static object Sql(string file, string sql, string password = "")
         {
-            using (var c = new SQLiteConnection("Data Source=" + file + ";FailIfMissing=True;"))
+            using (var c = new SQLiteConnection("Data Source=" + file + ";FailIfMissing=True;" + (password == "" ? "" : "password=" + password + ";")))
             {
                 c.Open();
                 using (var cmd = new SQLiteCommand(sql, c)) return cmd.ExecuteScalar();
@@ -151,6 +156,15 @@ namespace Tests
             var list = new List<AlcMeasureObject>();
             Assert.True(new TemperatureTyingManager().AlcMeasureReadPast(0, Today(), ref list));
             Assert.Null(Assert.Single(list).TemperatureMeasure);
+
+            // 平熱：前の5日間の体温の平均
+            for (int i = 1; i <= 5; i++)
+                Assert.True(new TemperatureDBWriteManager().WriteTemperatureInsert(0, new TemperatureMeasureObject { member_id = "00000041", company_cd = "1", sokutei_dateTime = At.AddDays(-i),
+                    alc_sokutei_dateTime = At.AddDays(-i), alc_bld_receive_date = At.AddDays(-i), receive_date = At.AddDays(-i), system_date = DateTime.Today.AddDays(-i),
+                    sokutei_system_date = DateTime.Today.AddDays(-i), taion = 36f + i / 10f, kisyu = "T1", toriatsukai_type = 1 }));
+            NormalFeverWorkObject nf;
+            Assert.True(new TemperatureDBReadManager().ReadEachAvarage(0, "00000041", "", "T1", DateTime.Today, DateTime.Today.AddDays(-30), At, out nf));
+            Assert.Equal(36.3f, nf.heinetsu, 2);
         }
 
         [Fact]
@@ -176,6 +190,17 @@ namespace Tests
             // 登録後のマスタ再読込で、追加した測定者をすぐ削除できる
             Assert.True(reg.MemberUpdateWrite(m, false));
             Assert.True(reg.MemberDelWrite(m));
+
+            // 送信先・受信元メールアドレスを既定エンジンのマスタへ置換書込し、読み返す
+            var mail = new MailDBRegistManageClass();
+            Assert.True(mail.SendMailReplaceWrite(new List<SendMailAddressObject> { new SendMailAddressObject { monitor_idx = 0, mail_address = "send@example.jp", edit_datetime = At } }));
+            Assert.True(mail.RecvMailReplaceWrite(new List<RecvMailAddressObject> { new RecvMailAddressObject { monitor_idx = 0, mail_address = "recv@example.jp", edit_datetime = At } }));
+            var send = new List<SendMailAddressObject>();
+            var recv = new List<RecvMailAddressObject>();
+            Assert.True(new MasterReadManager().SendMailAddressRead(0, ref send));
+            Assert.True(new MasterReadManager().RecvMailAddressRead(0, ref recv));
+            Assert.Equal("send@example.jp", Assert.Single(send).mail_address);
+            Assert.Equal("recv@example.jp", Assert.Single(recv).mail_address);
         }
 
         [Fact]
@@ -201,13 +226,19 @@ namespace Tests
             Assert.Equal("G1", Sql(Db(d, "membermaster_main.tdb"), "SELECT guid FROM T_TcpSync"));
             Assert.True(w.TcpSyncDelete(0, "G1"));
             Assert.Equal(0, Count(Db(d, "membermaster_main.tdb"), "T_TcpSync"));
+
+            // 既定エンジンで書いたものを、そのままのTcpSyncReadManagerで読む
+            Assert.True(new TcpSyncWriteManager().TcpSyncRegist(0, t));
+            var read = new List<TcpSyncObject>();
+            Assert.True(new TcpSyncReadManager().TcpSyncRead(0, ref read, "G1"));
+            Assert.Equal(At, Assert.Single(read).member_lastEditDateTime);
         }
 
         [Fact]
         public void B9_SyncMasterRead_MembersOfSyncDB()
         {
             string d = Data();
-            File.Copy(TestData.Template("membermaster.accdb"), Path.Combine(d, "membermaster_main.accdb"));
+            File.Copy(TestData.Template("membermaster.tdb"), Path.Combine(d, "membermaster_main.accdb"));
             Sql(Path.Combine(d, "membermaster_main.accdb"), "INSERT INTO M_Member (member_id, member_name, user_editDateTime) VALUES ('00000091', '鈴木', '2020/01/02 00:00:00')");
             var alc = new SyncAlcMasterReadManager { dataBaseFolder = d };
             int ver = 0;
@@ -219,15 +250,38 @@ namespace Tests
         }
 
         [Fact]
-        public void B10_AlcConvertDBVersion_Data1From4To5()
+        public void B10_AlcConvertDBVersion_Data1From4To5_MastersFrom3To4()
         {
             string d = Data();
             foreach (string s in new[] { "_main", "_sub" })
+            {
                 Sql(Db(d, "alctable" + s + ".000"), "DROP TABLE T_Temperature; UPDATE T_Version SET db_version = 4");
-            var conv = new AlcConvertDBVersion { DBEngineMaster1 = ACC, DBEngineMaster2 = ACC, DBEngineData1 = MDB };
+                // 既定エンジンのマスタをバージョン4の手順の前（バージョン3）に戻す
+                string m1 = Db(d, "membermaster" + s + ".accdb"), m2 = Db(d, "emailmaster" + s + ".accdb");
+                Sql(m1, "DROP TABLE M_MemberWork; DROP TABLE M_LicenceWork; DROP TABLE T_TcpSync; UPDATE T_Version SET db_version = 3", PW);
+                Without(m1, "M_Member", "guid", "icCardNumber");
+                Without(m1, "M_Licence", "guid");
+                foreach (string m in new[] { m1, m2 })
+                {
+                    Without(m, "M_SendMailAddress", "isSendMail_blood", "sendMail_bloodLv", "isTensoMail_blood");
+                    Sql(m, "UPDATE T_Version SET db_version = 3", PW);
+                }
+            }
+            var conv = new AlcConvertDBVersion { DBEngineData1 = MDB };
             Assert.True(conv.ConvertVersion(5));
             Assert.Equal(0, Count(Db(d, "alctable_main.000"), "T_Temperature"));
             Assert.Equal(5L, Convert.ToInt64(Sql(Db(d, "alctable_main.000"), "SELECT MAX(db_version) FROM T_Version")));
+            foreach (string m in new[] { "membermaster_main.accdb", "emailmaster_main.accdb" })
+                Assert.Equal(4L, Convert.ToInt64(Sql(Db(d, m), "SELECT MAX(db_version) FROM T_Version", PW)));
+            Assert.Equal(0L, Convert.ToInt64(Sql(Db(d, "membermaster_main.accdb"), "SELECT COUNT(*) FROM M_MemberWork, T_TcpSync", PW)));
+            Assert.Equal(0L, Convert.ToInt64(Sql(Db(d, "emailmaster_main.accdb"), "SELECT COUNT(isTensoMail_blood) FROM M_SendMailAddress", PW)));
+        }
+
+        // 列を除いた形で表を作り直す（主キーの列は ALTER TABLE で落とせない）
+        static void Without(string file, string table, params string[] columns)
+        {
+            string cols = (string)Sql(file, "SELECT group_concat(name) FROM pragma_table_info('" + table + "') WHERE name NOT IN ('" + string.Join("','", columns) + "')", PW);
+            Sql(file, "CREATE TABLE old AS SELECT " + cols + " FROM " + table + "; DROP TABLE " + table + "; ALTER TABLE old RENAME TO " + table, PW);
         }
 
         [Fact]

@@ -26,6 +26,8 @@ namespace AccessEngine
         {
             var con = new SQLiteConnection("Data Source=" + path + ";DateTimeFormat=CurrentCulture;FailIfMissing=True;");
             con.Open();
+            // Jet は "..." を文字列として読む（DateAdd("d", ...) など）
+            con.SetConfigurationOption(SQLiteConfigDbOpsEnum.SQLITE_DBCONFIG_DQS_DML, true);
             Bind(con);
             return con;
         }

@@ -97,7 +97,7 @@ namespace RecDB.DB
             // 該当マスタ変数を更新する
             _sendMailAddressMasterDataList = ReplaceObj;
 
-            return false;
+            return ret;
         }
 
         /// <summary>
@@ -309,7 +309,7 @@ namespace RecDB.DB
             // 該当マスタ変数を更新する
             _recvMailAddressMasterDataList = ReplaceObj;
 
-            return false;
+            return ret;
         }
 
         /// <summary>
