@@ -114,10 +114,14 @@ namespace Tests
             // 未測定作業用テーブルは書いた行をそのまま読み返す
             var un = Alc("00000022", At);
             un.sokutei_way = 51;
+            un.misokutei_cd = 3;
+            un.isSokutei_valCheckOK = true;
             Assert.True(new AlcUnmeasureWorkDBWrite { DBEngine = MDB }.AlcMeasureWrite(2, new List<AlcMeasureObject> { un }, ref err));
             var work = new List<AlcMeasureObject>();
             Assert.True(new AlcUnmeasureWorkDBRead { DBEngine = MDB }.AlcMeasureRead(new AlcMeasureSelectObject(), ref work, ref err));
             Assert.Equal("00000022", Assert.Single(work).member_id);
+            Assert.Equal(3, work[0].misokutei_cd);
+            Assert.True(work[0].isSokutei_valCheckOK);
         }
 
         [Fact]
@@ -176,6 +180,13 @@ namespace Tests
             var list = new List<MemberObject>();
             Assert.True(new MasterReadManager { DBEngineMaster1 = ACC }.MemberReadAll(0, ref list));
             Assert.Equal("山田", Assert.Single(list).member_name);
+
+            // 免許証の起動方法区分は書いたとおりに読める
+            var lic = new LicenceObject { member_id = "00000051", company_cd = "1", lic_getDate = DateTime.Today, lic_limDate = DateTime.Today.AddYears(3), startWay_cd = 1 };
+            Assert.True(new MasterDBRegistManageClass { DBEngine = ACC }.LicUpdateWrite(lic));
+            var lics = new List<LicenceObject>();
+            Assert.True(new MasterReadManager { DBEngineMaster1 = ACC }.LicenceRead(0, 1, ref lics));
+            Assert.Equal(1, Assert.Single(lics).startWay_cd);
         }
 
         [Fact]
@@ -320,6 +331,15 @@ namespace Tests
             foreach (string s in new[] { "_main", "_sub" })
                 Assert.Equal("00000121", Sql(Db(d, "alctable" + s + ".000"), "SELECT group_concat(member_id) FROM T_AlcMeasure"));
             Assert.Empty(Directory.GetFiles(Path.Combine(d, "database"), "*_tmp*"));
+
+            // 一括メンテナンスとマスタ（既定エンジン）のメンテナンスは成功を返す
+            Assert.True(mm.MaintenanceALL(0));
+            new RecFileIO.FileIO.AlcMaintenanceClass().MakeWantingFile();   // ジャーナル（Master.jnl、Mail.jnl）
+            var master = new RecDB.MasterMaintenanceManager();
+            Assert.True(master.MaintenanceALL(0));
+            Assert.True(master.MaintenanceBackUp(0));
+            Assert.True(master.MaintenanceHistoric(0));
+            Assert.True(master.MaintenanceCompact(0));
             GlobalData.Setting.ManagerSection.maintenaceBaseLineDate = VeltaRel.Global.TDUtilGlobalConstClass.CommonSection.MIN_DATE;
         }
 

@@ -51,8 +51,7 @@ namespace RecDB
         /// <remarks>サービス起動時に呼ばれます</remarks>
         public virtual bool MaintenanceALL(int monitor)
         {
-            // Backs up and then maintains both masters, and posts one combined result. The
-            // returned value is never set from the results.
+            // Backs up and then maintains both masters, and posts and returns one combined result.
             bool ret = false;
             bool isResultBackUpM1 = false;
             bool isResultBackUpM2 = false;
@@ -94,7 +93,8 @@ namespace RecDB
 
             // All four steps must succeed for the success message. A skipped maintenance step
             // counts as a failure because its flag stays false.
-            SetDBResultMessage((isResultBackUpM1 && isResultDBFileM1 && isResultBackUpM2 && isResultDBFileM2), dbErr, monitor);
+            ret = isResultBackUpM1 && isResultDBFileM1 && isResultBackUpM2 && isResultDBFileM2;
+            SetDBResultMessage(ret, dbErr, monitor);
             return ret;
         }
 
@@ -124,7 +124,8 @@ namespace RecDB
             dbBackup.DBEngine = _db_engine_master2;
             isResultBackUpM2 = dbBackup.DBBackUp_Master2(3, ref dbErr);
 
-            SetDBResultMessage((isResultBackUpM1 && isResultBackUpM2) , dbErr, monitor);
+            ret = isResultBackUpM1 && isResultBackUpM2;
+            SetDBResultMessage(ret, dbErr, monitor);
 
             return ret;
         }
@@ -155,7 +156,8 @@ namespace RecDB
             masDBWrite.DBEngine = _db_engine_master2;
             isResultDBFileM2 = masDBWrite.Maintenance_Master2(2, ref dbErr);
 
-            SetDBResultMessage((isResultDBFileM1 && isResultDBFileM2), dbErr, monitor);
+            ret = isResultDBFileM1 && isResultDBFileM2;
+            SetDBResultMessage(ret, dbErr, monitor);
 
             return ret;
         }
@@ -186,7 +188,8 @@ namespace RecDB
             masDBWrite.DBEngine = _db_engine_master2;
             isResultDBFileM2 = masDBWrite.Maintenance_Master2(3, ref dbErr);
 
-            SetDBResultMessage((isResultDBFileM1 && isResultDBFileM2), dbErr, monitor);
+            ret = isResultDBFileM1 && isResultDBFileM2;
+            SetDBResultMessage(ret, dbErr, monitor);
 
             return ret;
         }

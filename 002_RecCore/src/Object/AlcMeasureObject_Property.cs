@@ -826,19 +826,16 @@ namespace RecCore.Object
         /// </summary>
         public virtual short misokutei_cd
         {
-            // Assignment has no effect; the value is always the field default of 0 unless changed
-            // inside the class.
             get { return this._misokutei_cd; }
-            set { }
+            set { this._misokutei_cd = value; }
         }
         /// <summary>
         /// バルブチェック結果
         /// </summary>
         public virtual bool isSokutei_valCheckOK
         {
-            // Assignment is ignored; the flag only changes through the field itself.
             get { return this._isSokutei_valCheckOK; }
-            set { }
+            set { this._isSokutei_valCheckOK = value; }
         }
 
         /// <summary>

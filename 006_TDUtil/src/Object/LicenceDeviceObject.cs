@@ -97,9 +97,7 @@ namespace TDUtil.Object
         /// </summary>
         public short startWay_cd
         {
-            // The setter ignores the value, so startWay_cd always reads as the field value, which
-            // starts at 2 here.
-            set { }
+            set { _startWay_cd = value; }
             get { return _startWay_cd; }
         }
     }

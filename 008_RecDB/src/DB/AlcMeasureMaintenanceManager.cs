@@ -71,9 +71,9 @@ namespace RecDB.DB
                 }
             }
 
-            // The result depends on the backup and every maintenance step, but MaintenanceALL
-            // itself always returns false.
-            SetDBResultMessage(result ? maintResult : false, dbErr, monitor);
+            // The result depends on the backup and every maintenance step.
+            ret = result ? maintResult : false;
+            SetDBResultMessage(ret, dbErr, monitor);
 
             return (ret);
         }
