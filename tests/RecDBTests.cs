@@ -269,7 +269,7 @@ namespace Tests
                 Sql(Db(d, "alctable" + s + ".000"), "DROP TABLE T_Temperature; UPDATE T_Version SET db_version = 4");
                 // 既定エンジンのマスタをバージョン4の手順の前（バージョン3）に戻す
                 string m1 = Db(d, "membermaster" + s + ".accdb"), m2 = Db(d, "emailmaster" + s + ".accdb");
-                Sql(m1, "DROP TABLE M_MemberWork; DROP TABLE M_LicenceWork; DROP TABLE T_TcpSync; UPDATE T_Version SET db_version = 3", PW);
+                Sql(m1, "DROP TABLE M_MemberWork; DROP TABLE M_LicenceWork; DROP TABLE T_TcpSync", PW);
                 Without(m1, "M_Member", "guid", "icCardNumber");
                 Without(m1, "M_Licence", "guid");
                 foreach (string m in new[] { m1, m2 })
