@@ -98,7 +98,11 @@ namespace AlcUtil.PurposeLogic {
                 get => base.ImageLocation;
                 set {
                     if (File.Exists(value)) {
-                        base.ImageLocation = value;
+                        try {
+                            base.ImageLocation = value;
+                        } catch (Exception) {
+                            base.ImageLocation = string.Empty;
+                        }
                     } else {
                         base.ImageLocation = string.Empty;
                     }
