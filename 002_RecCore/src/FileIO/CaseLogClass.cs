@@ -18,6 +18,7 @@ namespace RecCore.FileIO
 		private string ENCORD = "Shift_JIS";			// 文字コードはShift_JISにしておく
 		private List<DateTime> _startTimeList = new List<DateTime>();
 		private List<string> _bodyList = new List<string>();
+		private readonly object _bufferLock = new object();	// バファ排他用
 		protected string _baseLogDirectory = "";		// 親フォルダ
 		protected string _directoryHead = "";			// 子フォルダ
 
@@ -57,8 +58,11 @@ namespace RecCore.FileIO
 			DateTime nowDate = DateTime.Now;
 
 			//出力バファに突っ込む
-			_startTimeList.Add(nowDate);
-			_bodyList.Add(outputData);
+			lock (_bufferLock)
+			{
+				_startTimeList.Add(nowDate);
+				_bodyList.Add(outputData);
+			}
 
 			//スレッド動いてたら一緒に出しときたいよね
 			if (logicThread.IsAlive)
@@ -135,6 +139,9 @@ namespace RecCore.FileIO
 				{
 					while (true)
 					{
+						string outputData;
+						lock (_bufferLock)
+						{
 						// データがなくなったら終わり
 						if (_startTimeList.Count() == 0)
 						{
@@ -142,14 +149,18 @@ namespace RecCore.FileIO
 						}
 
 						//値セット
-						string outputData = _startTimeList[0].ToString("yyyy/MM/dd HH:mm:ss") + " " + _bodyList[0];
+						outputData = _startTimeList[0].ToString("yyyy/MM/dd HH:mm:ss") + " " + _bodyList[0];
+						}
 
 						//出力
 						sw.WriteLine(outputData);
 
 						//これらの削除
-						_startTimeList.RemoveAt(0);
-						_bodyList.RemoveAt(0);
+						lock (_bufferLock)
+						{
+							_startTimeList.RemoveAt(0);
+							_bodyList.RemoveAt(0);
+						}
 					}
 					sw.Close();
 				}
