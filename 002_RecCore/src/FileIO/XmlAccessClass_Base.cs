@@ -101,7 +101,7 @@ namespace RecCore.FileIO
                                     // is logged, skipped, and reading goes on.
                                     if (xnl.Count == 1)
                                     {
-                                        Method.Invoke(GenericObj, new object[] { Convert.ChangeType(xnl[0].Value, argTypes[0]) });
+                                        Method.Invoke(GenericObj, new object[] { ConvertValue(xnl[0].Value, argTypes[0]) });
                                         SetFlag = true;
                                     }
                                     else if (xnl.Count > 1)
@@ -135,7 +135,7 @@ namespace RecCore.FileIO
                                         // Adding a key that is already in the dictionary throws
                                         // here, since Add is called with no check.
                                         Method.Invoke(GenericObj,
-                                            new object[] { Convert.ChangeType(xnlKey[0].Value, argTypes[0]), Convert.ChangeType(xnl[0].Value, argTypes[1]) });
+                                            new object[] { ConvertValue(xnlKey[0].Value, argTypes[0]), ConvertValue(xnl[0].Value, argTypes[1]) });
                                         SetFlag = true;
                                     }
                                     else if (xnl.Count > 1)
@@ -174,7 +174,7 @@ namespace RecCore.FileIO
                         {
                             try
                             {
-                                pInfo.SetValue(objs, Convert.ChangeType(xnl[iCount].Value, pInfo.PropertyType), null);
+                                pInfo.SetValue(objs, ConvertValue(xnl[iCount].Value, pInfo.PropertyType), null);
                             }
                             catch (Exception e)
                             {
@@ -322,6 +322,21 @@ namespace RecCore.FileIO
 
             return retval;
         }
+        /// <summary>
+        /// 文字列を指定した型に変換する(enumは名前または数値から変換)
+        /// </summary>
+        /// <param name="value"></param>
+        /// <param name="type"></param>
+        /// <returns></returns>
+        private static object ConvertValue(string value, Type type)
+        {
+            if (type.IsEnum)
+            {
+                return Enum.Parse(type, value);
+            }
+            return Convert.ChangeType(value, type);
+        }
+
         #region プロテクトメソッド(WriteXMLDocumentFromClass用)
 
         /// <summary>
@@ -346,7 +361,7 @@ namespace RecCore.FileIO
 
                 if (xnListSub.Count == 1)
                 {
-                    pnInfo.SetValue(RetObj, Convert.ChangeType(xnListSub[0].Value, pnInfo.PropertyType), null);
+                    pnInfo.SetValue(RetObj, ConvertValue(xnListSub[0].Value, pnInfo.PropertyType), null);
                     SetFlag = true;
                 }
             }
