@@ -28,6 +28,16 @@ namespace RecCore.Object
             set { this._temperatureMeasure = value; }
         }
 
+        /// <summary>
+        /// オブジェクトの複製(体温オブジェクトは複製と共有する)
+        /// </summary>
+        public override object Clone()
+        {
+            BldMeasureObject_Base rtnObj = (BldMeasureObject_Base)base.Clone();
+            rtnObj._temperatureMeasure = this._temperatureMeasure;
+            return rtnObj;
+        }
+
         protected bool _isMemberPresence;
         public bool isMemberPresence { get { return getMemberPresence(); } }
 

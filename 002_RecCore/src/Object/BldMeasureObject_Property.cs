@@ -980,13 +980,23 @@ namespace RecCore.Object
         /// </summary>
         public virtual object Clone()
         {
-            // The copy is always a BldMeasureObject, whatever subclass this instance is, so values
-            // held only by a subclass are lost.
+            // The copy is always a BldMeasureObject; BldMeasureObject_Base adds the values it holds.
             BldMeasureObject _rtnObj = new BldMeasureObject();
-            // _company_cd, _member_officeCd, _biko_str, _txt_1.._txt_5, _val_1.._val_5 and
-            // _isMailResend are not copied, so the clone keeps its constructor values for those
-            // fields.
             _rtnObj._member_id = this._member_id;
+            _rtnObj._company_cd = this._company_cd;
+            _rtnObj._member_officeCd = this._member_officeCd;
+            _rtnObj._biko_str = this._biko_str;
+            _rtnObj._txt_1 = this._txt_1;
+            _rtnObj._txt_2 = this._txt_2;
+            _rtnObj._txt_3 = this._txt_3;
+            _rtnObj._txt_4 = this._txt_4;
+            _rtnObj._txt_5 = this._txt_5;
+            _rtnObj._val_1 = this._val_1;
+            _rtnObj._val_2 = this._val_2;
+            _rtnObj._val_3 = this._val_3;
+            _rtnObj._val_4 = this._val_4;
+            _rtnObj._val_5 = this._val_5;
+            _rtnObj._isMailResend = this._isMailResend;
             _rtnObj._member_name = this._member_name;
             _rtnObj._member_kana = this._member_kana;
             _rtnObj._sokutei_dateTime = this._sokutei_dateTime;
@@ -1044,8 +1054,7 @@ namespace RecCore.Object
             }
         }
         /// <summary>
-        /// Left at false by default and never copied by Clone, so a cloned record always starts
-        /// with no resend requested.
+        /// Left at false by default and copied by Clone.
         /// </summary>
         protected bool _isMailResend;
 
