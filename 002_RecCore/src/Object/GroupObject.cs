@@ -127,8 +127,8 @@ namespace RecCore.Object {
                     for (int i = 0; i < o.Count - 1; i++) {
                         if (o[i].start_date == start_date
                             && o[i].isGroup_life == isGroup_life) {
-                            // The found end date is written into _end_date, so end_dateTime_str
-                            // reflects it only after this getter has run.
+                            // The found end date is written into _end_date, so reads of the
+                            // field reflect it only after this getter has run.
                             _end_date = o[i + 1].start_date;
                             break;
                         }
@@ -162,11 +162,14 @@ namespace RecCore.Object {
         public virtual string end_dateTime_str {
             get {
                 if (_group_cd.Equals( string.Empty)) { return string.Empty; }
-                // MIN_DATE is shown as "up to now"; the field itself starts as MAX_DATE.
-                if (_end_date == TDUtilGlobalConstClass.CommonSection.MIN_DATE) {
+                // MAX_DATE, the field's starting value, is shown as "up to now". A group not yet in
+                // its master shows the stored date.
+                DateTime d = (group_type == 1 && !GlobalData.Master.AllGroup1MasterDataDictionary.ContainsKey(_group_cd))
+                    || (group_type == 2 && !GlobalData.Master.AllGroup2MasterDataDictionary.ContainsKey(_group_cd)) ? _end_date : end_date;
+                if (d == TDUtilGlobalConstClass.CommonSection.MAX_DATE) {
                     return "現在まで";
                 } else {
-                    return _end_date.ToString("yyyy/MM/dd");
+                    return d.ToString("yyyy/MM/dd");
                 }
             }
         }
