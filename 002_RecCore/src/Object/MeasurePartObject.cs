@@ -42,13 +42,14 @@ namespace RecCore.Object
         /// </summary>
         public virtual int monitor_order
         {
-            // The getter returns the value cached at SetAlcMeasureObject. The setter writes only
-            // into the held record and is ignored when none is held.
+            // The getter returns the value cached at SetAlcMeasureObject or by the setter. The setter
+            // writes into the held record and the cache, and is ignored when none is held.
             get { return _monitor_order; }
             set 
             {
              if( _alcMeasureObject != null){
                  _alcMeasureObject.monitor_order = value;
+                 _monitor_order = value;
              }
             } 
         }
