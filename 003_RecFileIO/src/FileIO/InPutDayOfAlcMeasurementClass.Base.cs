@@ -524,9 +524,9 @@ namespace RecFileIO.FileIO
 									SetAlcMeasureObject(DoAlcObjs, _AlcMeaObjs);
 								}
 								string dirfilePathfile = string.Empty;
-								// Removing the base path leaves "\name.dat", so appending it to
+								// A separator followed by the file name, so appending it to
 								// backupPath gives backup\name.dat.
-								dirfilePathfile = dirfilePath.Replace(_DayOfAlcMeaPath, "");
+								dirfilePathfile = Path.DirectorySeparatorChar + Path.GetFileName(dirfilePath);
 								File.Copy(dirfilePath, backupPath + dirfilePathfile, true);
 								File.Delete(dirfilePath);
 							}
@@ -562,7 +562,7 @@ namespace RecFileIO.FileIO
 									SetAlcMeasureObject(DoAlcObjs, _AlcMeaObjs);
 								}
 								string dirfilePathfile = string.Empty;
-								dirfilePathfile = dirfilePath.Replace(_DayOfAlcMeaPath, "");
+								dirfilePathfile = Path.DirectorySeparatorChar + Path.GetFileName(dirfilePath);
 								File.Copy(dirfilePath, backupPath + dirfilePathfile, true);
 								File.Delete(dirfilePath);
 							}
