@@ -306,11 +306,9 @@ namespace RecFileIO.FileIO
                         mail.mail_address = string.Empty;
                         if (AlcRecUtilityClass.isUseGroupMail(group_type))
                         {
-                            // The mail value is read only when the row has at least three cells;
-                            // mailAddressIndex is not checked against the row length here, so a
-                            // header with the mail column past the third position can index past a
-                            // shorter row.
-                            if (item.Length >= 3 && mailAddressIndex >= 0)
+                            // The mail value is read only when the row has at least three cells
+                            // and reaches the mail column.
+                            if (item.Length >= 3 && mailAddressIndex >= 0 && item.Length > mailAddressIndex)
                             {
                                 mail.mail_address = item[mailAddressIndex];
                             }
@@ -321,7 +319,7 @@ namespace RecFileIO.FileIO
                     case AppendType.PROC_REPLACE_TAKE_OVER:
                         // In take-over and append modes a mail row is made only for a non-empty
                         // address, so a blank cell leaves the existing address in place.
-                        if (item.Length >= 3 && mailAddressIndex >= 0 && !string.IsNullOrEmpty(item[mailAddressIndex]) && AlcRecUtilityClass.isUseGroupMail(group_type))
+                        if (item.Length >= 3 && mailAddressIndex >= 0 && item.Length > mailAddressIndex && !string.IsNullOrEmpty(item[mailAddressIndex]) && AlcRecUtilityClass.isUseGroupMail(group_type))
                         {
                             mail = new SendMailAddressObject();
                             mail.cd_sw = (short)group_type;
@@ -573,6 +571,10 @@ namespace RecFileIO.FileIO
                     {
                         // 登録用プロパティに整数値を格納(先頭ゼロ詰めを考慮して代入)
                         ((GroupPKObject)csvItem).group_cd = strResult.TrimEnd();
+                        if (csvItem.Address != null)
+                        {
+                            ((SendMailAddressObject)csvItem.Address).ocm_cd = ((GroupPKObject)csvItem).group_cd;
+                        }
 
                         // 所属コードが「0」の場合はエラー
                         SetErrorInfo(csvItem, CheckTargetCD(((GroupPKObject)csvItem).group_cd, i, 1), 0);
