@@ -36,6 +36,8 @@ namespace RecFileIO.FileIO
 
         /// <summary>AlcMeasureObjectが格納されているリスト※本クラスで使用しているのは検知結果のみです。</summary>
         protected List<AlcMeasureObject> _AlcMeaObjs = new List<AlcMeasureObject>();
+        /// <summary>_AlcMeaObjsと読み込み処理を保護するロックオブジェクト</summary>
+        private readonly object _AlcMeaObjsLock = new object();
         /// <summary>Rlogファイルの読み込みを行うパス</summary>
         protected string _ReadRlogPath = GlobalData.Setting.CommonSection.applicationDataFolder + "\\log\\mailrcv\\mail\\";
         /// <summary>InPutPath下のファイルを削除するリスト文字列パス</summary>
@@ -82,7 +84,7 @@ namespace RecFileIO.FileIO
                 // This getter swaps in a fresh list under the same lock that ReadRlog holds. The
                 // caller receives everything read so far, and the next scan fills the new list, so
                 // no result is handed out twice.
-                lock (_AlcMeaObjs)
+                lock (_AlcMeaObjsLock)
                 {
                     List<AlcMeasureObject> retAlcMeaObj = new List<AlcMeasureObject>();
                     //保持しているAlcMeasureObjectのリストをretに渡す。
@@ -223,17 +225,21 @@ namespace RecFileIO.FileIO
                     this._IsThreadProcStatus.ToString());
 
             // Timer ticks can overlap on thread-pool threads. This flag makes a tick that arrives
-            // during a running scan return at once. The flag is checked before the lock is taken,
-            // so two ticks can still both pass it; the lock then runs them one after the other.
-            if (this._IsThreadProcStatus == true)
-                return;
+            // during a running scan return at once. The flag is checked and set under the lock,
+            // so only one tick can pass it at a time.
+            lock (_AlcMeaObjsLock)
+            {
+                if (this._IsThreadProcStatus == true)
+                    return;
+                _IsThreadProcStatus = true;
+            }
 
             // This stays empty until the first file is picked up. An exception thrown before that
             // means the catch block's Move and Delete get an empty path.
             string currentFile = string.Empty;
             try
             {
-                lock (_AlcMeaObjs)
+                lock (_AlcMeaObjsLock)
                 {
                     _IsThreadProcStatus = true;
 
@@ -707,8 +713,6 @@ namespace RecFileIO.FileIO
 
                 //センサーシリアル
                 alcMeaObj.sensor_cerial = rlogObj.MobileSerialNo;
-                //免許不良確認日数
-                alcMeaObj.sokutei_licLimitDays = -1;
 
 
                 //グループ①使用フラグをセットする。
