@@ -312,7 +312,7 @@ namespace RecFileIO.FileIO
                 csvRecList.Add(bldobj.sokutei_placeName);//sokutei_placeName;測定場所（現在地）
                 csvRecList.Add(bldobj.receive_date.ToString("yyyy/MM/dd HH:mm:ss"));//receive_date;受信日時
                 csvRecList.Add(bldobj.system_date.ToString("yyyy/MM/dd HH:mm:ss"));//system_date;システム日時
-                csvRecList.Add(bldobj.sokutei_system_date.Date.ToString("yyyy/MM/dd HH:mm:ss"));//sokutei_system_date;計測時システム日時
+                csvRecList.Add(bldobj.sokutei_system_date.ToString("yyyy/MM/dd HH:mm:ss"));//sokutei_system_date;計測時システム日時
                 csvRecList.Add(bldobj.fw_count.ToString());//fw_count;送信回数
                 csvRecList.Add(bldobj.sokutei_licLimitDays.ToString());//sokutei_licLimitDays;測定ライセンス有効期限
                 csvRecList.Add(bldobj.recv_popAccount);//recv_popAccount;受信メールアカウント
