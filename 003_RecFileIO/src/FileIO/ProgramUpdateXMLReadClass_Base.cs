@@ -138,8 +138,8 @@ namespace RecFileIO.FileIO
             }
         }
         /// <summary>
-        /// icount and ChildNode hold state across calls and are never reset here, so a second
-        /// search on the same instance starts with the counts the last one left.
+        /// icount and ChildNode hold state during one search and are reset when it returns, so a
+        /// second search on the same instance starts from zero.
         /// </summary>
         protected SystemLogClass SLC = new SystemLogClass();
         protected MsgObject _MsgObj = new MsgObject();
@@ -152,6 +152,10 @@ namespace RecFileIO.FileIO
         public virtual List<string> XmlTextReader(XmlNode personChildNode, string[] key, int idx)
         {
             List<string> xmlDataList = new List<string>();
+            if (icount == 0)
+            {
+                this._xmlTag = new List<string>();
+            }
             foreach (XmlNode _personChildNode in personChildNode.ChildNodes)
             {
                 //keyの階層より大きい場合
@@ -202,6 +206,8 @@ namespace RecFileIO.FileIO
                     }
                 }
             }
+            icount = 0;
+            ChildNode = 0;
             return xmlDataList;
         }
     }
