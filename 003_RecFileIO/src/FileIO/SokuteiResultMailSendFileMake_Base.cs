@@ -173,7 +173,7 @@ namespace RecFileIO.FileIO
             // use "0".
             unSndMailFileObj.SendMailType = "1";
             unSndMailFileObj.Subject = this.MakeInfometionMailSubject();
-            unSndMailFileObj.MailText = this.MakeInfometionMailTextVer(verBefore, verAfter);
+            unSndMailFileObj.MailText = this.MakeInfometionMailTextVer(verBefore, verAfter) + this.MakeInfometionMailTextUserInfo();
 
             // XmlファイルをUNSENDフォルダへ出力・作成
             string saveFileName = Path.Combine(this.PathSendMailFileSave, FILE_NAME_UNSEND_INFORMATION_MAIL);
