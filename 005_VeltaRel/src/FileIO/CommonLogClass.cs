@@ -168,12 +168,21 @@ namespace VeltaRel.FileIO
             if (!isDeviceflg)
             {
                 //不要なログ退避する機能を削除
-                myLogger.RemoveAppender("DeviceLogDailyAppender");
+                log4net.Appender.IAppender oldDeviceLogDailyAppender = myLogger.RemoveAppender("DeviceLogDailyAppender");
+                if (oldDeviceLogDailyAppender != null)
+                {
+                    oldDeviceLogDailyAppender.Close();
+                }
 
             }
             else
             {
                 //不要なログ退避する機能を追加
+                log4net.Appender.IAppender oldDeviceLogDailyAppender = myLogger.RemoveAppender("DeviceLogDailyAppender");
+                if (oldDeviceLogDailyAppender != null)
+                {
+                    oldDeviceLogDailyAppender.Close();
+                }
                 log4net.Appender.RollingFileAppender myDeviceLogDailyAppender = new log4net.Appender.RollingFileAppender();
 
                 myDeviceLogDailyAppender.Name = "DeviceLogDailyAppender";
