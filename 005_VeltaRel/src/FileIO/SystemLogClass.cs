@@ -4,6 +4,7 @@ using System.Diagnostics;
 using VeltaRel.Global;
 using System;
 using System.Reflection;
+using System.Runtime.CompilerServices;
 
 namespace VeltaRel.FileIO
 {
@@ -472,14 +473,13 @@ namespace VeltaRel.FileIO
             {
                 if (messageDictionary.ContainsKey(msgNo) && messageDictionary[msgNo].isLog)
                 {
-                    // args must not be null and no element may be null, or Length or ToString
-                    // throws before anything is logged.
+                    // args must not be null, or Length throws before anything is logged.
                     string[] tArgs = new string[args.Length];
 
                     // argsの内容を文字列配列に変換
                     for (int n = 0; n < args.Length; n++)
                     {
-                        tArgs[n] = args[n].ToString();
+                        tArgs[n] = Convert.ToString(args[n]);
                     }
                     string temp;
                     // string.Format throws FormatException if the registered text has placeholders
@@ -583,9 +583,8 @@ namespace VeltaRel.FileIO
             switch (lv)
             {
                 case LOG_DEBUG:
-                    // Checks the full name plus the method name, not the short class name used
-                    // elsewhere, so class-name rules match here only when the list is null.
-                    if (CheckDebagOutput(stackFullName))
+                    // Checks the short class name, as the other debug paths do.
+                    if (CheckDebagOutput(st1.GetMethod().ReflectedType.Name))
                     {
                         logger.Debug(msg, ex);
                     }
@@ -636,9 +635,8 @@ namespace VeltaRel.FileIO
                     {
                         #region DEBUGログ出力エリア
 
-                        // Checks the full name like the exception overload, so it matches
-                        // short-name rules only when the list is null.
-                        if (CheckDebagOutput(stackFullName))
+                        // Checks the short class name, as the other debug paths do.
+                        if (CheckDebagOutput(st1.GetMethod().ReflectedType.Name))
                         {
                             logger.DebugFormat(msg, args);
                         }
@@ -711,6 +709,17 @@ namespace VeltaRel.FileIO
         }
 
         /// <summary>
+        /// Adds the second wrapper level that the frame-3 lookup in LogWrite expects.
+        /// </summary>
+        /// <param name="msg">出力メッセージ</param>
+        /// <param name="lv">ログレベル</param>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void MethodLogWrite(string msg, int lv)
+        {
+            LogWrite(msg, lv);
+        }
+
+        /// <summary>
         /// デバッグログの出力を行う
         /// </summary>
         /// <param name="method">デバッグメッセージを送信した対象</param>
@@ -719,7 +728,7 @@ namespace VeltaRel.FileIO
         {
             // Despite the name, this writes at INFO level using the INFO format code.
             object[] str = AddArg(MethodNameString(method),args);
-            LogWrite(FormatToMsg((int)FormatType.INFO, str), LOG_INFO);
+            MethodLogWrite(FormatToMsg((int)FormatType.INFO, str), LOG_INFO);
         }
 
         /// <summary>
@@ -730,7 +739,7 @@ namespace VeltaRel.FileIO
         public void Error(System.Reflection.MethodBase method, params object[] args)
         {
             object[] str = AddArg(MethodNameString(method), args);
-            LogWrite(FormatToMsg((int)FormatType.ERROR, str), LOG_ERROR);
+            MethodLogWrite(FormatToMsg((int)FormatType.ERROR, str), LOG_ERROR);
         }
 
         /// <summary>
@@ -742,8 +751,8 @@ namespace VeltaRel.FileIO
         public void Error(System.Reflection.MethodBase method, Exception ex, params object[] args)
         {
             object[] str = AddArg(MethodNameString(method), args);
-            // Goes through LogExceptionFormatEdit, which adds one extra stack frame compared with
-            // the LogWrite path, so the frame-3 caller lookup lands on a different frame.
+            // Goes through LogExceptionFormatEdit, which supplies the second wrapper level that
+            // the frame-3 caller lookup expects.
             LogExceptionFormatEdit((int)FormatType.ERROR, ex, str, LOG_ERROR);
         }
 
