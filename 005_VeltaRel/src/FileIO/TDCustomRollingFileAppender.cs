@@ -153,15 +153,16 @@ namespace VeltaRel.FileIO
         /// <param name="loggingEvents"></param>
         protected override void Append(LoggingEvent[] loggingEvents)
         {
-            // An empty batch returns at once so that element 0 can be read safely.
+            // An empty batch returns at once.
             if (loggingEvents.Length < 1)
             {
                 return;
             }
-            // Only the first event's class decides whether the whole batch is written or dropped.
-            if (loggingEvents[0].LocationInformation.ClassName.IndexOf(OUT_OF_TARGET_CLASS_NAME) < 0)
+            // Each event's class decides on its own whether that event is written or dropped.
+            LoggingEvent[] targetEvents = Array.FindAll(loggingEvents, e => e.LocationInformation.ClassName.IndexOf(OUT_OF_TARGET_CLASS_NAME) < 0);
+            if (targetEvents.Length > 0)
             {
-                base.Append(loggingEvents);
+                base.Append(targetEvents);
             }
         }
 
