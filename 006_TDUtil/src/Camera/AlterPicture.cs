@@ -226,7 +226,10 @@ namespace TDUtil.Camera
                 //Imageオブジェクトを作成
                 using (System.IO.FileStream fsBefore = new System.IO.FileStream(_inputpath, System.IO.FileMode.Open, System.IO.FileAccess.Read))
                 {
-                    img = System.Drawing.Bitmap.FromStream(fsBefore);
+                    using (System.Drawing.Image src = System.Drawing.Bitmap.FromStream(fsBefore))
+                    {
+                        img = new System.Drawing.Bitmap(src);
+                    }
                 }
             }
             catch (ArgumentException ex)
@@ -262,6 +265,7 @@ namespace TDUtil.Camera
             System.Drawing.Font fnt = null;
             //一時完了ファイル名
             string tmpPath = "";
+            bool copied = false;
 
             // Split always yields at least one line; the line count sets the band height.
             string[] strArr = _watermark.Split('\n');
@@ -303,6 +307,7 @@ namespace TDUtil.Camera
                 tmpPath = _inputpath + ".tmp";
                 //拡張子下記判定時の為にinputPathを一時テンポラリに保存
                 System.IO.File.Copy(_inputpath, tmpPath);
+                copied = true;
                 //saveFormatの形式で保存する↓
                 bmp.Save(_inputpath, saveFormat);
             }
@@ -346,10 +351,24 @@ namespace TDUtil.Camera
                 //一時ファイルを削除する
                 if (System.IO.File.Exists(tmpPath))
                 {
-                    // The .tmp copy is removed whether or not the save succeeded. If a .tmp file
-                    // already existed, File.Copy throws IOException and that existing file is
-                    // deleted here as well.
-                    System.IO.File.Delete(tmpPath);
+                    // When the save fails, the .tmp copy is written back over the input file before
+                    // removal, and kept if that write fails. If a .tmp file already existed,
+                    // File.Copy throws IOException and that existing file is deleted here as well.
+                    bool restored = true;
+                    if (copied && !ret)
+                    {
+                        try
+                        {
+                            System.IO.File.Copy(tmpPath, _inputpath, true);
+                        }
+                        catch (Exception ex)
+                        {
+                            _SLC.Warn(13101084, ex);
+                            restored = false;
+                        }
+                    }
+                    if (restored)
+                        System.IO.File.Delete(tmpPath);
                 }
             }
 
