@@ -239,8 +239,8 @@ namespace TDUtil.Common
         public static string ConvertOrientationIdo(this string target)
         {
             // Produces a hemisphere letter plus absolute parts, e.g. "-35.40.12" gives "S35.40.12"
-            // and "+35.40" gives "N35.40". Leading zeros are dropped per part, so "N35.05" gives
-            // "N35.5".
+            // and "+35.40" gives "N35.40". Leading zeros are dropped per part except the fourth
+            // (seconds fraction) part, so "N35.05" gives "N35.5".
             string[] parsed;
             char[] dot = { '.' };
 
@@ -280,7 +280,7 @@ namespace TDUtil.Common
                     return signWk + "0";
 
                 //絶対値に変換し、符号へ付加
-                parsed[i] = Math.Abs(chk).ToString();
+                parsed[i] = i == 3 ? Math.Abs(chk).ToString("D" + parsed[i].TrimStart('-', '+').Length) : Math.Abs(chk).ToString();
                 signWk += parsed[i];
                 //改めて.を付け直す
                 if (parsed.Length - 1 > i)
@@ -337,7 +337,7 @@ namespace TDUtil.Common
                     return signWk + "0";
 
                 //絶対値に変換し、符号へ付加
-                parsed[i] = Math.Abs(chk).ToString();                
+                parsed[i] = i == 3 ? Math.Abs(chk).ToString("D" + parsed[i].TrimStart('-', '+').Length) : Math.Abs(chk).ToString();                
                 signWk += parsed[i];
                 //改めて.を付け直す
                 if (parsed.Length - 1 > i)
@@ -381,7 +381,7 @@ namespace TDUtil.Common
                     int.TryParse(parsed[3], out parseToInt);
 
                 //結合して返す
-                retVal += Math.Abs(parseToInt);
+                retVal += Math.Abs(parseToInt).ToString("D" + Math.Min(parsed[3].Length, (int)digit));
                 return retVal;
             }
             else
