@@ -262,6 +262,10 @@ namespace TDUtil.FileIO
                                     break;
                                 }
                             }
+                            if (!result)
+                            {
+                                break;
+                            }
                         }
                         else
                         {
@@ -1556,7 +1560,7 @@ namespace TDUtil.FileIO
                     _MsgLogObj.cd = 14001035;    //ERRORログ
                     _SLC.Error(_MsgLogObj.cd, ax);
                     isRetry = true;
-                    fileResult = true;
+                    fileResult = false;
                 }
                 catch (Exception ex)
                 {
@@ -2119,11 +2123,11 @@ namespace TDUtil.FileIO
         private string EditPadding(string value, string cherApproach, int length, string fillChar)
         {
             string result = string.Empty;
-            // The test passes when either one is set. An empty fillChar with LEFT or RIGHT then
-            // throws IndexOutOfRangeException at cArr[0].
+            // The test passes when either one is set. An empty fillChar with LEFT or RIGHT pads
+            // with a space.
             if (!String.IsNullOrEmpty(cherApproach) || !String.IsNullOrEmpty(fillChar))
             {
-                char[] cArr = fillChar.ToCharArray();
+                char[] cArr = String.IsNullOrEmpty(fillChar) ? new char[] { ' ' } : fillChar.ToCharArray();
                 switch (cherApproach)
                 {
                     case "LEFT":
@@ -2360,7 +2364,7 @@ namespace TDUtil.FileIO
                 foreach (string[] readData in listCsvItem)
                 {
                     //空行対応
-                    if (readData.Length >= 1)
+                    if (readData.Length >= 1 && readData.Length >= outpuUnqObj.OutColumnIndex)
                     {
                         //指定された列の値を切り出す:今取得してるの比較対象の値
                         uniqueVal.Add(readData[outpuUnqObj.OutColumnIndex - 1].Trim());
