@@ -157,6 +157,7 @@ namespace TDUtil.Network
         {
             _networkStream.Close();
             _networkStream = null;
+            _socket.Close();
         }
         #region クローン生成変数
         /// <summary>クローン生成</summary>
@@ -190,9 +191,8 @@ namespace TDUtil.Network
                 {
                     _buffer = (byte[])ar.AsyncState; //受信電文
                     byte[] _buf = new byte[_nSize];
-                    // Clone copies the full 128-byte buffer, so the chunk is not trimmed to _nSize
-                    // bytes and the array allocated on the line before is discarded.
-                    _buf = (byte[])_buffer.Clone(); //受信電文
+                    // Only the _nSize bytes actually received are copied into the chunk.
+                    Array.Copy(_buffer, _buf, _nSize); //受信電文
                     
                     _DebuPrint(_buf,2);
 
@@ -230,6 +230,15 @@ namespace TDUtil.Network
             {
                 //受信エラー
                 _SLC.Error(12102014, excp);
+                // A handler closed here (CLose) has no stream left and is not removed again.
+                if (_networkStream != null && _socket != null)
+                {
+                    if (DeleteClient != null) DeleteClient(this, EventArgs.Empty);
+                    _networkStream.Close();
+                    _socket.Close();
+                    _networkStream = null;
+                    _socket = null;
+                }
             }
         }
         /// <summary>
