@@ -100,6 +100,7 @@ namespace TDUtil.Network
             {
                 _SLC.Error(12103014, excp);
                 _Close();
+                _isCallBack = false;
             }
         }
 
@@ -229,10 +230,9 @@ namespace TDUtil.Network
             try
             {
                 _buffer = ((byte[])(ar.AsyncState));
-                _readData = new byte[MAX_READ_BUFFER];
-                // The whole 128-byte buffer is copied, not just _readSiz bytes, so ReadData may
-                // carry zero or stale bytes after the received data.
-                _readData = (byte[])_buffer.Clone();
+                _readData = new byte[_readSiz];
+                // Only the _readSiz bytes actually received are copied into ReadData.
+                Array.Copy(_buffer, _readData, _readSiz);
 
                 if (DataReceived != null)
                 {
