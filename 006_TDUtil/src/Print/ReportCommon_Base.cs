@@ -255,6 +255,8 @@ namespace TDUtil.Print
                 Application.DoEvents();
             }                        
 
+            try
+            {
             //初期化関数で取得した値を設定する
             _cellReport1.Section.Start(_formatSheetName,false);
                         
@@ -309,9 +311,13 @@ namespace TDUtil.Print
             //エラーチェック
             if (!ReportErrorCheck(_cellReport1)) { return ret; }
 
-            //プログレスフォームを閉じる
-            form_Splash.Close();
-            form_Splash.Dispose();
+            }
+            finally
+            {
+                //プログレスフォームを閉じる
+                form_Splash.Close();
+                form_Splash.Dispose();
+            }
 
             //帳票処理終了
             _cellReport1.Report.End();
