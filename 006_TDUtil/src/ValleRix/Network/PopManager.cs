@@ -563,9 +563,11 @@ namespace ValleRix.Network
         protected void POP_Connection_Log(object sender, DataEventArgs e)
         {
 
-            _SLC.DebugFormat(21103021, e.Data.ToString());
+            string data = _MaskPassword(e.Data.ToString(), _pop.Session.Password);
 
-            if (!string.IsNullOrEmpty(e.Data.ToString()))
+            _SLC.DebugFormat(21103021, data);
+
+            if (!string.IsNullOrEmpty(data))
             {
                 StringBuilder errCd = new StringBuilder();
                 StringBuilder scErrCd = new StringBuilder();
@@ -573,35 +575,56 @@ namespace ValleRix.Network
                 //errCd 画面・ログつながり
                 if (!string.IsNullOrEmpty(LogErr))
                 {
-                    if (!LogErr.Contains(e.Data.ToString()))
+                    if (!LogErr.Contains(data))
                     {
                         errCd.Append(LogErr);
-                        errCd.Append(e.Data.ToString());
+                        errCd.Append(data);
                         LogErr = errCd.ToString();
                     }
                 }
                 else
                 {
-                    errCd.Append(e.Data.ToString());
+                    errCd.Append(data);
                     LogErr = errCd.ToString();
                 }
 
                 //scErrCd 画面つながり
                 if (!string.IsNullOrEmpty(screenLogErr))
                 {
-                    if (!screenLogErr.Contains(e.Data.ToString()))
+                    if (!screenLogErr.Contains(data))
                     {
                         scErrCd.Append(screenLogErr);
-                        scErrCd.Append(e.Data.ToString());
+                        scErrCd.Append(data);
                         screenLogErr = scErrCd.ToString();
                     }
                 }
                 else
                 {
-                    scErrCd.Append(e.Data.ToString());
+                    scErrCd.Append(data);
                     screenLogErr = scErrCd.ToString();
                 }
             }
+        }
+
+        /// <summary>
+        /// 通信ログのパスワード(平文・Base64)を伏字にする(SMTPの通信ログでも使う)
+        /// </summary>
+        internal static string _MaskPassword(string data, string pwd)
+        {
+            if (data == null)
+            {
+                return data;
+            }
+            if (data.TrimStart().StartsWith("PASS ", StringComparison.OrdinalIgnoreCase))
+            {
+                return "PASS ********\r\n";
+            }
+            if (!string.IsNullOrEmpty(pwd))
+            {
+                data = data.Replace(pwd, "********");
+                data = data.Replace(Convert.ToBase64String(Encoding.UTF8.GetBytes(pwd)), "********");
+            }
+            return data;
         }
 
         protected Authentication _GetAuthMechanism()
