@@ -528,6 +528,12 @@ namespace Tool_UniYearAdjustment
 			this._timer.Stop();
 
 			// 終了結果
+			if (e.Error != null)
+			{
+				RollBackRDB();
+				this.label_waiting.Text = "DBの復旧に失敗しました。";
+			}
+			else
 			switch ((int)e.Result)
 			{
 				case (int)RecoveryStatus.SUCCESS:    // ALCATA DB更新正常終了
