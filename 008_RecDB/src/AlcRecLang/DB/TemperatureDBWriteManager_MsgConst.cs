@@ -13,7 +13,7 @@ namespace AlcRecLang.DB
 	{
         /// <summary>体温測定結果データの更新に成功</summary>
         public const int TEMPERATURE_DATA_WMGR_INFO_SET_SUCCESS   = 88603031;// 体温測定結果データの更新に成功しました
-        /// <summary>データベースに異常が見つかったため、サポートセンターにご連絡ください。({ 0})</summary>
+        /// <summary>データベースに異常が見つかったため、サポートセンターにご連絡ください。({0})</summary>
         public const int TEMPERATURE_DATA_WMGR_INFO_SET_FAILURE_USER = 88603045;
 
 
@@ -31,9 +31,9 @@ namespace AlcRecLang.DB
             this._msgDic[TEMPERATURE_DATA_WMGR_INFO_SET_SUCCESS].lv = 1;
             //データベースに異常が見つかったため、サポートセンターにご連絡ください。({0})
             this._msgDic.Add(TEMPERATURE_DATA_WMGR_INFO_SET_FAILURE_USER, new MsgRecordObject());
-            // This text spells the placeholder as "{ 0}"; the read manager's text uses "{0}" for
+            // This text spells the placeholder as "{0}", as the read manager's text does for
             // the same wording.
-            this._msgDic[TEMPERATURE_DATA_WMGR_INFO_SET_FAILURE_USER].msg = "データベースに異常が見つかったため、サポートセンターにご連絡ください。({ 0})";
+            this._msgDic[TEMPERATURE_DATA_WMGR_INFO_SET_FAILURE_USER].msg = "データベースに異常が見つかったため、サポートセンターにご連絡ください。({0})";
             // Level 5 marks the failure message, against level 1 for the success message.
             this._msgDic[TEMPERATURE_DATA_WMGR_INFO_SET_FAILURE_USER].lv = 5;
 		}
