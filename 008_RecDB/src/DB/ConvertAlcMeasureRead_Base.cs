@@ -475,8 +475,8 @@ namespace RecDB.DB
                 }
             }
 
-            // When only one bound is set, it stands alone. If neither is set, rangeQuery is empty
-            // and the template gets "AND ()", which the engine rejects.
+            // When only one bound is set, it stands alone. If neither is set, rangeQuery becomes
+            // the always-true term "1".
             if ((!string.IsNullOrEmpty(minDateRange)) && (!string.IsNullOrEmpty(maxDateRange)))
             {
                 rangeQuery = minDateRange + " AND " + maxDateRange;
@@ -484,6 +484,10 @@ namespace RecDB.DB
             else
             {
                 rangeQuery = minDateRange + maxDateRange;
+            }
+            if (string.IsNullOrEmpty(rangeQuery))
+            {
+                rangeQuery = "1";
             }
 
 
@@ -744,9 +748,8 @@ namespace RecDB.DB
                 work.bld_hi = Convert.ToInt16(dt.Rows[i]["bld_hi"]);
                 work.bld_low = Convert.ToInt16(dt.Rows[i]["bld_low"]);
                 work.bld_pulse = Convert.ToInt16(dt.Rows[i]["bld_pulse"]);
-                // bld_taion is read as an unsigned integer here, so a fractional or negative value
-                // rounds or throws. DataTable2Object reads it as a float.
-                work.bld_taion = Convert.ToUInt32(dt.Rows[i]["bld_taion"]);
+                // bld_taion is read as a float, as in DataTable2Object.
+                work.bld_taion = Convert.ToSingle(dt.Rows[i]["bld_taion"]);
                 work.misokutei_cd = Convert.ToInt16(dt.Rows[i]["misokutei_cd"]);
                 work.misokutei_txt = Convert.ToString(dt.Rows[i]["misokutei_txt"]);
                 work.isSokutei_valCheckOK = ConvertBooleanToOBJ(Convert.ToString(dt.Rows[i]["isSokutei_valCheckOK"]));
@@ -1000,13 +1003,27 @@ namespace RecDB.DB
                 {
                     orderList.Add(" receive_date ASC "); // 受信日時昇順
                 }
-                // ORDER BY is written even for counts, where orderList is empty. That leaves a
-                // bare " ORDER BY  ;" in the count statement.
-                target.Append(" ORDER BY ");
-                target.Append(this.MakeOrder(orderList));
+                // ORDER BY is written only when rows are listed, not for counts.
+                if (!isCount)
+                {
+                    target.Append(" ORDER BY ");
+                    target.Append(this.MakeOrder(orderList));
+                    if (Obj.Limit > 0)
+                    {
+                        if ((_db_engine == TDUtil.DB.DBCommon.DBEngineType.DB_ENGINE_ACCESS_MDB) || (_db_engine == TDUtil.DB.DBCommon.DBEngineType.DB_ENGINE_ACCESS_ACCDB))
+                        {
+                            target.Append(" ) AS ALLREC ");
+                        }
+                        else if (_db_engine == TDUtil.DB.DBCommon.DBEngineType.DB_ENGINE_SQLITE)
+                        {
+                            target.Append(" ) AS ALLREC ");
+                            target.Append(string.Format(" LIMIT {0} ", Obj.Limit.ToString()));
+                        }
+                    }
+                }
                 target.Append(" ;");
 
-                strSQL = target.ToString();
+                strSQL = isCount ? strSQL + target.ToString() : target.ToString();
 
                 this.SLC.Debug(72015041);
                 return true;
