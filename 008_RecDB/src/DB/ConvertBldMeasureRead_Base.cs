@@ -485,7 +485,10 @@ namespace RecDB.DB
                     whereList.Add(string.Format(@"sokutei_officeCd = '{0}' ", ConvertStringToSQL(Obj.sokutei_officeCd)));
                 }
                 
-                sbSQL.Append(where);
+                if (whereList.Count > 0)
+                {
+                    sbSQL.Append(where);
+                }
                 sbSQL.Append(MakeWhere(whereList));
 
                 // Sort keys are added in a fixed priority: measurement date, then receive date,
@@ -533,7 +536,10 @@ namespace RecDB.DB
                         orderList.Add("sender_receive_date ASC");
                     }
 
-                    sbSQL.Append(" ORDER BY ");
+                    if (orderList.Count > 0)
+                    {
+                        sbSQL.Append(" ORDER BY ");
+                    }
                     sbSQL.Append(MakeOrder(orderList));
 
                     if (Obj.Limit > 0)
