@@ -76,8 +76,13 @@ namespace RecDB.DB
 						break;
 
 					case 4:
-						// The delete adds no parameters and sets no WHERE here, so what it removes
-						// depends entirely on how the base class builds DeleteCommand.
+						// The delete is limited to the group's row by the same key as the update.
+						List<TDUtil.DB.SQLParameterObject> deleteWhereList = new List<SQLParameterObject>();
+						AddParameter(ref deleteWhereList, "group_cd", item.group_cd_spAdd, System.Data.DbType.String);
+						AddParameter(ref deleteWhereList, "group_type", item.group_type, System.Data.DbType.Int32);
+						AddParameter(ref deleteWhereList, "user_registDateTime", item.user_registDateTime, System.Data.DbType.DateTime);
+						AddParameter(ref deleteWhereList, "isGroup_life", item.isGroup_life, System.Data.DbType.Boolean);
+						Where = ConvertSQL_Base.AndWheres(deleteWhereList, _db_engine);
 						listCommand.Add(DeleteCommand);
 						break;
 				}
