@@ -331,6 +331,7 @@ namespace RecDB.DB
 					
 					string isMember_life = ConvertBooleanToSQL( true, _db_engine );
 
+					sbCommand.Length = 0;
 					sbCommand.Append(SQL_SELECT_EFFECT);
 					sbCommand.Append( SQL_ORDER_BY );
 
