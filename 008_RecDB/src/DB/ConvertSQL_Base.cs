@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Linq;
 using TDUtil.DB;
 
 namespace RecDB.DB {
@@ -167,9 +168,8 @@ namespace RecDB.DB {
         /// </summary>
         public virtual string DeleteSQL {
             get {
-                // There is no space after WHERE, so a Where value must start with a space or the
-                // keyword runs into the condition.
-                return string.Format("DELETE FROM {0} {1}", Table, string.IsNullOrEmpty(Where) ? "" : "\n WHERE" + Where);
+                // A space follows WHERE, so a Where value holds the condition alone.
+                return string.Format("DELETE FROM {0} {1}", Table, string.IsNullOrEmpty(Where) ? "" : "\n WHERE " + Where);
             }
         }
 
@@ -181,23 +181,26 @@ namespace RecDB.DB {
         /// <param name="db_engine"></param>
         /// <returns></returns>
         public static string CreatePlaneSQL(string sql, ref List<SQLParameterObject> lilst, DBCommon.DBEngineType db_engine) {
-            // Substitution uses plain string replacement in list order, so a name that is a prefix
-            // of another, such as @id and @id2, also rewrites part of the longer one unless the
-            // longer name is listed first.
+            // Substitution uses plain string replacement, longest name first, so a name that is a
+            // prefix of another, such as @id and @id2, does not rewrite part of the longer one.
             if (lilst.Count > 0) {
-                foreach (SQLParameterObject item in lilst) {
+                foreach (SQLParameterObject item in lilst.OrderByDescending(p => ("@" + p.ParameterName).Length)) {
                     string paramName = "@" + item.ParameterName;
                     string value = string.Empty;
                     switch (item.Type) {
-                        case DbType.AnsiString:
                         case DbType.Binary:
+                            {
+                                // Bytes are written as Base64 text, as sokutei_picCheckCd is stored.
+                                value = "'" + (item.Value is byte[] bytes ? Convert.ToBase64String(bytes) : ConvertStringToSQL(item.Value.ToString())) + "'";
+                            }
+                            break;
+                        case DbType.AnsiString:
                         case DbType.String:
                         case DbType.AnsiStringFixedLength:
                         case DbType.StringFixedLength:
                         case DbType.Xml:
                             {
-                                // Binary is handled as text here, so it becomes the quoted result
-                                // of Value.ToString().
+                                // Text types become the quoted result of Value.ToString().
                                 value = "'" + ConvertStringToSQL(item.Value.ToString()) + "'";
                             }
                             break;
@@ -232,9 +235,9 @@ namespace RecDB.DB {
                         case DbType.DateTime2:
                         case DbType.DateTimeOffset:
                             {
-                                // DateTime2 and DateTimeOffset are written without quotes or #
-                                // delimiters, unlike the DateTime case.
-                                value = Convert.ToDateTime(item.Value).ToString("yyyy/MM/dd HH:mm:ss");
+                                // DateTime2 and DateTimeOffset are written the same way as the
+                                // DateTime case.
+                                value = ConvertDatetimeToSQL(Convert.ToDateTime(item.Value), db_engine);
                             }
                             break;
                         case DbType.Time:
@@ -254,7 +257,7 @@ namespace RecDB.DB {
                             break;
                         case DbType.Guid:
                             {
-                                value = ((Guid)item.Value).ToString();
+                                value = "'" + ((Guid)item.Value).ToString() + "'";
                             }
                             break;
                         case DbType.Int16:
