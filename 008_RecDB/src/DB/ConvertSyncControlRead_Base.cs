@@ -76,8 +76,8 @@ namespace RecDB.DB
 				catch
 				{
 					// The first row that fails to convert ends the loop. Later rows are not
-					// merged, yet the method still returns true.
-					break;
+					// merged, and the method returns false.
+					return false;
 				}
 			}
 			rtn = true;
