@@ -235,9 +235,9 @@ namespace RecDB.DB
             SQLBuilder.AppendFormat(" edit_datetime > '{0}' ", lastSyncDate.ToString("yyyy/MM/dd HH:mm:ss"));
 
             strSQL = SQLBuilder.ToString();
+            ret = true;
 
-            // ret is never set to true, so this always returns false even though strSQL has been
-            // filled.
+            // ret is set to true once strSQL has been filled.
             return ret;
         }
         #endregion
