@@ -484,8 +484,8 @@ namespace RecDB.DB
                     isLockWaited = true;
                 }
 
-                //バージョン情報渡されたDBパスから取得する
-                if (this.DBRead(SQL_VERSION, ref tb, ref dbErr))
+                //バージョン情報渡されたDBパスから取得する(本DBは復旧付きの読込)
+                if (dbMode == 1 ? this.DBRead(SQL_VERSION, ref tb, ref dbErr) : this.DBExecute(dataSource, SQL_VERSION, ref tb, ref dbErr))
                 {
                     // MAX over an empty table returns one row whose value is NULL. That is how an
                     // unversioned file is detected.
@@ -940,9 +940,9 @@ namespace RecDB.DB
                 else
                 {
                     // Reached when compaction of the main failed. The branch only runs when the
-                    // main path contains alctable_sub.000 and isConvertFlg is set. Otherwise the
-                    // method returns true without having run the query.
-                    if (this._dataSource_Main.Contains("alctable_sub.000") && isConvertFlg)
+                    // main path contains alctable_main.000 and isConvertFlg is set. Otherwise the
+                    // query is run on the main directly.
+                    if (this._dataSource_Main.Contains("alctable_main.000") && isConvertFlg)
                     {
                         // The secondary is compacted and queried in place of the damaged main. On
                         // success it is copied over the main, and the query is repeated there so
@@ -1065,9 +1065,9 @@ namespace RecDB.DB
                     }
                     else
                     {
-                        // A failed compaction of any other file counts as success here, and tb is
-                        // left as the caller passed it.
-                        rc = true;
+                        // For any other file the query is run on the main after a failed
+                        // compaction, and its result decides the outcome.
+                        rc = this.DBExecute(this._dataSource_Main, strSQL, ref tb, ref dbErr);
                     }
                 }
             }
@@ -1398,12 +1398,12 @@ namespace RecDB.DB
         }
 
         /// <summary>
-        /// Copies applicationDataFolder\alctable_main.000 to RcvrBackUp under the startup folder.
+        /// Copies applicationDataFolder\database\alctable_main.000 to RcvrBackUp under the startup folder.
         /// The name is alctable_ followed by yyyyMMddHHmmss and .000.
         /// </summary>
         private bool DBBackUp_Fukkyuu()
         {
-            string _dataSource_Main = ((CommonSectionObject_Base)((GlobalSettingClass_Base)GlobalData.Setting).CommonSection).applicationDataFolder + @"\alctable_main.000";
+            string _dataSource_Main = ((CommonSectionObject_Base)((GlobalSettingClass_Base)GlobalData.Setting).CommonSection).applicationDataFolder + @"\database\alctable_main.000";
             string _dataSource_Backup;
             string _DBRenban;
             _dataSource_Backup = Application.StartupPath + @"\RcvrBackUp";
@@ -1689,8 +1689,8 @@ namespace RecDB.DB
             else
             {
                 // A journal that cannot be read is not deleted. The escape is applied to
-                // _journal_Diff, whichever journal path was passed in.
-                journal.JournalEscape(this._journal_Diff, ref dbErr);
+                // the journal path that was passed in.
+                journal.JournalEscape(journalPath, ref dbErr);
                 return false;
             }
         }
@@ -2258,10 +2258,9 @@ namespace RecDB.DB
                         // batch.
                         if (listSQL == null)
                         {
-                            // This path records the secondary's failure, but the file written is
-                            // _journal_Diff_MAIN. ReadDiffJounal will replay that file into the
-                            // main database, not the secondary.
-                            journal.JournalWrite(this._journal_Diff_MAIN, "AlcRec", dbErr2.err_sql, ref dbErr2);
+                            // This path records the secondary's failure in _journal_Diff_SUB.
+                            // ReadDiffJounal will replay that file into the secondary database.
+                            journal.JournalWrite(this._journal_Diff_SUB, "AlcRec", dbErr2.err_sql, ref dbErr2);
                         }
                         else
                         {
@@ -2730,7 +2729,8 @@ namespace RecDB.DB
                     isSynchonaized = true;
                 }
 
-                    journal.JournalWrite(this._journal_Diff, "AlcRec", listSQL, ref errObj);
+                if (rc)
+                    rc = journal.JournalWrite(this._journal_Diff, "AlcRec", listSQL, ref errObj);
             }
             else
             {
