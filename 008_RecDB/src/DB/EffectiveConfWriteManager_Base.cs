@@ -82,14 +82,18 @@ namespace RecDB.DB {
             if (count > 0) {
                 // データベースから取得したデータをセットする
                 result = eDBRead.EffectiveConfRead(effectObj.system_date, ref ecList, ref DBErr);
+                if (!result || ecList.Count < 2) {
+                    SetDBResultMessage(false, DBErr, monitor);
+                    return false;
+                }
             } else {
                 // With no stored rows, two blank objects are made so that both kinds get written
                 // together.
                 for (int i = 0; i < 2; i++) {
                     // 無い場合は、新規データを作成して処理を継続する
                     EffectiveConfObject eConf = new EffectiveConfObject();
-                    // When count > 0, the code assumes the read returned at least two rows in kind
-                    // order. Fewer rows would make the index access below throw.
+                    // When count > 0, the read must return at least two rows in kind order.
+                    // Otherwise the method stops before the index access below.
                     ecList.Add(eConf);
                 }
             }
@@ -125,8 +129,8 @@ namespace RecDB.DB {
                 // 更新
                 insertMode = 3;
             }
-            // If the read at count > 0 failed, the write still runs with the list as it stands.
-            // The read's result is overwritten here.
+            // A failed read at count > 0 has already stopped the method, so the write only runs
+            // with a complete list. The read's result is overwritten here.
             result = dbWrite.EffectiveConfWrite(insertMode, ecList, ref DBErr);
 
             // メッセージ処理
