@@ -151,7 +151,7 @@ namespace RecDB.DB
             _isSkipWriteJournal = isSkipWriteJournal;
 
             // 失敗した場合の補償Saveファイルを作っておく
-            BackupMaster();
+            bool isBackedUp = BackupMaster();
 
             // One timestamp is taken up front, so every member stamped in this call gets the same
             // start_date.
@@ -185,7 +185,7 @@ namespace RecDB.DB
             else
             {
                 //失敗した場合は元のバックアップデータに戻す
-                RestoreMaster();
+                if (isBackedUp) { RestoreMaster(); }
             }
 
             // ジャーナル記述する/しないを元に戻す
@@ -214,7 +214,7 @@ namespace RecDB.DB
             _isSkipWriteJournal = isSkipWriteJournal;
 
             // 失敗した場合の補償Saveファイルを作っておく
-            BackupMaster();
+            bool isBackedUp = BackupMaster();
 
             // A single timestamp is shared by every member stamped in this call.
             DateTime dtNow = AlcRecUtilityClass.NowDateTime();
@@ -246,7 +246,7 @@ namespace RecDB.DB
             else
             {
                 //失敗した場合は元のバックアップデータに戻す
-                RestoreMaster();
+                if (isBackedUp) { RestoreMaster(); }
             }
 
             // ジャーナル記述する/しないを元に戻す
@@ -274,7 +274,7 @@ namespace RecDB.DB
             _isSkipWriteJournal = isSkipWriteJournal;
 
             // 失敗した場合の補償Saveファイルを作っておく
-            BackupMaster();
+            bool isBackedUp = BackupMaster();
 
             DateTime dtNow = AlcRecUtilityClass.NowDateTime();
 
@@ -303,7 +303,7 @@ namespace RecDB.DB
             else
             {
                 //失敗した場合は元のバックアップデータに戻す
-                RestoreMaster();
+                if (isBackedUp) { RestoreMaster(); }
             }
 
             // ジャーナル記述する/しないを元に戻す
@@ -332,7 +332,7 @@ namespace RecDB.DB
             _isSkipWriteJournal = isSkipWriteJournal;
 
             // 失敗した場合の補償Saveファイルを作っておく
-            BackupMaster();
+            bool isBackedUp = BackupMaster();
 
             DateTime dtNow = AlcRecUtilityClass.NowDateTime();
 
@@ -370,7 +370,7 @@ namespace RecDB.DB
             else
             {
                 //失敗した場合は元のバックアップデータに戻す
-                RestoreMaster();
+                if (isBackedUp) { RestoreMaster(); }
 
                 // Only this combined writer posts the last error to the monitor messages after a
                 // failed write.
