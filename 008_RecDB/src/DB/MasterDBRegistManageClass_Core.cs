@@ -1138,10 +1138,10 @@ namespace RecDB.DB
                 }
             }
 
-            // editMemberObjectList is not cleared here, so its entries stay queued. A later
-            // MemberDBUpdate writes them again unless a subclass or caller clears the list.
+            // All three member queues are cleared once every write has succeeded.
             this.deleteMemberObjectList.Clear();
             this.addMemberObjectList.Clear();
+            this.editMemberObjectList.Clear();
 
             // After writing, both member caches are rebuilt from the database. A failed reload is
             // ignored and the method still returns true, so the write result alone decides
@@ -1236,9 +1236,10 @@ namespace RecDB.DB
                 GlobalDataUpdate_EditGroupObjectList(group_type);
             }
 
-            // The group edit queue is not cleared here, unlike the delete and add queues.
+            // The group edit queue is cleared here along with the delete and add queues.
             deleteGroupObjectList.Clear();
             addGroupObjectList.Clear();
+            editGroupObjectList.Clear();
 
             return true;
         }
