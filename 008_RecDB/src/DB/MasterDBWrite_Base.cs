@@ -848,7 +848,7 @@ namespace RecDB.DB
                             // and the database write is not performed.
                             if (!isWaitOne)
                             {
-                                isJournalWrite = jnl.JournalWrite(_journal_Diff, "AlcRec", sqlList, ref errObj);
+                                isJournalWrite = false;
                                 for (int i = 0; i < mailObj.Count; i++)
                                     SLC.InfoFormat(72340062, writeMode, mailObj[i].monitor_idx);
 
@@ -866,6 +866,13 @@ namespace RecDB.DB
                         // The journal is written while the lock is held, so no other writer can
                         // interleave entries in the diff journal.
                         isJournalWrite = jnl.JournalWrite(_journal_Diff, "AlcRec", sqlList, ref errObj);
+                        if (!isJournalWrite)
+                        {
+                            SLC.ErrorFormat(72340054, _dbType);
+                            ret = false;
+                            SLC.Debug(72340021);
+                            return ret;
+                        }
                     }
                     if (DBWrite(sqlList, ref errObj))
                         ret = true;
@@ -938,9 +945,9 @@ namespace RecDB.DB
                             isWaitOne = _syncobj.WaitOne(DB_LOCK_WAIT_TIMEOUT, false);
                             if (!isWaitOne)
                             {
-                                // The journal stores plain strings, so the command objects are
-                                // flattened first.
-                                isJournalWrite = jnl.JournalWrite(_journal_Diff, "AlcRec", ConvertGroupWrite.ToSQLList(sqlList), ref errObj);
+                                // The journal is not written, because the database write is
+                                // skipped.
+                                isJournalWrite = false;
                                 for (int i = 0; i < grpObj.Count; i++)
                                     SLC.InfoFormat(72311062, writeMode, grpObj[i].group_cd_spAdd, grpObj[i].group_type.ToString());
 
@@ -958,6 +965,13 @@ namespace RecDB.DB
                         }
 
                         isJournalWrite = jnl.JournalWrite(_journal_Diff, "AlcRec", ConvertGroupWrite.ToSQLList(sqlList), ref errObj);
+                        if (!isJournalWrite)
+                        {
+                            SLC.ErrorFormat(72311062, _dbType);
+                            ret = false;
+                            SLC.Debug(72311021);
+                            return ret;
+                        }
                     }
                     // DBWrite receives the command objects, not the flattened strings used for the
                     // journal.
