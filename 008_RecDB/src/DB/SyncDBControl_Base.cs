@@ -153,9 +153,15 @@ namespace RecDB.DB
         {
             // Must run before FolderSet, so the path is built from the folder held at this moment
             // (the constructor value), not the global setting loaded just after.
+            // With no folder held, the path is built from the folder FolderSet loads.
+            bool folderHeld = !string.IsNullOrEmpty(_dataFolder);
             _dataSource_SyncCloud = getFileName();
             _backupMode = false;
             FolderSet();
+            if (!folderHeld)
+            {
+                _dataSource_SyncCloud = getFileName();
+            }
 
             _backupMode = GlobalData.Setting.DBSection.isUseAutoRecoverForBrokenDB;
 
