@@ -93,12 +93,12 @@ namespace RecDB.DB
             if (listInsert.Count > 0)
             {
                 isResult = false;
-                // If the insert fails, the update below still runs and can overwrite isResult with
-                // true, so only the last write decides the result.
+                // If the insert fails, the update below is skipped, so the insert failure and its
+                // error are what get reported.
                 isResult = conWrite.TcpSyncWrite(2, listInsert, ref dbErr);
             }
 
-            if (listUpdate.Count > 0)
+            if (listUpdate.Count > 0 && (listInsert.Count == 0 || isResult))
             {
                 isResult = false;
                 isResult = conWrite.TcpSyncWrite(3, listUpdate, ref dbErr);
