@@ -523,11 +523,11 @@ namespace RecDB.FileIO
         {
             if (loggingEvents.Length != 0 )
             {
-                // The whole batch is judged by its first event's caller class; an empty batch
-                // writes nothing.
-                if (loggingEvents[0].LocationInformation.ClassName.IndexOf(TARGET_CLASS_NAME)>-1)
+                // Each event is judged by its own caller class; an empty batch writes nothing.
+                log4net.Core.LoggingEvent[] targetEvents = Array.FindAll(loggingEvents, e => e.LocationInformation.ClassName.IndexOf(TARGET_CLASS_NAME)>-1);
+                if (targetEvents.Length > 0)
                 {
-                    base.Append(loggingEvents);
+                    base.Append(targetEvents);
                 }
             }
         }
