@@ -281,37 +281,38 @@ namespace TDUtil.Network
         /// <summary>SMTP通信状況 </summary>
         protected internal void SMTP_Connection_Log(object sender, DataEventArgs e)
         {
-            _SLC.DebugFormat(21003011, e.Data.ToString());
-            if (!string.IsNullOrEmpty(e.Data.ToString()))
+            string data = PopManager._MaskPassword(e.Data.ToString(), _smtp.Session.Password);
+            _SLC.DebugFormat(21003011, data);
+            if (!string.IsNullOrEmpty(data))
             {
                 StringBuilder sb = new StringBuilder();
                 StringBuilder _wkSB = new StringBuilder();
 
                 if (!string.IsNullOrEmpty(LogErr))
                 {
-                    if (!(LogErr.Contains(e.Data.ToString())))
+                    if (!(LogErr.Contains(data)))
                     {
-                        sb.Append(LogErr); sb.Append(e.Data.ToString());
+                        sb.Append(LogErr); sb.Append(data);
                         LogErr = sb.ToString();
                     }
                 }
                 else
                 {
-                    sb.Append(e.Data.ToString());
+                    sb.Append(data);
                     LogErr = sb.ToString();
                 }
 
                 if (!string.IsNullOrEmpty(screenLogErr))
                 {
-                    if (!(screenLogErr.Contains(e.Data.ToString())))
+                    if (!(screenLogErr.Contains(data)))
                     {
-                        _wkSB.Append(screenLogErr); _wkSB.Append(e.Data.ToString());
+                        _wkSB.Append(screenLogErr); _wkSB.Append(data);
                         screenLogErr = _wkSB.ToString();
                     }
                 }
                 else
                 {
-                    _wkSB.Append(e.Data.ToString());
+                    _wkSB.Append(data);
                     screenLogErr = _wkSB.ToString();
                 }
             }
