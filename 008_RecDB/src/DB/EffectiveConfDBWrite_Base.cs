@@ -73,7 +73,6 @@ namespace RecDB.DB
                             if (!_lock)
                             {
                                 //ファイルロック取得失敗
-                                convertSQL = _jnl.JournalWrite(_journal_Diff, "AlcRec", SQLStatement, ref errObj);
                                 // Indexes effconfList[0], so an empty list reaching this point
                                 // throws and is caught as a system error.
                                 SLC.InfoFormat(72810062, writeMode, effconfList[0].system_date);
@@ -89,9 +88,15 @@ namespace RecDB.DB
                             _lock = true;
                         }
 
-                        // The journal result is stored in convertSQL but not checked, so DBWrite
-                        // runs even if journaling failed.
+                        // DBWrite runs only if journaling succeeded.
                         convertSQL = _jnl.JournalWrite(_journal_Diff, "AlcRec", SQLStatement, ref errObj);   // ジャーナル書込み
+                        if (!convertSQL)
+                        {
+                            SLC.ErrorFormat(72810054, _dbType);
+                            retResult = false;
+                            SLC.Debug(72810021);
+                            return retResult;
+                        }
                     }
 
                     if (DBWrite(SQLStatement, ref errObj))     // DB書込み 
