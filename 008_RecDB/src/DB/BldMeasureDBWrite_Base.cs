@@ -63,14 +63,11 @@ namespace RecDB.DB
                         {
                             // 在庫テーブルをロックを獲得
                             mutexret = this._syncobj.WaitOne(DB_LOCK_WAIT_TIMEOUT, false); // 時間指定ロック
-                            // On a lock timeout the SQL is written to the journal instead. Each
-                            // record is logged so the deferred change can be traced, and the call
-                            // still returns false.
+                            // On a lock timeout nothing is written. Each record is logged so the
+                            // change that was not made can be traced, and the call returns false.
                             if (mutexret == false)
                             {
                                 // ロック獲得できない
-                                // △ Journal用トランザクションDBへ登録 ▽==================
-                                rtn = journaleFile.JournalWrite(this._journal_Diff, "AlcRec", sqlMap, ref errObj);
                                 // ジャーナルログに記録
                                 for (int count = 0; count < bldObj.Count; count++)
                                 {
@@ -91,6 +88,12 @@ namespace RecDB.DB
 
                         // △ JournalFileへの書き込み ▽===
                         rtn = journaleFile.JournalWrite(this._journal_Diff, "AlcRec", sqlMap, ref errObj);
+                        if (!rtn)
+                        {
+                            SLC.ErrorFormat(72610054, this._dbType);
+                            SLC.Debug(72610021);
+                            return rtn;
+                        }
                         #endregion
 
                     }
