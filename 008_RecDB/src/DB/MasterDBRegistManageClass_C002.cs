@@ -36,7 +36,7 @@ namespace RecDB.DB
 
             // Backup taken before any change, so a failed write can be rolled back to this state
             // by RestoreMaster.
-            BackupMaster();
+            bool isBackedUp = BackupMaster();
 
             var dtNow = AlcRecUtilityClass.NowDateTime();
             // 測定者着用開始日時セット
@@ -69,7 +69,7 @@ namespace RecDB.DB
             {
                 // Any failure, including a failed argument check before anything was written,
                 // restores the backup taken at entry.
-                RestoreMaster();
+                if (isBackedUp) { RestoreMaster(); }
             }
 
             // Restored on both the success and failure paths; an exception thrown above would skip
