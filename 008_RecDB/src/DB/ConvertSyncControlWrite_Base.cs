@@ -95,10 +95,12 @@ namespace RecDB.DB
 
                         break;
 
-                    // Delete adds no WHERE condition of its own here, so the command gets whatever
-                    // Where the base class holds after ClearParameter.
+                    // Delete is limited to the row of its master_type, as the update is.
                     case (int)EditModeEnum.DELETE:     //削除
 
+                        List<SQLParameterObject> listDeleteWhere = new List<SQLParameterObject>();
+                        AddParameter(ref listDeleteWhere, "master_type", obj.master_type, System.Data.DbType.String);
+                        Where = AndWheres(listDeleteWhere, this._db_engine);
                         listCommand.Add(this.DeleteCommand);
 
                         break;
