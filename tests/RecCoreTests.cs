@@ -210,6 +210,14 @@ namespace Tests
             Assert.Equal(string.Empty, week.alcMeasure_result(1));
             week.SetAlcMeasureColumn(Rec(51, 0, -1f, at), 2);
             Assert.Equal(" (未登録)", week.alcMeasure_result(2));
+
+            // 最新の所属は「現在まで」、表示順の変更は読み返せ、血圧の複製は自由項目も写す
+            Assert.Equal("現在まで", new GroupObject { group_cd = "5" }.end_dateTime_str);
+            var part = new MeasurePartObject();
+            part.SetAlcMeasureObject(Rec(1, 1, 0f, at));
+            part.monitor_order = 5;
+            Assert.Equal(5, part.monitor_order);
+            Assert.Equal("自由", ((BldMeasureObject)new BldMeasureObject { txt_1 = "自由" }.Clone()).txt_1);
         }
 
         [Fact]

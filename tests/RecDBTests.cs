@@ -137,6 +137,11 @@ namespace Tests
             var bso = new BldMeasureSelectObject { sokutei_dateTime_from = DateTime.Today, sokutei_dateTime_to = DateTime.Today.AddDays(1), isSort_sokutei_date_desc = true };
             Assert.True(new BldMeasureReadManager { DBEngine = MDB }.BldMeasureReadPast(0, bso, ref list));
             Assert.Equal(128, Assert.Single(list).bld_hi);
+            // 並び順の指定がなくても読める
+            bso.isSort_sokutei_date_desc = false;
+            list.Clear();
+            Assert.True(new BldMeasureReadManager { DBEngine = MDB }.BldMeasureReadPast(0, bso, ref list));
+            Assert.Single(list);
         }
 
         [Fact]
@@ -200,7 +205,22 @@ namespace Tests
 
             // 登録後のマスタ再読込で、追加した測定者をすぐ削除できる
             Assert.True(reg.MemberUpdateWrite(m, false));
+            // 書き込んだ編集は、次の書込みで書き直されない
+            Assert.True(reg.MemberUpdateWrite(m, false));
+            Sql(Db(d, "membermaster_main.tdb"), "UPDATE M_Member SET member_name = '佐藤二'");
+            Assert.True(reg.MemberUpdateWrite(new MemberObject { member_id = "00000062", company_cd = "1", member_name = "田中", isMenber_life = true, start_date = DateTime.Today, user_registDateTime = DateTime.Today }, false));
+            Assert.Equal("佐藤二", Sql(Db(d, "membermaster_main.tdb"), "SELECT member_name FROM M_Member WHERE member_id LIKE '%61'"));
             Assert.True(reg.MemberDelWrite(m));
+
+            // 所属の削除は選んだ所属の行だけを消す
+            var err = new DBErrorObject();
+            var g1 = new GroupObject { group_cd = "1", group_type = 1, group_name = "営業部", start_date = DateTime.Today, user_registDateTime = At, isGroup_life = true };
+            var g2 = new GroupObject { group_cd = "2", group_type = 1, group_name = "総務部", start_date = DateTime.Today, user_registDateTime = At, isGroup_life = true };
+            var gw = new MasterDBWrite { DBEngine = ACC };
+            Assert.True(gw.GroupWrite(2, new List<GroupObject> { g1, g2 }, ref err));
+            long groups = Count(Db(d, "membermaster_main.tdb"), "M_Group");
+            Assert.True(gw.GroupWrite(4, new List<GroupObject> { g1 }, ref err));
+            Assert.Equal(groups - 1, Count(Db(d, "membermaster_main.tdb"), "M_Group"));
 
             // 送信先・受信元メールアドレスを既定エンジンのマスタへ置換書込し、読み返す
             var mail = new MailDBRegistManageClass();
@@ -243,6 +263,9 @@ namespace Tests
             var read = new List<TcpSyncObject>();
             Assert.True(new TcpSyncReadManager().TcpSyncRead(0, ref read, "G1"));
             Assert.Equal(At, Assert.Single(read).member_lastEditDateTime);
+            // 新規の書込みが失敗すれば、既存の更新があっても失敗を返す
+            var g2 = new TcpSyncObject { guid = "G2", member_lastEditDateTime = At, license_lastEditDateTime = At };
+            Assert.False(new TcpSyncWriteManager().TcpSyncRegist(0, new List<TcpSyncObject> { g2, g2, t }));
         }
 
         [Fact]
@@ -310,6 +333,14 @@ namespace Tests
             Assert.True(new AlcMeasureReadManager { DBEngine = MDB }.AlcMeasureReadPast(0, Today(), ref list));
             Assert.Equal("00000111", Assert.Single(list).member_id);
             Assert.Equal(1, Count(Db(d, "alctable_main.000"), "T_AlcMeasure"));
+
+            // 回復処理の読込は体温の小数を保つ
+            var warm = Alc("00000112", At.AddMinutes(1));
+            warm.bld_taion = 36.6f;
+            Assert.True(new AlcMeasureDBWrite { DBEngine = MDB }.AlcMeasureWrite(2, new List<AlcMeasureObject> { warm }, ref err));
+            var all = new List<AlcMeasureObject>();
+            Assert.True(new AlcMeasureDBRead { DBEngine = MDB }.AlcMeasureExcDuplicationAllRead(ref all, ref err));
+            Assert.Equal(36.6f, all.Single(x => x.member_id == "00000112").bld_taion, 3);
         }
 
         [Fact]

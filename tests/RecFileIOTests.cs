@@ -94,6 +94,17 @@ namespace Tests
             Assert.Equal(1, grp.CheckGroupInformation(1, InPutGroupInformationClass.AppendType.PROC_APPEND));
             Assert.Equal("営業部", grp.UpdateGroupObject.Single().group_name);
             Assert.False(grp.InPutGroupInformation(InPutGroupInformationClass.AppendType.PROC_APPEND, 1, Csv(d, "h.csv", "a,b\r\n1,2\r\n")));
+            // メールアドレスの列まで届かない行も読め、0付きのコードのメールアドレスも登録対象になる
+            Assert.True(grp.InPutGroupInformation(InPutGroupInformationClass.AppendType.PROC_APPEND, 1, Csv(d, "m.csv", "コード,名称,メモ,E-Mailアドレス\r\n6,総務部,x\r\n")));
+            GlobalData.Setting.GroupSection.isUseGroupMail = true;
+            GlobalData.Setting.GroupSection.selectMailSendGroup = 1;
+            try
+            {
+                Assert.True(grp.InPutGroupInformation(InPutGroupInformationClass.AppendType.PROC_APPEND, 1, Csv(d, "n.csv", "コード,名称,E-Mailアドレス\r\n007,総務部,a@example.jp\r\n")));
+                grp.CheckGroupInformation(1, InPutGroupInformationClass.AppendType.PROC_APPEND);
+                Assert.Equal("7", grp.UpdateAddressObject.Single().ocm_cd);
+            }
+            finally { GlobalData.Setting.GroupSection.isUseGroupMail = false; }
         }
 
         [Fact]
@@ -155,13 +166,15 @@ namespace Tests
             Assert.True(output.OutPutDayOfAlcMeasurement(new List<AlcMeasureObject> { rec, test }));
             string[] lines = File.ReadAllLines(output.FullPathConvDayMeasureResult, SJ);
             Assert.Contains(",.150,", lines.Single());
-            var input = new InPutDayOfAlcMeasurementClass { DayOfAlcMeaPath = output.PathConvDayMeasureResult };
+            // 区切り文字で終わるフォルダ指定でも、読んだファイルはbackupフォルダへ退避される
+            var input = new InPutDayOfAlcMeasurementClass { DayOfAlcMeaPath = output.PathConvDayMeasureResult + Path.DirectorySeparatorChar };
             int months = 0; string date = "";
             input.ReadDayOfAlcMeasurement(ref months, ref date, 0);
             var read = input.AlcMeaObjs.Single();
             Assert.Equal(0.15f, read.sokutei_result, 3);
             Assert.Equal(rec.sokutei_dateTime, read.sokutei_dateTime);
             Assert.False(File.Exists(output.FullPathConvDayMeasureResult));
+            Assert.Single(Directory.GetFiles(Win(output.PathConvDayMeasureResult + "\\backup")));
         }
 
         class Rlog : InPutRlogClass
@@ -175,7 +188,7 @@ namespace Tests
             string d = Data();
             var rlog = new Rlog();
             var cols = Enumerable.Repeat("0", 34).ToArray();
-            cols[0] = "12"; cols[1] = "山田"; cols[2] = "0.150"; cols[3] = "45810"; cols[4] = ".5"; cols[5] = "a.jpg"; cols[8] = "1"; cols[11] = "東京"; cols[12] = "千代田区"; cols[29] = "4"; cols[31] = "SN1";
+            cols[0] = "12"; cols[1] = "山田"; cols[2] = "0.150"; cols[3] = "45810"; cols[4] = ".5"; cols[5] = "a.jpg"; cols[8] = "1"; cols[11] = "東京"; cols[12] = "千代田区"; cols[29] = "4"; cols[31] = "SN1"; cols[6] = "30";
             File.WriteAllText(Path.Combine(Win(d + "\\log\\mailrcv\\mail\\"), "a.rlog"), string.Join(",", cols) + "\r\n", SJ);
             rlog.Tick();
             var rec = rlog.AlcMeaObjs.Single();
@@ -184,6 +197,7 @@ namespace Tests
             Assert.Equal((short)23, rec.sokutei_way);
             Assert.Equal("千代田区", rec.sokutei_placeAddress);
             Assert.Equal("SN1", rec.sensor_cerial);
+            Assert.Equal((short)30, rec.sokutei_licLimitDays);
             rlog.Dispose();
         }
 
@@ -290,6 +304,9 @@ namespace Tests
             var xml = new XmlDocument();
             xml.LoadXml("<root><info>x</info><update><ver>2.0</ver><file>a.exe</file></update></root>");
             var walk = new ProgramUpdateXMLReadClass();
+            Assert.Equal(new[] { "2.0", "a.exe" }, walk.XmlTextReader(xml.DocumentElement, new[] { "update" }, 0));
+            Assert.Equal(new[] { "ver", "file" }, walk.XmlTag);
+            // 同じインスタンスで2回目に読んでも同じ結果
             Assert.Equal(new[] { "2.0", "a.exe" }, walk.XmlTextReader(xml.DocumentElement, new[] { "update" }, 0));
             Assert.Equal(new[] { "ver", "file" }, walk.XmlTag);
         }

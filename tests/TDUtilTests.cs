@@ -131,8 +131,11 @@ namespace Tests
                     default: return "+OK";
                 }
             });
-            var pop = new Pop { serverName = "127.0.0.1", portNo = port, userName = "u", passWord = "p", isUseAuthAuto = true, connectTimeout = 10 };
+            var pop = new Pop { serverName = "127.0.0.1", portNo = port, userName = "u", passWord = "secret9", isUseAuthAuto = true, connectTimeout = 10 };
             Assert.True(pop.Run());
+            // 通信ログ・画面用のエラー文にパスワードを残さない
+            Assert.Contains("PASS", pop.LogErr);
+            Assert.DoesNotContain("secret9", pop.LogErr + pop.screenLogErr);
             Assert.Equal("uid-1", pop.popMessageList[0].Uid);
             Assert.Equal("hello", pop.popMessageList[0].Message.Subject);
         }
@@ -199,7 +202,7 @@ namespace Tests
             Assert.True(connected.IsSet);
             client.Send(new byte[] { 1, 2, 3 });
             Assert.True(received.Wait(5000));
-            Assert.Equal(new byte[] { 1, 2, 3 }, client.ReadData.Take(3).ToArray());
+            Assert.Equal(new byte[] { 1, 2, 3 }, client.ReadData);
             server.Drop();
             Assert.True(dropped.Wait(5000));
             server.Stop();
@@ -342,6 +345,8 @@ namespace Tests
         {
             Assert.Equal("S35.40.12", "-35.40.12".ConvertOrientationIdo());
             Assert.Equal("W139.5", LocationUtilClass.ConvertOrientationKeido("-139.05"));
+            // 秒の小数部は先頭の0を保つ
+            Assert.Equal("N35.40.12.00500", "35.40.12.00500".ConvertOrientationIdo());
             var o = ConvertDateTimeOffsetUtil.ConvertDateTimeOffset(new DateTime(2025, 1, 1, 9, 0, 0), 9);
             Assert.Equal(TimeSpan.FromHours(9), o.Offset);
             Assert.Equal(9, ConvertDateTimeOffsetUtil.GetOffsetTimespan(o));

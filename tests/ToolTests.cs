@@ -37,6 +37,8 @@ namespace Tests
                 bgWork_Complete(this, new RunWorkerCompletedEventArgs(e.Result, null, false));
                 return Waiting;
             }
+
+            public void Fail() { bgWork_Complete(this, new RunWorkerCompletedEventArgs(null, new IOException("worker"), false)); }
         }
 
         /// <summary>測定アプリがレジストリに記録するデータフォルダを一時フォルダにする</summary>
@@ -219,6 +221,16 @@ namespace Tests
                 Assert.False(f.IsDisposed);
                 Assert.True(f.Visible);
                 f.Busy = false;
+                f.Close();
+                Assert.True(f.IsDisposed);
+            }
+            // ワーカーが例外で終わっても、失敗を表示して終了できる
+            using (var f = new Tool())
+            {
+                f.Show();
+                f.Busy = true;
+                f.Fail();
+                Assert.Equal("DBの復旧に失敗しました。", f.Waiting);
                 f.Close();
                 Assert.True(f.IsDisposed);
             }

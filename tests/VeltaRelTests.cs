@@ -48,12 +48,16 @@ namespace Tests
             slc.Debug(12345671);
             slc.InfoFormat(12345672, "x");
             slc.Error(12345674, new InvalidOperationException("boom"));
+            // 登録したメッセージの埋込み値がnullでも書ける
+            slc.SetMessegeConst(new TableA());
+            slc.ErrorExceptionFormat(2, new InvalidOperationException("boom"), (object)null);
             log4net.LogManager.Shutdown();
             string text = string.Concat(Directory.GetFiles(Path.Combine(data, "log", "system")).Select(File.ReadAllText));
             Assert.Contains("[DEBUG] 12345671|", text);
             Assert.Contains("[INFO ] 12345672|{x}", text);
             Assert.Contains("[ERROR] 12345674|", text);
             Assert.Contains("boom", text);
+            Assert.Contains("A2", text);
         }
     }
 }
