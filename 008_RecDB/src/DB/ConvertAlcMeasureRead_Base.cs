@@ -447,8 +447,8 @@ namespace RecDB.DB
             string minDateRange = string.Empty;
             string maxDateRange = string.Empty;
 
-            // The MDB form rewrites '/' as '-' and wraps both sides in datetime() so the
-            // comparison is done as dates. JET and ACE compare the column with the literal
+            // The SQLite form rewrites '/' as '-' and wraps both sides in datetime() so the
+            // comparison is done as dates. The Access engines compare the column with the literal
             // directly.
             if (_db_engine == TDUtil.DB.DBCommon.DBEngineType.DB_ENGINE_SQLITE)
             {
@@ -1513,8 +1513,8 @@ namespace RecDB.DB
 
                 strSQL = strSQL + strOrderBy;
 
-                // Both engines wrap the query as ALLREC to apply the row limit. JET/ACE put TOP in
-                // the prefix written at 816, while MDB adds LIMIT after the closing alias here.
+                // Both engines wrap the query as ALLREC to apply the row limit. The Access engines put
+                // TOP in the prefix, while SQLite adds LIMIT after the closing alias here.
                 // The prefix and suffix must stay paired.
                 if (Obj.Limit > 0)
                 {
