@@ -573,7 +573,7 @@ namespace RecFileIO.FileIO
                         ((GroupPKObject)csvItem).group_cd = strResult.TrimEnd();
                         if (csvItem.Address != null)
                         {
-                            ((SendMailAddressObject)csvItem.Address).ocm_cd = ((GroupPKObject)csvItem).group_cd;
+                            csvItem.Address.ocm_cd = ((GroupPKObject)csvItem).group_cd;
                         }
 
                         // 所属コードが「0」の場合はエラー
