@@ -999,27 +999,13 @@ namespace RecDB.DB
 
                 List<string> orderList = new List<string>();
 
-                if (!isCount)
-                {
-                    orderList.Add(" receive_date ASC "); // 受信日時昇順
-                }
                 // ORDER BY is written only when rows are listed, not for counts.
                 if (!isCount)
                 {
+                    orderList.Add(" receive_date ASC "); // 受信日時昇順
                     target.Append(" ORDER BY ");
                     target.Append(this.MakeOrder(orderList));
-                    if (Obj.Limit > 0)
-                    {
-                        if ((_db_engine == TDUtil.DB.DBCommon.DBEngineType.DB_ENGINE_ACCESS_MDB) || (_db_engine == TDUtil.DB.DBCommon.DBEngineType.DB_ENGINE_ACCESS_ACCDB))
-                        {
-                            target.Append(" ) AS ALLREC ");
-                        }
-                        else if (_db_engine == TDUtil.DB.DBCommon.DBEngineType.DB_ENGINE_SQLITE)
-                        {
-                            target.Append(" ) AS ALLREC ");
-                            target.Append(string.Format(" LIMIT {0} ", Obj.Limit.ToString()));
-                        }
-                    }
+                    target.Append(this.MakeLimitEnd(Obj.Limit));
                 }
                 target.Append(" ;");
 
@@ -1516,19 +1502,7 @@ namespace RecDB.DB
                 // Both engines wrap the query as ALLREC to apply the row limit. The Access engines put
                 // TOP in the prefix, while SQLite adds LIMIT after the closing alias here.
                 // The prefix and suffix must stay paired.
-                if (Obj.Limit > 0)
-                {
-                    //終端制限も一本化
-                    if ((_db_engine == TDUtil.DB.DBCommon.DBEngineType.DB_ENGINE_ACCESS_MDB) || (_db_engine == TDUtil.DB.DBCommon.DBEngineType.DB_ENGINE_ACCESS_ACCDB))
-                    {
-                        strSQL += " ) AS ALLREC ";
-                    }
-                    else if (_db_engine == TDUtil.DB.DBCommon.DBEngineType.DB_ENGINE_SQLITE)
-                    {
-                        strSQL += " ) AS ALLREC ";
-                        strSQL += string.Format(" LIMIT {0} ", Obj.Limit.ToString());
-                    }
-                }
+                strSQL += this.MakeLimitEnd(Obj.Limit);
             }
 
             // Every path that returns true from this point ends the statement with one semicolon.
@@ -1564,6 +1538,29 @@ namespace RecDB.DB
 
             return whereQuery.ToString();
         }
+        /// <summary>
+        /// 抽出制限の終端(SELECT分の制限と対になる)
+        /// </summary>
+        /// <param name="limit"></param>
+        /// <returns></returns>
+        private string MakeLimitEnd(int limit)
+        {
+            string rtn = string.Empty;
+            if (limit > 0)
+            {
+                //終端制限も一本化
+                if ((_db_engine == TDUtil.DB.DBCommon.DBEngineType.DB_ENGINE_ACCESS_MDB) || (_db_engine == TDUtil.DB.DBCommon.DBEngineType.DB_ENGINE_ACCESS_ACCDB))
+                {
+                    rtn = " ) AS ALLREC ";
+                }
+                else if (_db_engine == TDUtil.DB.DBCommon.DBEngineType.DB_ENGINE_SQLITE)
+                {
+                    rtn = " ) AS ALLREC " + string.Format(" LIMIT {0} ", limit.ToString());
+                }
+            }
+            return rtn;
+        }
+
         /// <summary>
         /// リストアップされたコードをSQL文の一部(and用)に変換する
         /// </summary>
