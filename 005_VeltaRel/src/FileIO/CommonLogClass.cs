@@ -164,25 +164,17 @@ namespace VeltaRel.FileIO
             log4net.Repository.Hierarchy.Logger myLogger = (logger.Logger.Repository as log4net.Repository.Hierarchy.Hierarchy).Root;
 
 
-            //不要なログを退避する場合は不要な機能がないか判定
-            if (!isDeviceflg)
+            //不要なログ退避する機能を削除(退避する場合も作り直す)
+            log4net.Appender.IAppender oldDeviceLogDailyAppender = myLogger.RemoveAppender("DeviceLogDailyAppender");
+            if (oldDeviceLogDailyAppender != null)
             {
-                //不要なログ退避する機能を削除
-                log4net.Appender.IAppender oldDeviceLogDailyAppender = myLogger.RemoveAppender("DeviceLogDailyAppender");
-                if (oldDeviceLogDailyAppender != null)
-                {
-                    oldDeviceLogDailyAppender.Close();
-                }
-
+                oldDeviceLogDailyAppender.Close();
             }
-            else
+
+            //不要なログを退避する場合は不要な機能がないか判定
+            if (isDeviceflg)
             {
                 //不要なログ退避する機能を追加
-                log4net.Appender.IAppender oldDeviceLogDailyAppender = myLogger.RemoveAppender("DeviceLogDailyAppender");
-                if (oldDeviceLogDailyAppender != null)
-                {
-                    oldDeviceLogDailyAppender.Close();
-                }
                 log4net.Appender.RollingFileAppender myDeviceLogDailyAppender = new log4net.Appender.RollingFileAppender();
 
                 myDeviceLogDailyAppender.Name = "DeviceLogDailyAppender";
