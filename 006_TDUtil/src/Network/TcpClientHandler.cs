@@ -234,9 +234,7 @@ namespace TDUtil.Network
                 if (_networkStream != null && _socket != null)
                 {
                     if (DeleteClient != null) DeleteClient(this, EventArgs.Empty);
-                    _networkStream.Close();
-                    _socket.Close();
-                    _networkStream = null;
+                    CLose();
                     _socket = null;
                 }
             }
