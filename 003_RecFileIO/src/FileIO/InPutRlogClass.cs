@@ -241,8 +241,6 @@ namespace RecFileIO.FileIO
             {
                 lock (_AlcMeaObjsLock)
                 {
-                    _IsThreadProcStatus = true;
-
                     foreach (string _FileName in Directory.GetFiles(_ReadRlogPath, "*.rlog"))
                     {
                         // Files already read but not yet deleted are skipped, so one file is never
