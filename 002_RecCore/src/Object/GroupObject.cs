@@ -112,18 +112,18 @@ namespace RecCore.Object {
         /// 終了日
         /// </summary>
         public virtual DateTime end_date {
-            // For types other than 1 and 2 the list stays empty and the stored _end_date is
-            // returned. The group code must be a key of the chosen dictionary.
+            // For types other than 1 and 2, or a group not yet in its master, the list stays empty
+            // and the stored _end_date is returned.
             get {
-                List<GroupObject> o = new List<GroupObject>();
+                List<GroupObject> o = null;
 
                 if (group_type == 1) {
-                    o = GlobalData.Master.AllGroup1MasterDataDictionary[_group_cd];
+                    GlobalData.Master.AllGroup1MasterDataDictionary.TryGetValue(_group_cd, out o);
                 } else if (group_type == 2) {
-                    o = GlobalData.Master.AllGroup2MasterDataDictionary[_group_cd];
+                    GlobalData.Master.AllGroup2MasterDataDictionary.TryGetValue(_group_cd, out o);
                 }
 
-                if (o.Count >= 2) {
+                if (o != null && o.Count >= 2) {
                     for (int i = 0; i < o.Count - 1; i++) {
                         if (o[i].start_date == start_date
                             && o[i].isGroup_life == isGroup_life) {
@@ -162,10 +162,8 @@ namespace RecCore.Object {
         public virtual string end_dateTime_str {
             get {
                 if (_group_cd.Equals( string.Empty)) { return string.Empty; }
-                // MAX_DATE, the field's starting value, is shown as "up to now". A group not yet in
-                // its master shows the stored date.
-                DateTime d = (group_type == 1 && !GlobalData.Master.AllGroup1MasterDataDictionary.ContainsKey(_group_cd))
-                    || (group_type == 2 && !GlobalData.Master.AllGroup2MasterDataDictionary.ContainsKey(_group_cd)) ? _end_date : end_date;
+                // MAX_DATE, the field's starting value, is shown as "up to now".
+                DateTime d = end_date;
                 if (d == TDUtilGlobalConstClass.CommonSection.MAX_DATE) {
                     return "現在まで";
                 } else {
