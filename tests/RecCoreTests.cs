@@ -218,6 +218,10 @@ namespace Tests
             part.monitor_order = 5;
             Assert.Equal(5, part.monitor_order);
             Assert.Equal("自由", ((BldMeasureObject)new BldMeasureObject { txt_1 = "自由" }.Clone()).txt_1);
+
+            // 血圧未測定の行は脈拍0でも基準内
+            Assert.True(Rec(1, 1, 0f, at).isBldNormalRange);
+            Assert.Equal(string.Empty, Rec(1, 1, 0f, at).bld_biko_str);
         }
 
         [Fact]

@@ -3476,7 +3476,7 @@ namespace RecCore.Object
         protected virtual int _judgePulseValue()
         {
             int bNormal = 0;
-            if (this.sokutei_dateTime != GlobalConstClass_Base.CommonSection.MAX_DATE)
+            if (this.bld_dateTime != GlobalConstClass_Base.CommonSection.MAX_DATE)
             {
                 if (GlobalData.Setting.BldMeasureSection.isUsePulseDecision)
                 {
