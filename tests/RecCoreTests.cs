@@ -219,9 +219,14 @@ namespace Tests
             Assert.Equal(5, part.monitor_order);
             Assert.Equal("自由", ((BldMeasureObject)new BldMeasureObject { txt_1 = "自由" }.Clone()).txt_1);
 
-            // 血圧未測定の行は脈拍0でも基準内
+            // 血圧未測定の行は脈拍0でも基準内、体温の複製は測定日時点の名前を引く
             Assert.True(Rec(1, 1, 0f, at).isBldNormalRange);
             Assert.Equal(string.Empty, Rec(1, 1, 0f, at).bld_biko_str);
+            GlobalData.Master.AllMemberMasterDataDictionary["7"] = new List<MemberObject> {
+                new MemberObject { member_name = "旧姓", start_date = new DateTime(2025, 1, 1), isMenber_life = true },
+                new MemberObject { member_name = "新姓", start_date = new DateTime(2025, 6, 1), isMenber_life = true } };
+            try { Assert.Equal("旧姓", ((TemperatureMeasureObject)new TemperatureMeasureObject { sokutei_dateTime = at, member_id = "7" }.Clone()).member_name); }
+            finally { GlobalData.Master.AllMemberMasterDataDictionary.Remove("7"); }
         }
 
         [Fact]

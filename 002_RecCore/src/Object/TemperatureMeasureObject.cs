@@ -260,8 +260,8 @@ namespace RecCore.Object
 			return new TemperatureMeasureObject()
 			{
 				company_cd = _company_cd,
-				member_id = _member_id,
 				sokutei_dateTime = _sokutei_dateTime,
+				member_id = _member_id,
 				sokutei_placeName = _sokutei_placeName,
 				alc_sokutei_dateTime = _alc_sokutei_dateTime,
 				bld_sokutei_dateTime = _bld_sokutei_dateTime,
