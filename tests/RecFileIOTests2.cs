@@ -52,22 +52,54 @@ namespace Tests
             Assert.True(File.Exists(Path.Combine(outDir, "Alc.ini")));
         }
 
+        // 一時フォルダを見た後の処理中に次の結果が届く（1回だけ）; 出力形式ファイルのフォルダを指定できる
+        class Every : OutPutSokuteiEveryCsvClass_Base
+        {
+            public static string Format = "";
+            public AlcMeasureObject Next;
+            public override string PathCsVFormat { get { return Format; } }
+            public override bool OutPutSokuteiCSV(List<string> filePaths, MeasureCompletedCSVOutputObject obj, string workPath = "")
+            {
+                bool ret = base.OutPutSokuteiCSV(filePaths, obj, workPath);
+                AlcMeasureObject next = Next;
+                Next = null;
+                if (next != null) CreateTempSokuteiResultObj(next);
+                return ret;
+            }
+        }
+
         [Fact]
         public void F6_EveryCsv_BackgroundWritesSokuteiCsv()
         {
             string d = Data();
+            var at = new DateTime(2025, 6, 2, 8, 30, 0);
             GlobalData.Setting.CSVSection.isAddHeadingToCSV = false;
             GlobalData.SettingObj.CSVSection.measureCompletedCSVOutputList = new List<MeasureCompletedCSVOutputObject> { new MeasureCompletedCSVOutputObject { measureCompletedCSVFormatCd = 1, measerCompletedCSVFolder = d } };
-            using (var every = new OutPutSokuteiEveryCsvClass_Base())
+            string path = Path.Combine(d, "sokutei.csv"), temp;
+            using (var every = new Every { Next = Received("13", 0f, at) })
             {
                 Assert.True(every.Start());
-                Assert.True(every.CreateTempSokuteiResultObj(Received("12", 0.15f, new DateTime(2025, 6, 2, 8, 30, 0))));
-                string path = Path.Combine(d, "sokutei.csv"), temp = Path.Combine(every.PathCsvTemp, "00");
-                for (int i = 0; i < 100 && (!File.Exists(path) || Directory.GetFiles(temp).Any()); i++) Thread.Sleep(100);
+                Assert.True(every.CreateTempSokuteiResultObj(Received("12", 0.15f, at)));
+                temp = Path.Combine(every.PathCsvTemp, "00");
+                for (int i = 0; i < 150 && (!File.Exists(path) || Directory.GetFiles(temp).Any()); i++) Thread.Sleep(100);
                 while (!every.Stop()) Thread.Sleep(50);
-                Assert.StartsWith("12,", File.ReadAllLines(path, SJ).Single());
+                Assert.Equal(new[] { "12", "13" }, File.ReadAllLines(path, SJ).Select(l => l.Split(',')[0]));
                 Assert.Empty(Directory.GetFiles(temp));
             }
+            // 壊れた一時ファイルは出力できたことにして消さない
+            string bad = Path.Combine(temp, "bad.tml");
+            File.WriteAllText(bad, "<AlcMeasureObject");
+            using (new Every()) { }
+            Assert.True(File.Exists(bad));
+            // 自動（オブジェクトコード0）の出力形式2はFileFormat_s002.xmlで出力する
+            Data();
+            string outDir = TestData.NewFolder();
+            Every.Format = TestData.NewFolder();
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ActivateCsv", "FileFormat_s001.xml"), Path.Combine(Every.Format, "FileFormat_s002.xml"));
+            GlobalData.SettingObj.CSVSection.measureCompletedCSVOutputList = new List<MeasureCompletedCSVOutputObject> { new MeasureCompletedCSVOutputObject { measureCompletedCSVFormatCd = 2, measerCompletedCSVFolder = outDir } };
+            using (var every = new Every()) Assert.True(every.CreateTempSokuteiResultObj(Received("14", 0.2f, at)));
+            using (new Every()) { }
+            Assert.StartsWith("14,20250602,083000,0.200", File.ReadAllLines(Path.Combine(outDir, "sokutei_s001.csv"), SJ).Last());
         }
 
         [Fact]

@@ -66,6 +66,9 @@ namespace RecFileIO.FileIO
         // 모니터코드
         protected int _MonitorCd = 0;
 
+        // 패스중에새측정결과가작성되었는지
+        protected volatile bool _IsNewResult = false;
+
         #endregion
 
         #endregion
@@ -241,6 +244,7 @@ namespace RecFileIO.FileIO
         public virtual bool CreateTempSokuteiResultObj(object mesObj)
         {
             bool result=CreateObj(mesObj);
+            _IsNewResult = true;
 
             // 스레드기동시
             if (_IsThreadEnableStatus)
@@ -378,8 +382,8 @@ namespace RecFileIO.FileIO
                     objBld = (BldMeasureObject)fileAcsCls.ReadXMLFile(tempFilePath, objBld);
                 }
 
-                // 파일읽기에러
-                if (fileAcsCls.MsgLogObj.cd == 14001025)
+                // 파일읽기에러（어느측정결과객체도아닌파일포함）
+                if (fileAcsCls.MsgLogObj.cd == 14001025 || !(IsObj || IsBldObj))
                 {
                     IsOutputResult = false;
                     break;
@@ -848,6 +852,7 @@ namespace RecFileIO.FileIO
             _SLC.Debug(85101091);
             // 스레드중체크
             _IsThreadProcStatus = true;
+            _IsNewResult = false;
 
             // The export type is copied once at the start so that the stop check at the end can
             // tell whether a list call set a new timing while this pass was running.
@@ -932,6 +937,11 @@ namespace RecFileIO.FileIO
             {
                 _exportType = -1;
                 _Timer.Stop();
+                // 임시폴더확인후에작성된결과는다음타이머에서처리
+                if (_IsNewResult && _IsThreadEnableStatus)
+                {
+                    _Timer.Start();
+                }
             }
             // 스레드정지후통지
             if (!(_IsThreadEnableStatus))
@@ -1180,7 +1190,10 @@ namespace RecFileIO.FileIO
                 case 2:
                     retFileName = CSV_FORMAT_FILE_NAME_BLD;
                     break;
-
+                case 0:
+                    // 자동:CreateObj와같이BLD제한모드라면BLD, 그외ALC
+                    retFileName = (GlobalData.Setting.BldMeasureSection.isUseBld && GlobalData.Setting.BldMeasureSection.isUseBldLimitedMode) ? CSV_FORMAT_FILE_NAME_BLD : CSV_FORMAT_FILE_NAME_ALC;
+                    break;
             }
 
             // 실시간출력타이밍=-1이라면먼저측정완료명작성
