@@ -169,12 +169,20 @@ namespace Tests
             // 区切り文字で終わるフォルダ指定でも、読んだファイルはbackupフォルダへ退避される
             var input = new InPutDayOfAlcMeasurementClass { DayOfAlcMeaPath = output.PathConvDayMeasureResult + Path.DirectorySeparatorChar };
             int months = 0; string date = "";
-            input.ReadDayOfAlcMeasurement(ref months, ref date, 0);
+            Assert.True(input.ReadDayOfAlcMeasurement(ref months, ref date, 0));
             var read = input.AlcMeaObjs.Single();
             Assert.Equal(0.15f, read.sokutei_result, 3);
             Assert.Equal(rec.sokutei_dateTime, read.sokutei_dateTime);
             Assert.False(File.Exists(output.FullPathConvDayMeasureResult));
             Assert.Single(Directory.GetFiles(Win(output.PathConvDayMeasureResult + "\\backup")));
+            // 変換できない測定日は読込失敗として返る（ファイルは残る）
+            string bad = Path.Combine(output.PathConvDayMeasureResult, "bad.dat");
+            string[] cols = lines.Single().Split(',');
+            cols[2] = new string('9', 40);
+            File.WriteAllText(bad, string.Join(",", cols), SJ);
+            date = "";
+            Assert.False(input.ReadDayOfAlcMeasurement(ref months, ref date, 0));
+            Assert.True(File.Exists(bad));
         }
 
         class Rlog : InPutRlogClass

@@ -463,7 +463,8 @@ namespace RecFileIO.FileIO
         /// <summary>
         /// 日常点呼測定結果の入力処理
         /// </summary>
-		public void ReadDayOfAlcMeasurement(ref int MonthCount, ref string stDate, int Daycount)
+        /// <returns>true：正常終了 false：読込中に例外（ファイルは途中まで移動済み）</returns>
+		public bool ReadDayOfAlcMeasurement(ref int MonthCount, ref string stDate, int Daycount)
 		{
 			int n = 1;
 			int i = 0;
@@ -580,9 +581,12 @@ namespace RecFileIO.FileIO
 					}
 				}
 			}
-			catch (Exception)
+			catch (Exception ex)
 			{
+				_SLC.Error(65404014, ex);
+				return false;
 			}
+			return true;
 		}
 		
 		///<summary>  
