@@ -205,7 +205,12 @@ namespace Tests
             Assert.Equal(new byte[] { 1, 2, 3 }, client.ReadData);
             server.Drop();
             Assert.True(dropped.Wait(5000));
+            connected.Reset(); received.Reset(); dropped.Reset();
+            for (int i = 0; i < 20 && !connected.IsSet; i++) { client.Open(port); connected.Wait(250); }
+            client.Send(new byte[] { 4 });
+            Assert.True(received.Wait(5000));
             server.Stop();
+            Assert.True(dropped.Wait(5000));
         }
 
         [Fact]

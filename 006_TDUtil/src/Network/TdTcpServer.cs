@@ -89,29 +89,32 @@ namespace TDUtil.Network
             //サーバーから、クライアントへ送り先ポート番号等指定で、送るイメージ
             bool _snCheck = true;
             int _idx = 0;
-            // Clients are matched by remote IP and port together; _idx stops at the matching
-            // entry.
-            foreach (TcpClientHandler _hnd in _lstClientHandler)
+            lock (_lstClientHandler)
             {
-                if (_hnd.ipAddress.Equals(_ipAddress))
+                // Clients are matched by remote IP and port together; _idx stops at the matching
+                // entry.
+                foreach (TcpClientHandler _hnd in _lstClientHandler)
                 {
-                    if (_hnd.portNumber.Equals(_portNumber))
+                    if (_hnd.ipAddress.Equals(_ipAddress))
                     {
-                        _snCheck = _hnd.SendData(_sendBuffer);
-                        break;
+                        if (_hnd.portNumber.Equals(_portNumber))
+                        {
+                            _snCheck = _hnd.SendData(_sendBuffer);
+                            break;
+                        }
                     }
+                    _idx++;
                 }
-                _idx++;
-            }
-            //送信失敗時、該当通信用リストハンドルを削除
-            if (!_snCheck)
-            {
-                if (_lstClientHandler.Count > _idx)
+                //送信失敗時、該当通信用リストハンドルを削除
+                if (!_snCheck)
                 {
-                    // A clone is passed to CloseClient, so subscribers get a new object holding
-                    // only the socket, with no address or port.
-                    TcpClientHandler _handler = (TcpClientHandler)_lstClientHandler[_idx].Clone();
-                    RemoveClient(_handler, _idx);
+                    if (_lstClientHandler.Count > _idx)
+                    {
+                        // A clone is passed to CloseClient, so subscribers get a new object holding
+                        // only the socket, with no address or port.
+                        TcpClientHandler _handler = (TcpClientHandler)_lstClientHandler[_idx].Clone();
+                        RemoveClient(_handler, _idx);
+                    }
                 }
             }
         }
@@ -122,13 +125,16 @@ namespace TDUtil.Network
         protected bool IsConnected(IPAddress _ipAddress, Int32 _portNumber)
         {
             //接続できているかどうか調べている
-            foreach (TcpClientHandler _hnd in _lstClientHandler)
+            lock (_lstClientHandler)
             {
-                if (_hnd.ipAddress.Equals(_ipAddress))
+                foreach (TcpClientHandler _hnd in _lstClientHandler)
                 {
-                    if (_hnd.portNumber.Equals(_portNumber))
+                    if (_hnd.ipAddress.Equals(_ipAddress))
                     {
-                        return true;
+                        if (_hnd.portNumber.Equals(_portNumber))
+                        {
+                            return true;
+                        }
                     }
                 }
             }
@@ -142,27 +148,30 @@ namespace TDUtil.Network
         {
             int _no = 0;
             bool _ipCheck = false;
-            foreach (TcpClientHandler _hnd in _lstClientHandler)
+            lock (_lstClientHandler)
             {
-                if (_hnd.ipAddress.Equals(_ipAddress))
+                foreach (TcpClientHandler _hnd in _lstClientHandler)
                 {
-                    if (_hnd.portNumber.Equals(_portNumber))
+                    if (_hnd.ipAddress.Equals(_ipAddress))
                     {
-                        _ipCheck = true;
-                        break;
+                        if (_hnd.portNumber.Equals(_portNumber))
+                        {
+                            _ipCheck = true;
+                            break;
+                        }
                     }
+                    _no++;
                 }
-                _no++;
-            }
 
-            // Nothing happens when no handler matches the address and port.
-            if (_ipCheck)
-            {
-                //ハンドル情報から接続コードを読み取り切断
-                TcpClientHandler _handler = (TcpClientHandler)_lstClientHandler[_no].Clone();
-                _lstClientHandler[_no].CLose();
-                _lstClientHandler[_no].socketForClient.Close();
-                RemoveClient(_handler, _no);
+                // Nothing happens when no handler matches the address and port.
+                if (_ipCheck)
+                {
+                    //ハンドル情報から接続コードを読み取り切断
+                    TcpClientHandler _handler = (TcpClientHandler)_lstClientHandler[_no].Clone();
+                    _lstClientHandler[_no].CLose();
+                    _lstClientHandler[_no].socketForClient.Close();
+                    RemoveClient(_handler, _no);
+                }
             }
         }
         #endregion
@@ -188,6 +197,8 @@ namespace TDUtil.Network
                 _threadServer.Abort();
                 _threadServer = null;
             }
+            //接続中クライアントのソケットをクローズ
+            _ListenerTerminate();
         }
         #endregion
         //--------------------
@@ -223,26 +234,29 @@ namespace TDUtil.Network
                     //送られてきたIPアドレス・ポート番号を一覧(_lstClientHandler)で保持して無ければ、
                     //通信用ハンド(TcpClientHandler _tch)を作成して通信にきが用意完了後，
                     //通信用リスト(_lstClientHandler)にハンドルを格納する
-                    if (_IpAdressCheck(_ipAdr, _portNum))
+                    lock (_lstClientHandler)
                     {
-                        _tch.socketForClient = _soc;
-                        _tch.ipAddress = _ipAdr;
-                        _tch.portNumber = _portNum;
-                        _lstClientHandler.Add(_tch);
-
-                        //ソケットセット開始
-                        _tch.Start();
-                        //以降、ハンドルクラス側がRead内容を取る処理となるので以下でイベントを登録
-                        //デリゲート登録：　１、受信処理完了時のイベント　２、クライアント削除時のイベント
-                        _tch.ReadComplete += new EventHandler(_Handler_ReadComplete);
-                        _tch.DeleteClient += new EventHandler(_Handler_DeleteClient);
-
-                        if (ConnectClient != null)
+                        if (_IpAdressCheck(_ipAdr, _portNum))
                         {
-                            ConnectClient(_tch, EventArgs.Empty);
+                            _tch.socketForClient = _soc;
+                            _tch.ipAddress = _ipAdr;
+                            _tch.portNumber = _portNum;
+                            _lstClientHandler.Add(_tch);
+
+                            //ソケットセット開始
+                            _tch.Start();
+                            //以降、ハンドルクラス側がRead内容を取る処理となるので以下でイベントを登録
+                            //デリゲート登録：　１、受信処理完了時のイベント　２、クライアント削除時のイベント
+                            _tch.ReadComplete += new EventHandler(_Handler_ReadComplete);
+                            _tch.DeleteClient += new EventHandler(_Handler_DeleteClient);
+
+                            if (ConnectClient != null)
+                            {
+                                ConnectClient(_tch, EventArgs.Empty);
+                            }
+                            //リスト登録が完了している状態で、リード待ち受け開始。
+                            _tch.StartRead();
                         }
-                        //リスト登録が完了している状態で、リード待ち受け開始。
-                        _tch.StartRead();
                     }
                 }
             }
@@ -309,14 +323,17 @@ namespace TDUtil.Network
         private void _Handler_DeleteClient(object sender, EventArgs e)
         {
             TcpClientHandler _handler = (TcpClientHandler)sender;
-            // The handler is found by reference because the list index of an entry can change as
-            // other clients are removed.
-            for (int _cnt = 0; _cnt < this._lstClientHandler.Count; _cnt++ )
+            lock (_lstClientHandler)
             {
-                if (this._lstClientHandler[_cnt] == _handler)
+                // The handler is found by reference because the list index of an entry can change as
+                // other clients are removed.
+                for (int _cnt = 0; _cnt < this._lstClientHandler.Count; _cnt++ )
                 {
-                    RemoveClient(_handler, _cnt);
-                    return;
+                    if (this._lstClientHandler[_cnt] == _handler)
+                    {
+                        RemoveClient(_handler, _cnt);
+                        return;
+                    }
                 }
             }
         }
@@ -341,10 +358,14 @@ namespace TDUtil.Network
         /// <summary>クライアントへの通信用ハンドル消去</summary>
         private void _ListenerTerminate()
         {
-            foreach (TcpClientHandler _hnd in this._lstClientHandler)
+            lock (_lstClientHandler)
             {
-                //ハンドル保持中の、ソケット情報クローズ
-                _hnd.CLose();
+                foreach (TcpClientHandler _hnd in this._lstClientHandler)
+                {
+                    //ハンドル保持中の、ソケット情報クローズ
+                    _hnd.CLose();
+                }
+                this._lstClientHandler.Clear();
             }
         }
         #endregion
