@@ -375,6 +375,15 @@ namespace Tests
                 Assert.True(check.Checked);
                 Assert.Equal(new DateTime(2025, 1, 2), date.Value);
             }
+            using (var f = new AppForm { Name = "A", Location = new Point(30, 40) })
+            {
+                var saved = ValleRix.Global.ControlProperty.Get(f, ValleRix.Global.ControlProperty.GetTypeListForm());
+                f.Location = new Point(0, 0);
+                ValleRix.Global.ControlProperty.Set(f, saved, ValleRix.Global.ControlProperty.GetTypeListForm());
+                Assert.Equal(new Point(30, 40), f.Location);
+            }
         }
+
+        class AppForm : Form { }
     }
 }

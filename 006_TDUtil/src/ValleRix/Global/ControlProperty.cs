@@ -139,13 +139,15 @@ namespace ValleRix.Global
         {
             var propertyList = new List<Property>();
             propertyList = Get(froms.Controls, dic);
-            // The form is looked up by its concrete type. With GetTypeList this matches only a
-            // FormBasicEventHandler, and with GetTypeListForm only a plain Form, not a subclass.
-            if (dic.ContainsKey(froms.GetType()) )
+            // The form is looked up by its own type, then by its base types up to Form, so an
+            // application form (always a subclass) matches FormBasicEventHandler or Form.
+            Type formType = froms.GetType();
+            while (!dic.ContainsKey(formType) && formType != typeof(Form)) formType = formType.BaseType;
+            if (dic.ContainsKey(formType) )
             {
                 // The form's own entry is appended after all control entries, keyed by the form's
                 // Name.
-                propertyList.Add(new Property() { Name = froms.Name, Value = dic[froms.GetType()].GetValue(froms) });
+                propertyList.Add(new Property() { Name = froms.Name, Value = dic[formType].GetValue(froms) });
             }
 
             return propertyList.ToArray();
@@ -178,13 +180,15 @@ namespace ValleRix.Global
         public static void Set(Form froms, Property[] val, Dictionary<Type, GetSet> dic)
         {
             // The form's own value is restored first, then the values of its controls.
-            if (dic.ContainsKey(froms.GetType()))
+            Type formType = froms.GetType();
+            while (!dic.ContainsKey(formType) && formType != typeof(Form)) formType = formType.BaseType;
+            if (dic.ContainsKey(formType))
             {
                 // A form with no saved entry keeps its current value.
                 var props = val.Where(p => p.Name == froms.Name);
                 if (props.Any())
                 {
-                    dic[froms.GetType()].SetValue(froms, props.First().Value);
+                    dic[formType].SetValue(froms, props.First().Value);
                 }
             }
 
