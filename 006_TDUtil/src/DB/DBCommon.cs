@@ -592,7 +592,9 @@ namespace TDUtil.DB
 
                             JRO.JetEngine je = new JRO.JetEngine();
 
-                            je.CompactDatabase(_strConnectionString, "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + strTmpDB + "; Jet OLEDB:Database Password=YOUR_DB_PASSWORD;");
+                            // The copy takes the source's provider and password, so Connect opens
+                            // the replaced file as before.
+                            je.CompactDatabase(_strConnectionString, _strConnectionString.Replace("Data Source=" + strSrcDB + ";", "Data Source=" + strTmpDB + ";"));
 
                             // The original is deleted and replaced only after the compact has
                             // written the temporary copy. Any failure earlier leaves the original
