@@ -205,7 +205,12 @@ namespace Tests
             Assert.Equal(new byte[] { 1, 2, 3 }, client.ReadData);
             server.Drop();
             Assert.True(dropped.Wait(5000));
+            connected.Reset(); received.Reset(); dropped.Reset();
+            for (int i = 0; i < 20 && !connected.IsSet; i++) { client.Open(port); connected.Wait(250); }
+            client.Send(new byte[] { 4 });
+            Assert.True(received.Wait(5000));
             server.Stop();
+            Assert.True(dropped.Wait(5000));
         }
 
         [Fact]
@@ -370,6 +375,15 @@ namespace Tests
                 Assert.True(check.Checked);
                 Assert.Equal(new DateTime(2025, 1, 2), date.Value);
             }
+            using (var f = new AppForm { Name = "A", Location = new Point(30, 40) })
+            {
+                var saved = ValleRix.Global.ControlProperty.Get(f, ValleRix.Global.ControlProperty.GetTypeListForm());
+                f.Location = new Point(0, 0);
+                ValleRix.Global.ControlProperty.Set(f, saved, ValleRix.Global.ControlProperty.GetTypeListForm());
+                Assert.Equal(new Point(30, 40), f.Location);
+            }
         }
+
+        class AppForm : Form { }
     }
 }
