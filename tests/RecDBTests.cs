@@ -232,6 +232,16 @@ namespace Tests
             Assert.True(new MasterReadManager().RecvMailAddressRead(0, ref recv));
             Assert.Equal("send@example.jp", Assert.Single(send).mail_address);
             Assert.Equal("recv@example.jp", Assert.Single(recv).mail_address);
+
+            // 書込みに失敗した置換は、DBのエラー番号を返し、メモリ上のマスタを置き換えない
+            foreach (string s in new[] { "_main", "_sub" })
+                Sql(Db(d, "emailmaster" + s + ".accdb"), "ALTER TABLE M_SendMailAddress RENAME TO S_Old; ALTER TABLE M_RecvMailAddress RENAME TO R_Old", PW);
+            Assert.False(mail.SendMailReplaceWrite(new List<SendMailAddressObject> { new SendMailAddressObject { monitor_idx = 0, mail_address = "send2@example.jp", edit_datetime = At } }));
+            Assert.NotEqual(72401015, mail.GetLastMsgObj().cd);
+            Assert.Equal("send@example.jp", Assert.Single(GlobalData.Master.SendMailAddressMasterDataList).mail_address);
+            Assert.False(mail.RecvMailReplaceWrite(new List<RecvMailAddressObject> { new RecvMailAddressObject { monitor_idx = 0, mail_address = "recv2@example.jp", edit_datetime = At } }));
+            Assert.NotEqual(72401015, mail.GetLastMsgObj().cd);
+            Assert.Equal("recv@example.jp", Assert.Single(GlobalData.Master.RecvMailAddressMasterDataList).mail_address);
         }
 
         [Fact]

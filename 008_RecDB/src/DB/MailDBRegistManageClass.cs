@@ -32,7 +32,7 @@ namespace RecDB.DB
         public virtual bool SendMailReplaceWrite(List<SendMailAddressObject> ReplaceObj)
         {
             // The base call checks order, splits entries into delete, add and edit, and writes
-            // them, replacing the working list with the checked list.
+            // them, replacing the working list with the checked list once every write succeeded.
             bool ret = base.SendMailReplaceWrite(ReplaceObj);            
             // 更新された場合
             GlobalData.Master.SendMailAddressMasterDataList = _sendMailAddressMasterDataList;
@@ -48,7 +48,7 @@ namespace RecDB.DB
         public virtual bool RecvMailReplaceWrite(List<RecvMailAddressObject> ReplaceObj)
         {
             // Same sequence as the send side: check order, split into delete, add and edit, write,
-            // then replace the working list.
+            // then replace the working list if every write succeeded.
             bool ret = base.RecvMailReplaceWrite(ReplaceObj);
             //  更新された場合
             GlobalData.Master.RecvMailAddressMasterDataList = _recvMailAddressMasterDataList;

@@ -94,8 +94,9 @@ namespace RecDB.DB
                 _lastMsgObj.word = new string[] { "送信先書込" };
             }
 
-            // 該当マスタ変数を更新する
-            _sendMailAddressMasterDataList = ReplaceObj;
+            // 該当マスタ変数を更新する（DB更新が成功した場合のみ）
+            if (ret)
+                _sendMailAddressMasterDataList = ReplaceObj;
 
             return ret;
         }
@@ -218,7 +219,7 @@ namespace RecDB.DB
             bool ret;
 
             // Read時のエラー情報を格納するエリア
-            DBErrorObject errObj = new DBErrorObject();
+            errObj = new DBErrorObject();
 
             // DB書込
             MasterDBWrite DBWITE = new MasterDBWrite();
@@ -306,8 +307,9 @@ namespace RecDB.DB
                 _lastMsgObj.word = new string[] { "送信元書込" };
             }
 
-            // 該当マスタ変数を更新する
-            _recvMailAddressMasterDataList = ReplaceObj;
+            // 該当マスタ変数を更新する（DB更新が成功した場合のみ）
+            if (ret)
+                _recvMailAddressMasterDataList = ReplaceObj;
 
             return ret;
         }
@@ -416,7 +418,7 @@ namespace RecDB.DB
             bool ret;
 
             // Read時のエラー情報を格納するエリア
-            DBErrorObject errObj = new DBErrorObject();
+            errObj = new DBErrorObject();
 
             // DB書込
             MasterDBWrite DBWITE = new MasterDBWrite();
