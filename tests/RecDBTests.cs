@@ -222,6 +222,16 @@ namespace Tests
             Assert.True(gw.GroupWrite(4, new List<GroupObject> { g1 }, ref err));
             Assert.Equal(groups - 1, Count(Db(d, "membermaster_main.tdb"), "M_Group"));
 
+            // 復活指定で、無効にした所属を最後の名前のまま書くと、所属が有効に戻る
+            var g3 = new GroupObject { group_cd = "63", group_type = 1, group_name = "企画部", start_date = At.AddDays(-1), user_registDateTime = At.AddDays(-1), isGroup_life = true };
+            var greg = new MasterDBRegistManageClass { DBEngine = ACC, isSynchroMode = true };
+            Assert.True(greg.GroupUpdateWrite(g3));
+            greg.isSynchroMode = false;
+            Assert.True(greg.GroupDelWrite(g3));
+            Assert.True(greg.GroupUpdateWrite(g3, true));
+            Assert.Contains(GlobalData.Master.CurrentGroup1MasterDataList, g => g.group_cd == "63");
+            Assert.Equal(2L, Convert.ToInt64(Sql(Db(d, "membermaster_main.tdb"), "SELECT COUNT(*) FROM M_Group WHERE group_cd LIKE '%63' AND isGroup_life = 1")));
+
             // 送信先・受信元メールアドレスを既定エンジンのマスタへ置換書込し、読み返す
             var mail = new MailDBRegistManageClass();
             Assert.True(mail.SendMailReplaceWrite(new List<SendMailAddressObject> { new SendMailAddressObject { monitor_idx = 0, mail_address = "send@example.jp", edit_datetime = At } }));

@@ -2191,11 +2191,10 @@ namespace RecDB.DB
                     if (isAutoRevival)
                     {
                         // With auto revival, a deactivated group re-entered under its last name is
-                        // dropped and nothing is queued. Unlike members, the group is not revived
-                        // here.
+                        // revived: it is queued below as a new active row, as members are.
                         if (editObj.group_name.Equals(groupMasterDataDictionary[editObj.group_cd][ldIdx - 1].group_name))
                         {
-                            return;
+                            editObj.isGroup_life = true;
                         }
                     }
 
