@@ -85,6 +85,17 @@ namespace Tests
                 list.Clear();
                 Assert.True(new AlcMeasureReadManager { DBEngine = MDB }.AlcMeasureReadPast(0, Today(), ref list));
                 Assert.Equal(new[] { "0", "b.xml" }, list.OrderBy(a => a.member_id).Select(a => a.bld_recv_maildataFileName).ToArray());
+
+                // 測定区分で血圧だけを選ぶと、血圧の区分の行だけが返る
+                var b = Alc("00000013", At.AddMinutes(-2));
+                b.sokutei_way = (short)RecCore.Define.RecGlobalDefine.SOKUTEI_INPUT.BLD_MIGHTY;
+                Assert.True(new AlcMeasureDBWrite { DBEngine = MDB }.AlcMeasureWrite(2, new List<AlcMeasureObject> { b }, ref err));
+                var sel = Today();
+                sel.isSokutei_way_group1 = sel.isSokutei_way_group2 = sel.isSokutei_way_group3 = sel.isSokutei_way_group4 = sel.isSokutei_way_group6
+                    = sel.isSokutei_way_group7 = sel.isSokutei_way_group8 = sel.isSokutei_way_group9 = sel.isSokutei_way_group10 = false;
+                list.Clear();
+                Assert.True(new AlcMeasureReadManager { DBEngine = MDB }.AlcMeasureReadPast(0, sel, ref list));
+                Assert.Equal("00000013", Assert.Single(list).member_id);
             }
             finally { GlobalData.Setting.BldMeasureSection.isUseBld = GlobalData.Activation.Phase03Section.isBldRelatefunction = false; }
         }

@@ -1186,8 +1186,9 @@ namespace RecDB.DB
             if (Obj.isSokutei_way_group4) { workSokuteiWay.Add("sokutei_way = " + ((short)RecCore.Define.RecGlobalDefine.SOKUTEI_INPUT.BUTTON).ToString()); }
             if (Obj.isSokutei_way_group5)
             {
-                // With blood linking on and mobile linking off, group5 adds nothing here. The
-                // blood ways are added instead by the UNION built at the end of this method.
+                // With blood linking on and mobile linking off, group5 adds only a way that no row
+                // has, so group5 alone still limits the ways. The blood ways are added instead by
+                // the UNION built at the end of this method.
                 if (RecCore.Global.GlobalData.Setting.BldMeasureSection.isUseBld)
                 {
 
@@ -1198,6 +1199,7 @@ namespace RecDB.DB
                         workSokuteiWay.Add("sokutei_way = " + ((short)RecCore.Define.RecGlobalDefine.SOKUTEI_INPUT.OMRON_BLE).ToString());
                         workSokuteiWay.Add("sokutei_way = " + ((short)RecCore.Define.RecGlobalDefine.SOKUTEI_INPUT.OMRON_NFC).ToString());
                     }
+                    else { workSokuteiWay.Add("sokutei_way = -1"); }
                 }
                 else
                 {
@@ -1398,9 +1400,9 @@ namespace RecDB.DB
                     if (!RecCore.Global.GlobalData.Setting.BldMeasureSection.isUseBldLinkingWithMobile)
                     {
                         // This applies only while blood linking is on and mobile linking is off.
-                        // In that case group5 adds no sokutei_way clause to whereList, so the
-                        // first clause that mentions sokutei_way belongs to another filter. It is
-                        // removed, and the four blood ways are UNIONed in from the plain table.
+                        // In that case group5 adds no blood way to whereList. The first clause
+                        // that mentions sokutei_way is removed, and the four blood ways are
+                        // UNIONed in from the plain table.
                         if (Obj.isSokutei_way_group5)
                         {
                             // 血圧連携の直データを検索する場合
