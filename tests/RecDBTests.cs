@@ -85,6 +85,17 @@ namespace Tests
                 list.Clear();
                 Assert.True(new AlcMeasureReadManager { DBEngine = MDB }.AlcMeasureReadPast(0, Today(), ref list));
                 Assert.Equal(new[] { "0", "b.xml" }, list.OrderBy(a => a.member_id).Select(a => a.bld_recv_maildataFileName).ToArray());
+
+                // 測定区分で血圧だけを選ぶと、血圧の区分の行だけが返る
+                var b = Alc("00000013", At.AddMinutes(-2));
+                b.sokutei_way = (short)RecCore.Define.RecGlobalDefine.SOKUTEI_INPUT.BLD_MIGHTY;
+                Assert.True(new AlcMeasureDBWrite { DBEngine = MDB }.AlcMeasureWrite(2, new List<AlcMeasureObject> { b }, ref err));
+                var sel = Today();
+                sel.isSokutei_way_group1 = sel.isSokutei_way_group2 = sel.isSokutei_way_group3 = sel.isSokutei_way_group4 = sel.isSokutei_way_group6
+                    = sel.isSokutei_way_group7 = sel.isSokutei_way_group8 = sel.isSokutei_way_group9 = sel.isSokutei_way_group10 = false;
+                list.Clear();
+                Assert.True(new AlcMeasureReadManager { DBEngine = MDB }.AlcMeasureReadPast(0, sel, ref list));
+                Assert.Equal("00000013", Assert.Single(list).member_id);
             }
             finally { GlobalData.Setting.BldMeasureSection.isUseBld = GlobalData.Activation.Phase03Section.isBldRelatefunction = false; }
         }
@@ -222,6 +233,16 @@ namespace Tests
             Assert.True(gw.GroupWrite(4, new List<GroupObject> { g1 }, ref err));
             Assert.Equal(groups - 1, Count(Db(d, "membermaster_main.tdb"), "M_Group"));
 
+            // 復活指定で、無効にした所属を最後の名前のまま書くと、所属が有効に戻る
+            var g3 = new GroupObject { group_cd = "63", group_type = 1, group_name = "企画部", start_date = At.AddDays(-1), user_registDateTime = At.AddDays(-1), isGroup_life = true };
+            var greg = new MasterDBRegistManageClass { DBEngine = ACC, isSynchroMode = true };
+            Assert.True(greg.GroupUpdateWrite(g3));
+            greg.isSynchroMode = false;
+            Assert.True(greg.GroupDelWrite(g3));
+            Assert.True(greg.GroupUpdateWrite(g3, true));
+            Assert.Contains(GlobalData.Master.CurrentGroup1MasterDataList, g => g.group_cd == "63");
+            Assert.Equal(2L, Convert.ToInt64(Sql(Db(d, "membermaster_main.tdb"), "SELECT COUNT(*) FROM M_Group WHERE group_cd LIKE '%63' AND isGroup_life = 1")));
+
             // 送信先・受信元メールアドレスを既定エンジンのマスタへ置換書込し、読み返す
             var mail = new MailDBRegistManageClass();
             Assert.True(mail.SendMailReplaceWrite(new List<SendMailAddressObject> { new SendMailAddressObject { monitor_idx = 0, mail_address = "send@example.jp", edit_datetime = At } }));
@@ -232,6 +253,16 @@ namespace Tests
             Assert.True(new MasterReadManager().RecvMailAddressRead(0, ref recv));
             Assert.Equal("send@example.jp", Assert.Single(send).mail_address);
             Assert.Equal("recv@example.jp", Assert.Single(recv).mail_address);
+
+            // 書込みに失敗した置換は、DBのエラー番号を返し、メモリ上のマスタを置き換えない
+            foreach (string s in new[] { "_main", "_sub" })
+                Sql(Db(d, "emailmaster" + s + ".accdb"), "ALTER TABLE M_SendMailAddress RENAME TO S_Old; ALTER TABLE M_RecvMailAddress RENAME TO R_Old", PW);
+            Assert.False(mail.SendMailReplaceWrite(new List<SendMailAddressObject> { new SendMailAddressObject { monitor_idx = 0, mail_address = "send2@example.jp", edit_datetime = At } }));
+            Assert.NotEqual(72401015, mail.GetLastMsgObj().cd);
+            Assert.Equal("send@example.jp", Assert.Single(GlobalData.Master.SendMailAddressMasterDataList).mail_address);
+            Assert.False(mail.RecvMailReplaceWrite(new List<RecvMailAddressObject> { new RecvMailAddressObject { monitor_idx = 0, mail_address = "recv2@example.jp", edit_datetime = At } }));
+            Assert.NotEqual(72401015, mail.GetLastMsgObj().cd);
+            Assert.Equal("recv@example.jp", Assert.Single(GlobalData.Master.RecvMailAddressMasterDataList).mail_address);
         }
 
         [Fact]
