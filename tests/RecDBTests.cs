@@ -311,6 +311,30 @@ namespace Tests
             Assert.Equal(0L, Convert.ToInt64(Sql(Db(d, "emailmaster_main.accdb"), "SELECT COUNT(isTensoMail_blood) FROM M_SendMailAddress", PW)));
         }
 
+        [Fact]
+        public void B10_AlcConvertDBVersion_RdbToMdbCopiesLargeTablesInBatches()
+        {
+            string d = Data();
+            // 旧形式（.rdb）の測定DB：呼気・血圧・有効性確認がそれぞれ読込上限の1000件を超える
+            foreach (string s in new[] { "_main", "_sub" })
+                File.Move(Db(d, "alctable" + s + ".000"), Db(d, "alctable" + s + ".rdb"));
+            string n = "WITH RECURSIVE n(i) AS (SELECT 1 UNION ALL SELECT i + 1 FROM n WHERE i < 1500) ", at = "strftime('%Y/%m/%d %H:%M:%S', '2024-01-01', '+' || i || ' minutes')";
+            Sql(Db(d, "alctable_main.rdb"), n + "INSERT INTO T_AlcMeasure (member_id, company_cd, sokutei_dateTime, sokutei_startDateTime, receive_date, system_date, sokutei_system_date, sokutei_way) " +
+                "SELECT '00000001', '       1', " + at + ", " + at + ", " + at + ", '2024/01/01 00:00:00', " + at + ", 1 FROM n; " +
+                n + "INSERT INTO T_BloodMeasure (member_id, company_cd, sokutei_dateTime, receive_date, system_date, sokutei_system_date) " +
+                "SELECT '00000001', '       1', " + at + ", " + at + ", '2024/01/01 00:00:00', " + at + " FROM n; " +
+                n + "INSERT INTO T_EffectiveConf (system_date) SELECT strftime('%Y/%m/%d 00:00:00', '2020-01-01', '+' || i || ' days') FROM n");
+            Assert.True(new Conv { DBEngineData1 = MDB }.ConvertVersion(5));
+            foreach (string t in new[] { "T_AlcMeasure", "T_BloodMeasure", "T_EffectiveConf" })
+                Assert.Equal(1500, Count(Db(d, "alctable_main.000"), t));
+        }
+
+        // 基盤DBはプログラムの横のtemplate：テストの実行ファイルの横には無いので、テストの横のものを使う
+        class Conv : AlcConvertDBVersion
+        {
+            public override void init_Data1() { base.init_Data1(); _dataSource_Base = TestData.Template("alctable.000"); }
+        }
+
         // 列を除いた形で表を作り直す（主キーの列は ALTER TABLE で落とせない）
         static void Without(string file, string table, params string[] columns)
         {

@@ -1076,6 +1076,38 @@ namespace RecDB.DB
                         pointParameters[4].Add("VALUE", obj.sokutei_way);
                     }
                     break;
+                case "T_BloodMeasure":
+                    pointParameters = new List<Hashtable>();
+                    for (int cnt = 0; cnt < 3; cnt++)
+                    {
+                        pointParameters.Add(new Hashtable());
+                    }
+                    pointParameters[0].Add("COLUMN", "sokutei_dateTime");
+                    pointParameters[1].Add("COLUMN", "member_id");
+                    pointParameters[2].Add("COLUMN", "receive_date");
+
+                    if (setObj != null)
+                    {
+                        BldMeasureObject obj = (BldMeasureObject)setObj;
+                        pointParameters[0].Add("VALUE", ConvertSQL_Base.ConvertDatetimeToSQL(obj.sokutei_dateTime, _db_engine_convert_from));
+                        pointParameters[1].Add("VALUE", "'" + obj.member_id_spAdd + "'");
+                        pointParameters[2].Add("VALUE", ConvertSQL_Base.ConvertDatetimeToSQL(obj.receive_date, _db_engine_convert_from));
+                    }
+                    break;
+                case "T_EffectiveConf":
+                    pointParameters = new List<Hashtable>();
+                    for (int cnt = 0; cnt < 1; cnt++)
+                    {
+                        pointParameters.Add(new Hashtable());
+                    }
+                    pointParameters[0].Add("COLUMN", "system_date");
+
+                    if (setObj != null)
+                    {
+                        EffectiveConfObject obj = (EffectiveConfObject)setObj;
+                        pointParameters[0].Add("VALUE", ConvertSQL_Base.ConvertDatetimeToSQL(obj.system_date, _db_engine_convert_from));
+                    }
+                    break;
                 // Tables with no case here keep the previous pointParameters, so a batched read of
                 // such a table would order by another table's columns.
                 default:
