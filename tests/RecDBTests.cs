@@ -327,6 +327,18 @@ namespace Tests
             Assert.True(new Conv { DBEngineData1 = MDB }.ConvertVersion(5));
             foreach (string t in new[] { "T_AlcMeasure", "T_BloodMeasure", "T_EffectiveConf" })
                 Assert.Equal(1500, Count(Db(d, "alctable_main.000"), t));
+
+            // 元の表の件数が読めなければ（血圧の表のページが壊れている）変換は失敗し、その表の無い測定DBを作らない
+            d = Data();
+            foreach (string s in new[] { "_main", "_sub" })
+            {
+                string rdb = Db(d, "alctable" + s + ".rdb");
+                File.Move(Db(d, "alctable" + s + ".000"), rdb);
+                long page = Convert.ToInt64(Sql(rdb, "SELECT rootpage FROM sqlite_master WHERE name = 'T_BloodMeasure'")), size = Convert.ToInt64(Sql(rdb, "PRAGMA page_size"));
+                using (var f = File.OpenWrite(rdb)) { f.Position = (page - 1) * size; f.Write(new byte[size], 0, (int)size); }
+            }
+            Assert.False(new Conv { DBEngineData1 = MDB }.ConvertVersion(5));
+            Assert.False(File.Exists(Db(d, "alctable_main.000")));
         }
 
         // 基盤DBはプログラムの横のtemplate：テストの実行ファイルの横には無いので、テストの横のものを使う

@@ -600,8 +600,13 @@ namespace RecDB.DB
                 foreach (string tableName in tableList)
                 {
                     int rowCount = CountTable(tableName);
-                    // Empty tables are skipped. A failed count returns -1 and is skipped the same
-                    // way, after CountTable has already posted its monitor message.
+                    // Empty tables are skipped. A failed count returns -1 and stops the conversion
+                    // before the real file is replaced; CountTable has already posted its monitor
+                    // message.
+                    if (rowCount < 0)
+                    {
+                        return false;
+                    }
                     if (rowCount > 0)
                     {
                         //全件取得
@@ -864,8 +869,7 @@ namespace RecDB.DB
         /// <returns>テーブルの全行数</returns>
         protected virtual int CountTable(string tableName)
         {
-            // Returns -1 when the count cannot be read; callers that check for rowCount > 0 treat
-            // that as an empty table.
+            // Returns -1 when the count cannot be read, after posting the monitor message.
             DataTable dt = new DataTable();
             DBErrorObject errObj = new DBErrorObject();
             string sql = string.Format("SELECT COUNT(*) FROM {0};", tableName);
