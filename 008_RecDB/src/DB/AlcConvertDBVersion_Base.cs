@@ -600,8 +600,13 @@ namespace RecDB.DB
                 foreach (string tableName in tableList)
                 {
                     int rowCount = CountTable(tableName);
-                    // Empty tables are skipped. A failed count returns -1 and is skipped the same
-                    // way, after CountTable has already posted its monitor message.
+                    // Empty tables are skipped. A failed count returns -1 and stops the conversion
+                    // before the real file is replaced; CountTable has already posted its monitor
+                    // message.
+                    if (rowCount < 0)
+                    {
+                        return false;
+                    }
                     if (rowCount > 0)
                     {
                         //全件取得
@@ -864,8 +869,7 @@ namespace RecDB.DB
         /// <returns>テーブルの全行数</returns>
         protected virtual int CountTable(string tableName)
         {
-            // Returns -1 when the count cannot be read; callers that check for rowCount > 0 treat
-            // that as an empty table.
+            // Returns -1 when the count cannot be read, after posting the monitor message.
             DataTable dt = new DataTable();
             DBErrorObject errObj = new DBErrorObject();
             string sql = string.Format("SELECT COUNT(*) FROM {0};", tableName);
@@ -1074,6 +1078,38 @@ namespace RecDB.DB
                         pointParameters[2].Add("VALUE", ConvertSQL_Base.ConvertDatetimeToSQL(obj.receive_date, _db_engine_convert_from));
                         pointParameters[3].Add("VALUE", obj.kinmu_kubun);
                         pointParameters[4].Add("VALUE", obj.sokutei_way);
+                    }
+                    break;
+                case "T_BloodMeasure":
+                    pointParameters = new List<Hashtable>();
+                    for (int cnt = 0; cnt < 3; cnt++)
+                    {
+                        pointParameters.Add(new Hashtable());
+                    }
+                    pointParameters[0].Add("COLUMN", "sokutei_dateTime");
+                    pointParameters[1].Add("COLUMN", "member_id");
+                    pointParameters[2].Add("COLUMN", "receive_date");
+
+                    if (setObj != null)
+                    {
+                        BldMeasureObject obj = (BldMeasureObject)setObj;
+                        pointParameters[0].Add("VALUE", ConvertSQL_Base.ConvertDatetimeToSQL(obj.sokutei_dateTime, _db_engine_convert_from));
+                        pointParameters[1].Add("VALUE", "'" + obj.member_id_spAdd + "'");
+                        pointParameters[2].Add("VALUE", ConvertSQL_Base.ConvertDatetimeToSQL(obj.receive_date, _db_engine_convert_from));
+                    }
+                    break;
+                case "T_EffectiveConf":
+                    pointParameters = new List<Hashtable>();
+                    for (int cnt = 0; cnt < 1; cnt++)
+                    {
+                        pointParameters.Add(new Hashtable());
+                    }
+                    pointParameters[0].Add("COLUMN", "system_date");
+
+                    if (setObj != null)
+                    {
+                        EffectiveConfObject obj = (EffectiveConfObject)setObj;
+                        pointParameters[0].Add("VALUE", ConvertSQL_Base.ConvertDatetimeToSQL(obj.system_date, _db_engine_convert_from));
                     }
                     break;
                 // Tables with no case here keep the previous pointParameters, so a batched read of
