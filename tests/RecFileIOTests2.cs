@@ -86,7 +86,7 @@ namespace Tests
                 Assert.Equal(new[] { "12", "13" }, File.ReadAllLines(path, SJ).Select(l => l.Split(',')[0]));
                 Assert.Empty(Directory.GetFiles(temp));
             }
-            // 壊れた一時ファイルは出力できたことにして消さない
+            // 壊れた一時ファイルは出力できたことにせず、消さない
             string bad = Path.Combine(temp, "bad.tml");
             File.WriteAllText(bad, "<AlcMeasureObject");
             using (new Every()) { }
