@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Data.SQLite;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using RecCore.Global;
 using RecCore.Object;
 using RecDB.DB;
@@ -263,6 +264,23 @@ namespace Tests
             Assert.False(mail.RecvMailReplaceWrite(new List<RecvMailAddressObject> { new RecvMailAddressObject { monitor_idx = 0, mail_address = "recv2@example.jp", edit_datetime = At } }));
             Assert.NotEqual(72401015, mail.GetLastMsgObj().cd);
             Assert.Equal("recv@example.jp", Assert.Single(GlobalData.Master.RecvMailAddressMasterDataList).mail_address);
+
+            // 表を戻す。ロック待ちで失敗した追加は、次の置換で一度だけ書かれる
+            foreach (string s in new[] { "_main", "_sub" })
+                Sql(Db(d, "emailmaster" + s + ".accdb"), "ALTER TABLE S_Old RENAME TO M_SendMailAddress; ALTER TABLE R_Old RENAME TO M_RecvMailAddress", PW);
+            var send2 = new List<SendMailAddressObject> { new SendMailAddressObject { monitor_idx = 0, mail_address = "send@example.jp", edit_datetime = At }, new SendMailAddressObject { monitor_idx = 1, mail_address = "send2@example.jp", edit_datetime = At } };
+            var recv2 = new List<RecvMailAddressObject> { new RecvMailAddressObject { monitor_idx = 0, mail_address = "recv@example.jp", edit_datetime = At }, new RecvMailAddressObject { monitor_idx = 1, mail_address = "recv2@example.jp", edit_datetime = At } };
+            var locked = new ManualResetEvent(false);
+            var release = new ManualResetEvent(false);
+            var holder = new Thread(() => { var mx = new Mutex(false, "AlcRecMST2"); mx.WaitOne(); locked.Set(); release.WaitOne(); mx.ReleaseMutex(); });
+            holder.Start();
+            locked.WaitOne();
+            Assert.False(mail.SendMailReplaceWrite(send2));
+            Assert.False(mail.RecvMailReplaceWrite(recv2));
+            release.Set();
+            holder.Join();
+            Assert.True(mail.SendMailReplaceWrite(send2));
+            Assert.True(mail.RecvMailReplaceWrite(recv2));
         }
 
         [Fact]

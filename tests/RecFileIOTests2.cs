@@ -81,7 +81,7 @@ namespace Tests
                 Assert.True(every.Start());
                 Assert.True(every.CreateTempSokuteiResultObj(Received("12", 0.15f, at)));
                 temp = Path.Combine(every.PathCsvTemp, "00");
-                for (int i = 0; i < 150 && (!File.Exists(path) || Directory.GetFiles(temp).Any()); i++) Thread.Sleep(100);
+                for (int i = 0; i < 150 && (!File.Exists(path) || File.ReadAllLines(path).Length < 2 || Directory.GetFiles(temp).Any()); i++) Thread.Sleep(100);
                 while (!every.Stop()) Thread.Sleep(50);
                 Assert.Equal(new[] { "12", "13" }, File.ReadAllLines(path, SJ).Select(l => l.Split(',')[0]));
                 Assert.Empty(Directory.GetFiles(temp));

@@ -621,7 +621,15 @@ namespace TDUtil.DB
 
         ~DBCommon()
         {
-            Disconnect();
+            // The connection may already be finalized when this runs, and an exception thrown
+            // from a finalizer ends the process, so a failed close is ignored here.
+            try
+            {
+                Disconnect();
+            }
+            catch (Exception)
+            {
+            }
         }
     }
 }

@@ -161,6 +161,12 @@ namespace RecDB.DB
         /// <param name="editObjList">送信メール情報レコードリスト</param>
         protected virtual void ExtractSendMailAddressMasterRecordList(List<SendMailAddressObject> editObjList)
         {
+            // A failed write leaves its entries here, so each extract starts empty and a retry
+            // does not write them twice.
+            deleteSendMailAddressMasterDataList.Clear();
+            editSendMailAddressMasterDataList.Clear();
+            addSendMailAddressMasterDataList.Clear();
+
             // リストを先に全部竭スる
             for (int i = 0; i < editObjList.Count; i++)
             {
@@ -256,7 +262,7 @@ namespace RecDB.DB
                 }
             }
 
-            // The work lists are reset only here, after every write has succeeded.
+            // The work lists are also reset here, after every write has succeeded.
             deleteSendMailAddressMasterDataList.Clear();
             editSendMailAddressMasterDataList.Clear();
             addSendMailAddressMasterDataList.Clear();
@@ -370,6 +376,12 @@ namespace RecDB.DB
         /// <param name="editObjList">受信メール情報レコードリスト</param>
         protected virtual void ExtractRecvMailAddressMasterRecordList(List<RecvMailAddressObject> editObjList)
         {
+            // A failed write leaves its entries here, so each extract starts empty and a retry
+            // does not write them twice.
+            deleteRecvMailAddressMasterDataList.Clear();
+            editRecvMailAddressMasterDataList.Clear();
+            addRecvMailAddressMasterDataList.Clear();
+
             // リストを先に全部竭スる
             for (int i = 0; i < editObjList.Count; i++)
             {
@@ -455,7 +467,7 @@ namespace RecDB.DB
                 }
             }
 
-            // Cleared only after all writes have succeeded.
+            // Also cleared here, after all writes have succeeded.
             deleteRecvMailAddressMasterDataList.Clear();
             editRecvMailAddressMasterDataList.Clear();
             addRecvMailAddressMasterDataList.Clear();
